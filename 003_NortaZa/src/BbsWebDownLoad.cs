@@ -1,0 +1,359 @@
+/*
+ * Crawls search result pages and runs a pool of worker threads over queued download jobs.
+ * SetMostHref fetches a page, cuts it into result blocks using the markers in an EngineConfig,
+ * turns each link into a WebPage in a shared static list, and follows further links and next-page
+ * links recursively. InitThread must run before StartWork. The workers pop jobs from
+ * CommonData.sDownLoadConfig, honour the shared exit and stop flags, and the first one to find the
+ * queue drained triggers btnFinish.
+ */
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+using System.Threading;
+
+using System.Text.RegularExpressions;
+using System.Collections;
+using System.Windows.Forms;
+
+/// <summary>
+/// Summary description for BbsWebDownLoad
+/// </summary>
+public partial class BbsWebDownLoad
+{
+    /// <summary>
+    /// Static, so every instance adds to and reads the same result list; the constructor creates it
+    /// only when it is still null.
+    /// </summary>
+    public static ArrayList aryHref = null;
+    /// <summary>
+    /// Static list of hrefs already recorded, used to skip duplicates across pages and across
+    /// recursive calls.
+    /// </summary>
+    public static ArrayList aryTmpHref = null;
+    public string nextUrl;
+    public static int intWell;
+    public static int intBad;
+	public int threadCount;
+    public static string[] aryKeyWords = null;
+    public System.Windows.Forms.Button btnFinish;
+    public int count;
+    public Object objects;
+
+    public BbsWebDownLoad()
+	{
+        if (aryHref == null)
+        {
+            aryHref = new ArrayList();
+        }
+        if (aryTmpHref == null)
+        {
+            aryTmpHref = new ArrayList();
+        }
+        nextUrl = "";
+        // These static counters go back to 0 whenever an instance is constructed, but the two
+        // lists above are not cleared.
+        intWell = 0;
+        intBad = 0;
+		threadCount=0;
+	}
+
+    //³õÊ¼»¯Ïß³Ì
+	public void InitThread()
+	{
+        Thread thread = null;
+		// Threads are built only when the shared list holds none, so a second call reuses the
+		// existing ones. Each thread is named by its index because DoWork uses that name to pick
+		// its pause event.
+		if (CommonData.alThread == null || CommonData.alThread.Count == 0)
+		{
+			for (int i = 0; i < CommonData.threadCount; i++)
+			{
+				thread = new Thread(new ThreadStart(DoWork));
+				thread.Name = String.Format("{0}", i);
+				CommonData.alThread.Add(thread);
+			}
+		}
+	}
+
+	//¿ªÊ¼¹¤×÷
+	public void StartWork()
+	{
+		IEnumerator ir = null;
+        Thread thread = null;
+		ir = CommonData.alThread.GetEnumerator();
+		while (ir.MoveNext())
+		{
+			thread = (Thread)ir.Current;
+			// Once isExit is set, the remaining threads are never started.
+			if (CommonData.isExit)
+			{
+				break;
+			}
+			thread.Start();
+		}
+       
+	}
+
+    public static bool isStart = false;
+
+    //¹¤×÷
+    public void DoWork()
+    {
+        Thread downLoadThread;
+        ThreadStart dt = null;
+        downLoadThread = null;
+
+        while (true)
+        {
+            Application.DoEvents();
+            if (CommonData.isExit)
+            {
+                break; 
+            }
+            if (CommonData.isStop)
+			{
+				// While isStop is set, the worker blocks on the event at its own index in
+				// CommonData.mreEvents, so that array needs one event per thread.
+				CommonData.mreEvents[int.Parse(Thread.CurrentThread.Name)].WaitOne();
+			}
+            
+            if (CommonData.sDownLoadConfig.Count > 0)
+            {
+                try
+                {
+                    Thread.Sleep(100);
+                    // All workers run DoWork on the same instance, so locking on this makes them
+                    // pop one at a time. The count is checked again inside the lock because
+                    // another worker may have emptied the stack after the outer check.
+                    Monitor.Enter(this);
+                    while (CommonData.sDownLoadConfig.Count < 1)
+                    {
+                        Monitor.Wait(this);
+                    }
+                    objects = CommonData.sDownLoadConfig.Pop();
+                    Monitor.Exit(this);
+                    work(objects);
+                }
+                catch (Exception e)
+                {
+                }
+            }
+            // The run ends when no jobs are left, CommonData.bFinish is set and threadCount is 0.
+            // The first worker to see this while count is still 0 starts a separate thread that
+            // clicks btnFinish, and every worker then leaves its loop.
+            if (CommonData.sDownLoadConfig.Count == 0 && CommonData.bFinish && threadCount == 0)
+            {
+                //完成后需要做的工作
+
+                if (count == 0)
+                {
+                    count = count + 1;
+                    dt = new ThreadStart(ThreadComplete);
+                    downLoadThread = new Thread(dt);
+                    downLoadThread.Start();
+                }
+
+
+                break;
+
+            }
+        }
+    }
+
+    public void ThreadComplete()
+    {
+        btnFinish.PerformClick();
+    }
+
+
+    /// <summary>
+    /// ¸ù¾ÝÉú³ÉµÄhost url ¼°ÓÉconfig ÅäÖÃµÄÁ¬½Ó£¬µÝ¹éµÄ»ñÈ¡µ½¸ÃµØÖ·Ï¡¢ÏÂµÄËùÓÐ url Á¬½Ó£¬¸ù¾ÝÅäÖÃµÄ¹Ø¼ü×ÖÀ´È¥È¡ µÃÊµ¼ÊÐè´æ´¢µÄURL
+    /// </summary>
+    /// <param name="url"></param>
+    /// <param name="engineConfig"></param>
+    /// <param name="keyWords"></param>
+    public void SetMostHref(string url, EngineConfig engineConfig, string keyWords)
+    {
+
+        string href, title;
+        WebPage webPage = null;
+        string source;
+        int tmpIndex = 0;
+        IEnumerator ir = null;
+        string realContent = null;
+
+        IEnumerator irReal = null;
+        Match ma = null;
+        ArrayList aryReal = null;
+
+        string tmpStr = null;
+        MatchCollection mca = null;
+
+        HttpWeb httpWeb = null;
+
+        httpWeb = new HttpWeb();
+        webPage = null;
+        mca = null;
+        href = "";
+        title = "";
+        source = "";
+        tmpStr = null;
+        aryReal = null;
+        realContent = null;
+        irReal = null;
+        ma = null;
+        ir = null;
+        string pubDate = "";
+        // Matches a four- or two-digit year, a one- or two-digit month and day, a space, an hour
+        // and two-digit minutes. Below, the match is removed from the source text and extracted
+        // from the publish date.
+        string pat = @"(\d{4}|\d{2})-(\d{1}|\d{2})-(\d{1}|\d{2}) (\d{1}|\d{2}):(\d{2})";
+        tmpIndex = 0;
+        aryReal = new ArrayList();
+        // Each result block between the configured first and end markers is processed on its own.
+        // Source and date are read once per block and shared by all links in that block.
+        realContent = httpWeb.GetGetSource(url, keyWords, null);
+        aryReal = (ArrayList)RegexPat.GetILSpecifyContent(realContent, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());
+        irReal = aryReal.GetEnumerator();
+        while (irReal.MoveNext())
+        {
+            tmpStr = (string)irReal.Current;
+            tmpIndex = 0;
+            mca = RegexPat.GetHref(tmpStr);
+            try
+            {
+                source = RegexPat.GetSpecifyContent(tmpStr, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
+                source = RegexPat.ReplaceRegex(source, pat);
+                pubDate = RegexPat.GetSpecifyContent(tmpStr, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
+                pubDate = FormatPubDate(pubDate);
+                pubDate = RegexPat.GetRegexStr(pubDate, pat);
+            }
+            catch (Exception e)
+            {
+
+            }
+            //Ñ­»·Ãø¾ÙÕûÀíÈ¡µÃµÄÊý¾Ý
+            ir = mca.GetEnumerator();
+            while (ir.MoveNext())
+            {
+                ma = (Match)ir.Current;
+                try
+                {
+                    webPage = new WebPage();
+
+                    href = ma.Groups["href"].Value.Trim(); //µØÖ·
+                    title = ma.Groups["title"].Value.Trim(); //±êÌâ
+                    // tmpIndex numbers the links within a block. From the second link on, each one
+                    // is crawled recursively with the same config, and every link, the first
+                    // included, is recorded only once.
+                    tmpIndex += 1;
+
+                    if (null != href && !href.Equals(""))
+                    {
+                        href = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(href));
+                    }
+                    else
+                    {
+                        // An empty href shows a message box, and the empty string still goes
+                        // through the duplicate check below.
+                        MessageBox.Show(href);
+                    }
+                    //µÚÒ»²ã»ñÈ¡µÄ»»Ò³Ãæ¼ÌÐø¼ì
+                    if (tmpIndex > 1)
+                    {
+                        SetMostHref(href, engineConfig, keyWords);
+                    }
+                    if (!aryTmpHref.Contains(href))
+                    {
+                        aryTmpHref.Add(href);
+                        webPage._href = href;
+                        webPage._source = source;
+                        webPage._pubDate = pubDate;
+                        webPage._name = RegexPat.ClearTag(title);
+                        aryHref.Add(webPage);
+                    }
+                }
+                catch (Exception e)
+                {
+                }
+            }
+        }
+
+        try
+        {
+
+            // After the blocks, the page's next-page link, if there is one, is followed
+            // recursively, so paging goes on until a page has no 下一页 anchor or an exception is
+            // caught.
+            if (RegexPat.GetExitNextPage(realContent))
+            {
+                href = RegexPat.GetNextPageHref(realContent);
+
+                if (null != href && !href.Equals(""))
+                {
+                    href = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(href));
+                }
+
+                SetMostHref(href, engineConfig, keyWords);
+            }
+        }
+        catch (Exception e)
+        {
+        }
+    }
+
+    public string FormatPubDate(string str)
+    {
+        string pubDate = null;
+        pubDate = "";
+
+        try
+        {
+            if (null != str && str.Length > 0)
+            {
+                pubDate = str.Trim();
+            }
+            // 昨天 must be tested before 天 because it contains 天. Relative forms are resolved from
+            // the current time using the number StrUtils.getNumber returns. The result is
+            // DateTime.ToString in the current culture, which the date pattern in SetMostHref must
+            // then match. Other text is returned trimmed.
+            if (pubDate.IndexOf("昨天") >= 0)
+            {
+                pubDate = System.DateTime.Now.AddDays(-1).ToString();
+            }
+            else if (pubDate.IndexOf("天") >= 0)
+            {
+                pubDate = System.DateTime.Now.AddDays(StrUtils.getNumber(pubDate)).ToString();
+            }
+            else if (pubDate.IndexOf("小时") >= 0)
+            {
+                pubDate = System.DateTime.Now.AddHours(StrUtils.getNumber(pubDate)).ToString();
+            }
+            else if (pubDate.IndexOf("分钟") >= 0)
+            {
+                pubDate = System.DateTime.Now.AddMinutes(StrUtils.getNumber(pubDate)).ToString();
+            }
+        }
+        catch (Exception e)
+        {
+        }
+        return pubDate;
+    }
+
+    /// <summary>
+    /// »ñÈ¡³éÈ¡Êý¾Ý
+    /// </summary>
+    /// <returns></returns>
+    public ArrayList GetHrefList()
+    {
+        // Returns the shared static list itself, not a copy, so it holds results from every
+        // instance, since nothing here clears it.
+        return aryHref;
+    }
+}

@@ -1,0 +1,358 @@
+/*
+ * Collects blog search results into two static lists shared by every instance and worker thread:
+ * aryHref holds WebPage records and aryTmpHref holds links already seen. InitThread builds
+ * CommonData.threadCount named threads that all run DoWork on this one instance, and StartWork
+ * starts them. Each worker pops items from CommonData.sDownLoadConfig and passes them to work.
+ * SetMostHref fetches a results page, cuts it into blocks using the engine's markers, and records
+ * each new link with its title, source and date. It then recurses into further links and the next
+ * page, and the first worker to see the run finished clicks btnFinish.
+ */
+using System;
+using System.Collections;
+using System.Threading;
+using System.Windows.Forms;
+using NortaZa;
+
+/// <summary>
+/// 用于博客下载
+/// </summary>
+public partial class BlogWebDownLoad
+{
+    #region
+    /// <summary>
+    /// 有关键词的URL集合列表，包括Url、标题和时间
+    /// </summary>
+    public static ArrayList aryHref;
+    /// <summary>
+    /// 无关键词的URL集合列表
+    /// </summary>
+    public static ArrayList aryTmpHref;
+    /// <summary>
+    /// 下一页URL
+    /// </summary>
+    public string nextUrl;
+    /// <summary>
+    /// 有关键词次数
+    /// </summary>
+    public static int intWell;
+    /// <summary>
+    /// 无关键词次数
+    /// </summary>
+    public static int intBad;
+    /// <summary>
+    /// 线程数量
+    /// </summary>
+    public int threadCount;
+
+    public object objects;
+    public Button btnFinish;
+    /// <summary>
+    /// Guards the completion step in DoWork so that only one ThreadComplete thread is started;
+    /// nothing here resets it.
+    /// </summary>
+    public int count;
+
+    /// <summary>
+    /// 关键词
+    /// </summary>
+    public static string[] aryKeyWords;
+    #endregion
+
+    /// <summary>
+    /// 初始化ArrayList
+    /// </summary>
+    public BlogWebDownLoad()
+    {
+        // The lists are static and created only once, so results from an earlier instance stay in
+        // place, while the counters below go back to zero for every new instance.
+        if (aryHref == null)
+        {
+            aryHref = new ArrayList();
+        }
+        if (aryTmpHref == null)
+        {
+            aryTmpHref = new ArrayList();
+        }
+        nextUrl = "";
+        intWell = 0;
+        intBad = 0;
+        threadCount = 0;
+    }
+    
+    #region 多线程初始化
+    /// <summary>
+    /// 多线程初始化
+    /// </summary>
+    public void InitThread()
+    {
+        int i;
+        Thread thread = null;
+        // Threads are created only when the shared list is empty, so calling InitThread again
+        // before it is cleared adds nothing.
+        if (CommonData.alThread == null || CommonData.alThread.Count == 0)
+        {
+            i = 0;
+
+            while (i < CommonData.threadCount)
+            {
+                thread = new Thread(new ThreadStart(DoWork));
+                // The name is the thread's index; DoWork parses it back to pick this thread's
+                // entry in CommonData.mreEvents.
+                thread.Name = string.Format("{0}", i);
+                CommonData.alThread.Add(thread);
+                i++;
+            }
+        }
+    }
+    #endregion  
+
+    #region 异步处理
+    /// <summary>
+    /// 启动线程
+    /// </summary>
+    public void StartWork()
+    {
+        // Threads start in list order; once CommonData.isExit is set, the remaining threads are
+        // left unstarted.
+        foreach (Thread d in CommonData.alThread)
+        {
+            if (CommonData.isExit == true)
+            {
+                break;
+            }
+            d.Start();
+        }
+    }
+    #endregion
+
+    #region 下载具体实现
+    public void DoWork()
+    {
+        Thread thread;
+
+        ThreadStart myThreadStart = null;
+        thread = null;
+        //获取队列值
+        while (true)
+        {
+            Application.DoEvents();
+            if (CommonData.isExit == true)
+            {
+                break;
+            }
+            if (CommonData.isStop == true)
+            {
+                // While CommonData.isStop is set, the worker blocks on its own event until that
+                // event is signalled.
+                CommonData.mreEvents[int.Parse(Thread.CurrentThread.Name)].WaitOne();
+            }
+            //获取队列值
+            if (CommonData.sDownLoadConfig.Count > 0)
+            {
+                try
+                {
+                    Thread.Sleep(100);
+
+                    Monitor.Enter(this);
+
+                    // The count was tested before the lock was taken, so the worker waits on the
+                    // monitor until an item is actually present.
+                    while (CommonData.sDownLoadConfig.Count < 1)
+                    {
+                        Monitor.Wait(this);
+                    }
+                    objects = CommonData.sDownLoadConfig.Pop();
+
+                    Monitor.Exit(this);
+
+                    // Any exception from the pop or from work is swallowed, so a failing item is
+                    // dropped and the worker moves on.
+                    work(objects);
+                }
+                catch (Exception)
+                { }
+            }
+
+            // Completion needs an empty queue, CommonData.bFinish set and threadCount at zero.
+            // Every worker that sees this leaves the loop, but only the first, finding count at 0,
+            // starts the ThreadComplete thread; with three workers, one thread is started and all
+            // three exit.
+            if (CommonData.sDownLoadConfig.Count == 0 && CommonData.bFinish == true && this.threadCount == 0)
+            {
+                if (count == 0)
+                {
+                    count = count + 1;
+                    myThreadStart = new ThreadStart(ThreadComplete);
+                    thread = new Thread(myThreadStart);
+                    thread.Start();
+                }
+                break;
+            }
+        }
+    }
+    #endregion  
+  
+    public void ThreadComplete()
+    {
+        // Raises btnFinish's Click event from the helper thread, so the button's handler runs once
+        // the crawl ends.
+        this.btnFinish.PerformClick();
+    }
+
+    /// <summary>
+    /// 获取网页链接
+    /// </summary>
+    public void SetMostHref(string url, EngineConfig engineConfig, string keyWords)
+    {
+        string strHref, strTitle;
+        HttpWeb httpWeb = null;
+        WebPage webPage;
+        httpWeb = new HttpWeb();
+        webPage = null;
+        System.Text.RegularExpressions.MatchCollection matchs;
+        matchs = null;
+        strHref = "";
+        strTitle = "";
+        string strSource;
+        string strPubDate;
+        strSource = "";
+        strPubDate = "";
+        // Matches a timestamp with a four- or two-digit year, one- or two-digit month, day and
+        // hour, and two-digit minutes; it is stripped from the source text and kept from the date
+        // text.
+        string pattern = @"(\d{4}|\d{2})-(\d{1}|\d{2})-(\d{1}|\d{2}) (\d{1}|\d{2}):(\d{2})";
+        int z;
+        z = 0;
+        ArrayList aryPara;
+        aryPara = new ArrayList();
+        string str;
+        // The page is fetched with the keywords, and the source is then split into the blocks
+        // between the engine's start and end markers.
+        str = httpWeb.GetGetSource(url, keyWords, null);
+
+        //取出符合区域内
+        aryPara = (ArrayList)RegexPat.GetILSpecifyContent(str, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());
+        foreach (string s in aryPara)
+        {
+            z = 0;
+            matchs = RegexPat.GetHref(s);
+            try
+            {
+                // If any extraction here throws, the error is ignored and strSource and strPubDate
+                // keep the previous block's values, or empty for the first block.
+                strSource = RegexPat.GetSpecifyContent(s, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
+                strSource = RegexPat.ReplaceRegex(strSource, pattern);
+                strPubDate = RegexPat.GetSpecifyContent(s, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
+                strPubDate = FormatPubDate(strPubDate);
+                strPubDate = RegexPat.GetRegexStr(strPubDate, pattern);
+            }
+            catch (Exception) { }
+
+
+
+            foreach (System.Text.RegularExpressions.Match matchItem in matchs)
+            {
+                try
+                {
+                    webPage = new WebPage();
+                    strHref = matchItem.Groups["href"].Value.Trim();
+                    strTitle = matchItem.Groups["title"].Value.Trim();
+                    ++z;
+                    if (strHref != null && strHref != "" && !strHref.Equals(""))
+                    {
+                        // Relative links are resolved against the page just fetched, after
+                        // StrUtils.FormatUrl has been applied.
+                        strHref = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(strHref));
+                    }
+                    else
+                    {
+                        MessageBox.Show(strHref);
+                    }
+
+                    // The first link in a block is only recorded, while every later link is also
+                    // crawled recursively with the same settings; because the lists are shared,
+                    // links found there join the same results.
+                    if (z > 1)
+                    {
+                        SetMostHref(strHref, engineConfig, keyWords);
+                    }
+
+                    // aryTmpHref holds every link already recorded, so each URL becomes one
+                    // WebPage however many pages list it.
+                    if (!aryTmpHref.Contains(strHref))
+                    {
+                        aryTmpHref.Add(strHref);
+                        webPage._href = strHref;
+                        webPage._source = strSource;
+                        webPage._pubDate = strPubDate;
+                        webPage._name = RegexPat.ClearTag(strTitle);
+                        aryHref.Add(webPage);
+                    }
+                }
+                catch (Exception)
+                { }
+            }
+        }
+        try
+        {
+            // Paging works by recursion, so the crawl stops on a page with no next-page link or
+            // when an error is swallowed.
+            if (RegexPat.GetExitNextPage(str))
+            {
+                strHref = RegexPat.GetNextPageHref(str);
+                if (strHref != null && strHref != "" && !strHref.Equals(""))
+                {
+                    strHref = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(strHref));
+                }
+                SetMostHref(strHref, engineConfig, keyWords);
+            }
+        }
+        catch (Exception)
+        { }
+    }
+
+    public string FormatPubDate(string str)
+    {
+        string strPaDate = null;//返回结果变量
+        strPaDate = "";
+
+        try
+        {
+            if (str != null && str.Length > 0)
+            {
+                strPaDate = str.Trim();
+            }
+
+            // The yesterday marker is tested before the day marker because it contains that
+            // character. Relative texts become DateTime.Now shifted by the number
+            // StrUtils.getNumber extracts, written in the current culture's default format. Other
+            // text comes back trimmed, and null gives an empty string.
+            if (strPaDate.IndexOf("昨天") >= 0)
+            {
+                strPaDate = DateTime.Now.AddDays(-1).ToString();
+            }
+            else if (strPaDate.IndexOf("天") >= 0)
+            {
+                strPaDate = DateTime.Now.AddDays(StrUtils.getNumber(strPaDate)).ToString();
+            }
+            else if (strPaDate.IndexOf("小时") >= 0)
+            {
+                strPaDate = DateTime.Now.AddHours(StrUtils.getNumber(strPaDate)).ToString();
+            }
+            else if (strPaDate.IndexOf("分钟") >= 0)
+            {
+                strPaDate = DateTime.Now.AddMinutes(StrUtils.getNumber(strPaDate)).ToString();
+            }
+        }
+        catch (Exception)
+        { }
+
+        return strPaDate;
+    }
+
+    public ArrayList GetHrefList()
+    {
+        // Returns the shared static list itself, so callers see later additions from every worker.
+        return aryHref;
+    }
+}

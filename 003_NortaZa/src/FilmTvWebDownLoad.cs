@@ -1,0 +1,348 @@
+/*
+ * Scrapes search result pages described by an EngineConfig into WebPage records holding a link,
+ * title, source, publish date and a content snippet. SetWebPageList fetches one result page and
+ * cuts it into blocks with the config's markers. It keeps the first link of each block and stores
+ * the next-page link in nextUrl. SetMostHref fetches a page and takes every link of every block,
+ * recursing into links and next pages. Both methods share aryTmpHref, the set of URLs already
+ * seen, so no link is recorded twice, and both append to aryHref, which GetHrefList returns.
+ */
+using System;
+using System.Collections;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using NortaZa;
+/// <summary>
+/// 影视网页下载
+/// 日期：2008-01-16 10:36
+/// 功能：下载网页
+/// </summary>
+public class FilmTvWebDownLoad
+{
+    /// <summary>
+    /// 保存单个页面所有的href的集合
+    /// @Version   :1.0
+    /// @Date      :2008-01-16
+    /// </summary>
+    private ArrayList aryHref;
+    /// <summary>
+    /// 保存单个页面所有的href的集合
+    /// @Version   :1.0
+    /// @Date      :2008-01-16
+    /// </summary>
+    private ArrayList aryTmpHref;
+    /// <summary>
+    /// 保单单个页面下一页的url
+    /// </summary>
+    public String nextUrl;
+    /// <summary>
+    /// Both lists live as long as the instance, so results and seen URLs build up across every
+    /// call.
+    /// </summary>
+    public FilmTvWebDownLoad() {
+        if (aryHref == null) {
+            aryHref = new ArrayList();
+        }
+        if (aryTmpHref == null) {
+            aryTmpHref = new ArrayList();
+        }
+        nextUrl = "";
+    }
+    /// <summary>
+    /// 设置WebPage中的集合
+    /// @Version   :1.0
+    /// @Date      :2009-01-16
+    /// </summary>
+    /// <param name="url">WebPage的href属性</param>
+    /// <param name="keyWords">关键词</param>
+    public void SetWebPageList(String url, EngineConfig engineConfig, String keyWords, int selectIndex) {
+
+        String v_strHref = "",v_strTitle="",v_strSource="",v_strImg="",v_strPubDate = "",
+        v_strReplacPubDate ="";
+        int aint = 0;
+        //定义HttpWeb的同时并实例化
+        HttpWeb httpWeb = new HttpWeb();
+        //定义ReadWriteTxt的同时并实例化
+        ReadWriteTxt readWriteTxt = new ReadWriteTxt();
+        //定义一个Regex实例，其包含a标记
+        MatchCollection matchHref = null;
+        //定义webPage，实例化
+        WebPage webPage = null;
+        ArrayList arraySpecify = new ArrayList();
+        String v_strSpecifyC = null;
+        String aSpecifyC ="";
+        //获取请求url中的源码值        
+        string v_strGetSource = httpWeb.GetGetSource(url, keyWords, null);
+       
+        // A response longer than 10 characters counts as fetched, and url then becomes
+        // httpWeb.returnUrl, so relative links below are resolved against that address.
+        if (v_strGetSource.Length > 10) { 
+            url = httpWeb.returnUrl; 
+        }
+        v_strHref = "";
+        v_strTitle = "";
+        v_strSource = "";
+        v_strImg = "";
+        v_strSpecifyC = "";
+        v_strPubDate = "";
+        // Accepts three shapes: yyyy-m-d h:mm (two-digit years allowed), yyyy年m月d日 and yyyy-mm-dd.
+        v_strReplacPubDate = "((\\d{4}|\\d{2})-(\\d{1}|\\d{2})-(\\d{1}|\\d{2}) (\\d{1}|\\d{2}):(\\d{2}))|(\\d{4}年(\\d{2}|\\d{1})月(\\d{2}|\\d{1})日)|((\\d{4})-(\\d{2})-((\\d{2})))";
+        aint = 0;
+        matchHref = null;
+        // The page is narrowed twice: first to the text between the first and end markers, then
+        // into blocks between strFirst and strEnd, each handled below as one result.
+        v_strSpecifyC = RegexPat.GetSpecifyContent(v_strGetSource, engineConfig.GetFirst(), engineConfig.GetEnd());
+        arraySpecify = (ArrayList)RegexPat.GetILSpecifyContent(
+                v_strSpecifyC, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());                
+
+        webPage = new WebPage();
+        foreach (string aStr in arraySpecify) {
+            aint = 0;
+            aSpecifyC = aStr;
+            // aint counts the links taken from the current block and starts again at 0 for each
+            // block.
+            matchHref = RegexPat.GetHref(aSpecifyC);
+            // Source and date are read once per block and shared by its links; a failure here is
+            // swallowed and leaves the values from the previous block in place.
+            try {
+                v_strSource = RegexPat.GetSpecifyContent(aStr, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
+                v_strSource = RegexPat.ClearTag(v_strSource);
+                v_strPubDate = RegexPat.GetSpecifyContent(aStr, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
+                // Relative times are resolved first, then the text goes through
+                // RegexPat.GetRegexStr with the date pattern.
+                v_strPubDate = FormatPubDate(v_strPubDate);
+                v_strPubDate = RegexPat.GetRegexStr(v_strPubDate, v_strReplacPubDate);
+            } catch (Exception) { }
+            foreach (Match hrefMatch in matchHref) {
+                //无提示错误                
+                try {
+                    webPage = new WebPage();
+                    //获取href值
+                    v_strHref = hrefMatch.Groups["href"].Value.Trim();
+                    //获取标题值
+                    v_strTitle = RegexPat.GetTitle(hrefMatch.Value);
+                    // When the anchor gives no title, the text between the strTitle markers in the
+                    // whole block is used instead.
+                    if (v_strTitle == "" || v_strTitle.Equals("")) {
+                        v_strTitle = RegexPat.GetSpecifyContent(aStr,
+                            engineConfig.GetStrTitleFirst(), engineConfig.GetStrTitleEnd());
+                    }
+                    //获取链接中的img
+                    v_strImg = hrefMatch.Groups["title"].Value.Trim();
+                    // The anchor's title group is kept as the content snippet; if it is empty, the
+                    // text between the strImg markers is used.
+                    if (v_strImg == "" || v_strImg.Equals("")) {
+                        v_strImg = RegexPat.GetSpecifyContent(aStr,
+                            engineConfig.GetStrImgFirst(), engineConfig.GetStrImgEnd());
+                    }
+                    aint = aint + 1;
+                    //转换最新的href
+                    if (v_strHref != null && v_strHref != "" && !v_strHref.Equals("")) {
+                        // Links are made absolute against url, which may already be replaced by
+                        // returnUrl above.
+                        v_strHref = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(v_strHref));
+                    } else {
+                        MessageBox.Show(v_strHref);
+                    }                    
+                    //深入一级，再获取新一页面的href连接真正实现mostdepth                    
+                    if (aint > 1) {
+                        SetMostHref(v_strHref, engineConfig, keyWords);
+                    } else {
+                        // A link is recorded only if it has not been seen before and does not
+                        // contain javascript: in any letter case.
+                        if (!aryTmpHref.Contains(v_strHref) && v_strHref.IndexOf("javascript:",
+                            StringComparison.OrdinalIgnoreCase) == -1) {
+                            aryTmpHref.Add(v_strHref);
+                            webPage.SetHtmlContent(v_strImg);
+                            webPage._href = v_strHref;
+                            webPage._source = v_strSource;
+                            // The year and month characters become '-' and the day character is
+                            // dropped, so yyyy年m月d日 becomes yyyy-m-d.
+                            webPage._pubDate = v_strPubDate.Replace("年", "-")
+                                .Replace("月", "-").Replace("日", "");
+                            webPage._name = RegexPat.ClearTag(v_strTitle);
+                            aryHref.Add(webPage);                            
+                        }
+                    }
+                } catch (Exception) { }
+                // This break ends the inner loop after the first link, so each block gives at most
+                // one record, even when that link was a duplicate or failed.
+                break;
+            }//end foreach
+        }//end foreach sysarray            
+        // Failures are swallowed here too, and nextUrl then keeps the value from the previous
+        // call.
+        try {
+            //检查nexturl
+            if (RegexPat.GetExitNextPage(v_strGetSource)) {
+                v_strHref = RegexPat.GetNextPageHref(v_strGetSource);
+                if (v_strHref != null && v_strHref != "" && !v_strHref.Equals("")) {
+                    v_strHref = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(v_strHref));
+                }
+                // CommonData.pageIndex is shared and read before it is incremented. If it was 1,
+                // the link is kept and the counter becomes 2. On the next call 2 > 1 clears
+                // nextUrl, so at most one further page is handed on.
+                int intPageIndex = CommonData.pageIndex;
+                CommonData.pageIndex = CommonData.pageIndex + 1;
+                if (intPageIndex > 1) {
+                    v_strHref = "";
+                }
+                nextUrl = v_strHref;
+            } else {
+                nextUrl = "";
+            }
+        } catch (Exception) { }
+    }
+    /// <summary>
+    /// 设置最外层以下的href
+    /// @Version   :1.0
+    /// @Date      :2008-01-16
+    /// </summary>
+    /// <param name="url">统一资源定位器，便于获取href所链接内容的源码</param>
+    public  void SetMostHref(String url, EngineConfig engineConfig, String keyWords) {
+        //声明一个HttpWeb的实例
+        HttpWeb httpWeb = new HttpWeb();
+        //声明一个web的实例
+        WebPage webPage = null;
+        //定义表达式变量
+        MatchCollection matchHref = null;
+        String v_strHref = "", v_strTitle = "", v_strImg = "", v_strSource = "", v_strPubDate = "";
+        // Only the yyyy-m-d h:mm shape is matched on this path, and Chinese date characters are
+        // not replaced before storing.
+        String v_strReplacePubDate="";
+        v_strHref = "";
+        v_strTitle = "";
+        v_strImg = "";
+        v_strSource = "";
+        v_strPubDate = "";
+        //获取请求url中的源码值
+        string v_strGetSource = httpWeb.GetGetSource(url, keyWords, null);
+        //日期复制文本
+        v_strReplacePubDate = "(\\d{4}|\\d{2})-(\\d{1}|\\d{2})-(\\d{1}|\\d{2})" +
+            " (\\d{1}|\\d{2}):(\\d{2})";
+        int aint = 0;        
+        ArrayList sysarray = new ArrayList();
+        // Unlike SetWebPageList, blocks are cut from the whole page without first narrowing to the
+        // first/end region.
+        sysarray = (ArrayList)RegexPat.GetILSpecifyContent(
+                v_strGetSource, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());
+        foreach (String aStr in sysarray) {
+            aint = 0;
+            matchHref = RegexPat.GetHref(aStr);
+            try {
+                //过滤出所有的网站来源
+                v_strSource = RegexPat.GetSpecifyContent(aStr, engineConfig.GetStrSourceFirst(),
+                        engineConfig.GetStrSourceEnd());
+                // The source goes through RegexPat.ReplaceRegex with the date pattern instead of
+                // having its tags cleared.
+                v_strSource = RegexPat.ReplaceRegex(v_strSource, v_strReplacePubDate);
+                //过滤所有的发布时间
+                v_strPubDate = RegexPat.GetSpecifyContent(aStr, engineConfig.GetStrPubDateFirst(),
+                        engineConfig.GetStrPubDateEnd());
+                v_strPubDate = FormatPubDate(v_strPubDate);
+                v_strPubDate = RegexPat.GetRegexStr(v_strPubDate, v_strReplacePubDate);
+            } catch (Exception) { }
+            // Every link of every block is processed here, not only the first.
+            foreach (Match hrefMatch in matchHref) {
+                try {
+                    webPage = new WebPage();
+                    //获取href值
+                    v_strHref = hrefMatch.Groups["href"].Value.Trim();
+                    //标题含关键词
+                    v_strTitle = hrefMatch.Groups["title"].Value.Trim();                    
+                    aint = aint + 1;
+                    //转换最新的href
+                    if (v_strHref != null && v_strHref != "" && !v_strHref.Equals("")) {
+                        v_strHref = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(v_strHref));
+                    } else {
+                        MessageBox.Show(v_strHref);
+                    }
+                    //深入一级，再获取新一页面的href连接真正实现mostdepth                    
+                    if (aint > 1) {
+                        SetMostHref(v_strHref, engineConfig, keyWords);
+                    }
+                    // Only the shared seen list decides recording, so a link reached again through
+                    // recursion is stored once; javascript: links are not filtered on this path.
+                    if (!aryTmpHref.Contains(v_strHref)) {
+                        aryTmpHref.Add(v_strHref);
+                        webPage._href = v_strHref;
+                        webPage._source = v_strSource;
+                        webPage._pubDate = v_strPubDate;
+                        webPage._name = RegexPat.ClearTag(v_strTitle);
+                        aryHref.Add(webPage);
+                    }
+                } catch (Exception) { }
+            }                        
+        }//end foreach sysarray
+        try {
+            //检查nexturl
+            if (RegexPat.GetExitNextPage(v_strGetSource)) {
+                v_strHref = RegexPat.GetNextPageHref(v_strGetSource);
+                if (v_strHref != null && v_strHref != "" && !v_strHref.Equals("")) {
+                    v_strHref = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(v_strHref));
+                }
+                // The next page is followed by recursion without consulting CommonData.pageIndex,
+                // and any failure ends the paging quietly.
+                SetMostHref(v_strHref, engineConfig, keyWords);
+            }
+        } catch (Exception) { }        
+    }//end SetMostHref
+    #region 处理网页发布日期
+    /// <summary>
+    /// 自动处理不同格式的发布时间
+    /// @Version   :1.0
+    /// @Date      :2009-02-16
+    /// </summary>
+    /// <param name="str">待处理的发布时间</param>
+    /// <returns>处理之后的发布日期</returns>
+    public  String FormatPubDate(String str) {
+        String dateStr = null;
+        dateStr = "";
+        try {
+            // Null or empty input leaves dateStr as the empty string, and that is what is
+            // returned.
+            if (str != null && str.Length > 0)
+                dateStr = str.Trim();
+            // Checks for day, then hour, then minute markers and adds the number
+            // StrUtils.getNumber reads from the text to the current time. The sign of that number
+            // decides past or future. DateTime.ToString formats the result in the current culture,
+            // so it survives the later date regex only if that format fits one of its patterns.
+            if (dateStr.IndexOf("天") >= 0) {
+                //天
+                DateTime dt = DateTime.Now;
+                dt = dt.AddDays(StrUtils.getNumber(dateStr));
+                dateStr = dt.ToString();
+            } else if (dateStr.IndexOf("小时") >= 0) {
+                //小时
+                DateTime now = DateTime.Now;
+                now = now.AddHours(StrUtils.getNumber(dateStr));
+                dateStr = now.ToString();
+            } else if (dateStr.IndexOf("分钟") >= 0) {
+                //分钟
+                DateTime now = DateTime.Now;
+                now = now.AddMinutes(StrUtils.getNumber(dateStr));
+                dateStr = now.ToString();
+            }
+
+            return dateStr;
+        } catch (Exception) {
+            // On failure the method returns whatever dateStr held, which is the trimmed input if
+            // trimming already happened.
+            return dateStr;
+        }
+    }
+    #endregion
+
+    #region 获取HrefTable
+    /// <summary>
+    /// 获取href集合
+    /// @Version   :1.0
+    /// @Date      :2008-01-18 11:34
+    /// </summary>
+    /// <returns>href集合</returns>
+    public ArrayList GetHrefList() {
+        // Returns the live list rather than a copy, so it keeps growing with later calls on this
+        // instance.
+        return aryHref;
+    }
+    #endregion
+}//end FilmTvWebDownLoad,FIN

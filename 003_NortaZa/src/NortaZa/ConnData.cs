@@ -1,0 +1,106 @@
+/*
+ * Runs a stored procedure against the database described by the source server settings read
+ * through Registrys.
+ */
+using System;
+using System.Data.SqlClient;
+using System.Data;
+using System.Collections;
+
+namespace NortaZa
+{
+    public class ConnData
+    {
+        /// <summary>
+        /// Maps null to DBNull.Value so the result can serve as a SqlParameter value; any other
+        /// object is returned unchanged.
+        /// </summary>
+        public object SqlNull(Object obj)
+        {
+            object objNull;
+
+            if (obj == null)
+            {
+                objNull = DBNull.Value;
+            }
+            else
+            {
+                objNull = obj;
+            }
+            return objNull;
+        }
+
+        public void UpdateFlag(int id, int isEnable)
+        {
+            SqlCommand myCommand;
+            SqlConnection conn;
+
+            SqlParameter par1;
+            SqlParameter par2;
+
+
+            String proName;
+            Registrys registrys = null;
+            ArrayList alPara;
+            myCommand = null;
+            string strReg;
+            Conn conn1;
+
+            proName = null;
+            conn1 = null;
+            conn = null;
+            registrys = new Registrys();
+            myCommand = new SqlCommand();
+            conn1 = new Conn();
+            proName = "pUpdateFenrezaCustoms";
+            alPara = new ArrayList();
+            strReg = "software\\fenreza\\NRC\\";
+
+            try
+            {
+                // A null ServerConn from Registrys makes getConn throw, which is caught below like
+                // any other error, so the method returns without telling the caller.
+                conn = conn1.getConn(registrys.getSourceServer(strReg));
+                conn.Open();
+
+                par1 = new SqlParameter("@id", SqlDbType.Int);
+                par2 = new SqlParameter("@isEnable", SqlDbType.Int);
+
+                par1.Value = id;
+                par2.Value = isEnable;
+
+                myCommand.Parameters.Add(par1);
+                myCommand.Parameters.Add(par2);
+                //设置连接
+                myCommand.Connection = conn;
+
+                //设置命令
+                myCommand.CommandText = proName;
+
+                //设置命令类型
+                myCommand.CommandType = CommandType.StoredProcedure;
+
+                // CommandTimeout is in seconds, so the procedure may run 4000 seconds before it is
+                // cancelled.
+                myCommand.CommandTimeout = 4000;
+
+                // Calls the procedure with @id and @isEnable as integers and discards the affected
+                // row count.
+                myCommand.ExecuteNonQuery();
+            }
+            catch (Exception)
+            { }
+            finally
+            {
+                //关闭数据库的连
+                if (conn != null && conn.State == ConnectionState.Open)
+                {
+                    // Closed only if it reached the Open state, so a failed Open leaves nothing to
+                    // close.
+                    conn.Close();
+                }
+                GC.Collect();
+            }
+        }
+    }
+}

@@ -1,0 +1,118 @@
+/*
+ * Writes report content into a Word document through Interop, working on the active window's
+ * selection. PrintTable writes a heading with PrintColumn and sets a two-character first-line
+ * indent. It then adds a four-column table at the cursor, with one header row plus one row per
+ * ArrayList item, formats and fills each header cell in turn, and moves the cursor onward.
+ * PrintPicture writes only the heading. CreateWord reports any exception in a message box and
+ * returns true.
+ */
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using System.Reflection;
+using Microsoft.Office.Interop.Word;
+
+namespace NortaZa
+{
+    public partial class SaveWordPoi
+    {
+        /// <summary>
+        /// Static, so every SaveWordPoi instance shares one flag.
+        /// </summary>
+        public static bool isExit = false;
+
+        //表
+        private void PrintTable(int columnFlag, string column, ref Microsoft.Office.Interop.Word._Application WordApp, ref Microsoft.Office.Interop.Word._Document WordDoc,ArrayList ary)
+        {
+            Microsoft.Office.Interop.Word.Table newTable = null;
+            object range = null;
+            object defaultTableBehavior = null;
+            object missing = Missing.Value;
+
+            PrintColumn( columnFlag, column, ref WordApp);
+
+            #region 设定表格中的格式
+            defaultTableBehavior =WdAutoFitBehavior.wdAutoFitWindow;
+            WordApp.ActiveWindow.Selection.Paragraphs.Format.CharacterUnitFirstLineIndent = 2.0F;
+
+            // Rows are ary.Count + 1: for 3 news items the table is 4 rows by 4 columns, with the
+            // first row holding headers. wdAutoFitWindow sizes the table to the window width.
+            WordDoc.Content.Tables.Add(WordApp.ActiveWindow.Selection.Range, (ary.Count + 1), 4, ref missing, ref defaultTableBehavior);
+            // Word collections are 1-based, so this is the document's first table.
+            newTable = WordDoc.Tables[1];
+            // Each header cell is selected before its column is formatted, because the width,
+            // alignment and font calls act on the current selection. This order gives the four
+            // columns widths of 1.5, 4, 3 and 3 cm.
+            newTable.Cell(1, 1).Select();
+            newTable.Select();
+
+
+            newTable.Rows.Alignment =WdRowAlignment.wdAlignRowCenter;
+            newTable.PreferredWidth = 70.0F;
+            WordApp.ActiveWindow.Selection.Columns.PreferredWidthType = WdPreferredWidthType.wdPreferredWidthPoints;
+            // CentimetersToPoints is needed because the width type is wdPreferredWidthPoints; 1.5
+            // cm is about 42.5 points.
+            WordApp.ActiveWindow.Selection.Columns.PreferredWidth =WordApp.CentimetersToPoints(1.50F);
+
+            WordApp.ActiveWindow.Selection.Range.ParagraphFormat.Alignment =WdParagraphAlignment.wdAlignParagraphCenter;
+            WordApp.ActiveWindow.Selection.Range.Font.Size = 10F;
+            WordApp.ActiveWindow.Selection.TypeText("序号");
+            newTable.Cell(1, 2).Select();
+
+            WordApp.ActiveWindow.Selection.Columns.PreferredWidthType = WdPreferredWidthType.wdPreferredWidthPoints;
+            WordApp.ActiveWindow.Selection.Columns.PreferredWidth = WordApp.CentimetersToPoints(4F);
+            WordApp.ActiveWindow.Selection.Range.ParagraphFormat.Alignment = WdParagraphAlignment.wdAlignParagraphCenter;
+            WordApp.ActiveWindow.Selection.Font.Size = 10F;
+            WordApp.ActiveWindow.Selection.TypeText("新闻标题");
+            newTable.Cell(1, 3).Select();
+
+            WordApp.ActiveWindow.Selection.Columns.PreferredWidthType = WdPreferredWidthType.wdPreferredWidthPoints;
+            WordApp.ActiveWindow.Selection.Columns.PreferredWidth = WordApp.CentimetersToPoints(3F);
+            WordApp.ActiveWindow.Selection.Range.ParagraphFormat.Alignment = WdParagraphAlignment.wdAlignParagraphCenter;
+            WordApp.ActiveWindow.Selection.Range.Font.Size = 10F;
+            WordApp.ActiveWindow.Selection.TypeText("来源");
+            newTable.Cell(1, 4).Select();
+
+            WordApp.ActiveWindow.Selection.Columns.PreferredWidthType = WdPreferredWidthType.wdPreferredWidthPoints;
+            WordApp.ActiveWindow.Selection.Columns.PreferredWidth = WordApp.CentimetersToPoints(3F);
+            WordApp.ActiveWindow.Selection.Range.ParagraphFormat.Alignment =WdParagraphAlignment.wdAlignParagraphCenter;
+            WordApp.ActiveWindow.Selection.Range.Font.Size = 10F;
+            WordApp.ActiveWindow.Selection.TypeText("时间");
+            range = WdUnits.wdCharacter;
+            object Count = ary.Count + 1;
+            object Extend = System.Reflection.Missing.Value;
+            object Unit = System.Reflection.Missing.Value;
+            // From the last header cell, the cursor moves right ary.Count + 1 characters and then
+            // down one line; with 3 items that is 4 characters right.
+            WordApp.ActiveWindow.Selection.MoveRight(ref range,ref Count,ref Extend);
+            Unit = 1;
+            object arg = WdUnits.wdLine;
+            WordApp.ActiveWindow.Selection.MoveDown(ref arg,ref Unit,ref missing);
+            #endregion
+        }
+
+        //图片
+        private void PrintPicture(int columnFlag, string column, ref Microsoft.Office.Interop.Word._Application WordApp, ref Microsoft.Office.Interop.Word._Document WordDoc,ArrayList ary)
+        {
+            PrintColumn( columnFlag, column, ref WordApp);
+        }
+
+        #region 生成Word
+
+        public bool CreateWord(String savePath, String pageHeader, String time1, String time2,ArrayList ary, bool bExportAll)
+        {
+            try
+            {
+            }
+            catch (Exception exception1)
+            {
+                Exception exception = exception1;
+                MessageBox.Show(exception.Message);
+            }
+            return true;
+        }
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,124 @@
+using System;
+using System.Collections;
+using System.Text;
+using System.IO;
+
+public class OperateUserInfo
+{
+    #region saveUserInfo  保存用户信息
+    /// <summary>
+    /// 保存用户信息
+    /// </summary>
+    /// <param name="isChangePwd"></param>
+    /// <param name="filePath"></param>
+    /// <param name="file"></param>
+    /// <param name="pwd"></param>
+    public void saveUserInfo(bool isChangePwd, string filePath, string file, string pwd)
+    {
+        StreamWriter sw = null;
+        Exception eException = null;
+        Exception e = null;
+        eException = null;
+        sw = null;
+        try
+        {
+            if (File.Exists(filePath + "\\" + file))
+            {
+
+                if (isChangePwd)
+                {
+
+
+                    try
+                    {
+                        sw = new StreamWriter(filePath + "\\" + file, false, Encoding.Default);
+                        sw.WriteLine(pwd);
+                    }
+                    catch (Exception ex)
+                    {
+                        eException = ex;
+                        throw eException;
+                    }
+                    finally
+                    {
+                        if (sw != null)
+                        {
+                            sw.Close();
+                        }
+                    }
+                }
+            }
+            else
+            {
+                try
+                {
+                    Directory.CreateDirectory(filePath);
+                    sw = new StreamWriter(filePath + "\\" + file, false, Encoding.Default);
+                    sw.WriteLine(pwd);
+                }
+                catch (Exception ex1)
+                {
+                    e = ex1;
+                    throw e;
+                }
+                finally
+                {
+                    if (sw != null)
+                    {
+                        sw.Close();
+                    }
+                }
+            }
+        }
+        catch (Exception ex2)
+        {
+
+        }
+    }
+    #endregion
+
+    #region  getUserInfo 得到用户名和密码
+    /// <summary>
+    /// 得到用户名和密码
+    /// </summary>
+    /// <param name="filePath"></param>
+    /// <returns></returns>
+    public Hashtable getUserInfo(string filePath)
+    {
+        Hashtable ht = null;
+        string neirong;
+        neirong = null;
+        StreamReader sr;
+        FileInfo fi;
+        string[] aryFiles = null;
+        fi = null;
+        sr = null;
+
+        ht = new Hashtable();
+        neirong = "";
+
+        if (Directory.Exists(filePath))
+        {
+            aryFiles = Directory.GetFiles(filePath);
+
+            foreach (string fileName in aryFiles)
+            {
+                fi = new FileInfo(fileName);
+
+                sr = new StreamReader(fileName, Encoding.Default);
+
+                neirong = sr.ReadToEnd();
+                sr.Close();
+                if (neirong != null)
+                {
+
+                    ht.Add(fi.Name, neirong);
+
+                }
+            }
+        }
+        return ht;
+    }
+    #endregion
+
+}

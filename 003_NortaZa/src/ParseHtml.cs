@@ -1,0 +1,9 @@
+using System.Windows;
+using System.Windows.Forms;
+
+public class ParseHtml
+{
+	public ParseHtml()
+	{
+	}
+}

@@ -1,0 +1,239 @@
+/*
+ * Reads values from the engine's XML files and writes single settings back, turning every failure
+ * into an empty or false result instead of an exception. Paths under the engine folder start from
+ * CommonData.sEngineHttp plus "fenreza/engine", while the list and table readers can also take a
+ * full path. Every document is loaded with XmlResolver set to null, so external DTDs and entities
+ * are not fetched. GetVersion parses a string, not a file.
+ */
+using System;
+using System.Collections;
+using System.IO;
+using System.Xml;
+
+public class ReadWriteXml
+{
+    public string ReadXml(string args, string element)
+    {
+        XmlDocument document;
+        string str2;
+        string FullPath = null;
+        str2 = null;
+        document = null;
+        XmlNode firstChild = null;
+        FullPath = CommonData.sEngineHttp + "fenreza/engine";
+        str2 = "";
+        string xml;
+        try
+        {
+            // Example: args x reads fenreza/engine\engine\x.xml under the sEngineHttp prefix; a
+            // missing file returns an empty string without loading.
+            if (File.Exists(FullPath + @"\engine\" + args + ".xml"))
+            {
+                document = new XmlDocument();
+                document.XmlResolver = null;
+                document.Load(FullPath + @"\engine\" + args + ".xml");
+                // FirstChild is the first node in the file, so the root element must come first;
+                // after an XML declaration the lookup finds nothing, the access throws and the
+                // result stays empty.
+                firstChild = document.FirstChild;
+                str2 = firstChild[element].InnerText;
+            }
+        }
+        catch (Exception)
+        {
+        }
+        xml = str2;
+        return xml;
+    }
+    /// <summary>
+    /// 读取XML某些相同节点形成的列表
+    /// </summary>
+    /// <param name="path"></param>
+    /// <param name="element"></param>
+    /// <returns></returns>
+    public IList ReadXmlLst(string path, string element)
+    {
+        int i;
+        XmlNodeList pNodeLst;
+        XmlDocument pXmlDoc;
+        IList lst = null;
+        pXmlDoc = null;
+        pNodeLst = null;
+        lst = new System.Collections.ArrayList();
+        int pNodeCount = 0;
+        IList ILst;
+        try
+        {
+            pXmlDoc = new XmlDocument();
+            pXmlDoc.XmlResolver = null;
+            pXmlDoc.Load(path);
+            // Matches every element with that tag at any depth, in document order; a load failure
+            // leaves the list empty.
+            pNodeLst = pXmlDoc.GetElementsByTagName(element);
+            pNodeCount = pNodeLst.Count;
+            for (i = 0; i < pNodeCount; i++)
+            {
+                lst.Add(pNodeLst[i].InnerText);
+            }
+        }
+        catch (System.Exception)
+        {
+        }
+        ILst = lst;
+        return ILst;
+    }
+    /// <summary>
+    /// 读取XML根节点下的子节点形成的列表
+    /// </summary>
+    /// <param name="engineName"></param>
+    /// <param name="args"></param>
+    /// <param name="element"></param>
+    /// <returns></returns>
+    public IList ReadXmlLst(string engineName, string args, string element)
+    {
+        int i;
+        XmlNode pNodeLst;
+        XmlDocument pXmlDoc;
+        IList lst;
+        int pNodeCount;
+        string FullPath = null;
+        lst = null;
+        pXmlDoc = null;
+        pNodeLst = null;
+        FullPath = CommonData.sEngineHttp + "fenreza/engine";
+        lst = new System.Collections.ArrayList();
+        pNodeCount = 0;
+        IList ILst;
+        try
+        {
+            pXmlDoc = new XmlDocument();
+            pXmlDoc.XmlResolver = null;
+            pXmlDoc.Load(FullPath + @"/engine" + engineName + @"/" + args + ".xml");
+            pNodeLst = pXmlDoc.FirstChild;
+            pNodeCount = pNodeLst.ChildNodes.Count;
+            for (i = 0; i < pNodeCount; i++)
+            {
+                lst.Add(pNodeLst.ChildNodes[i].InnerText);
+            }
+        }
+        catch (System.Exception)
+        {
+        }
+        ILst = lst;
+        return ILst;
+    }
+    public bool WriteUpdateXml(string args, string element, string value)
+    {
+        XmlTextWriter writer;
+        string FullPath = null;
+        XmlDocument doc = null;
+        bool flag;
+        XmlNode node = null;
+        writer = null;
+        FullPath = CommonData.sEngineHttp + "fenreza/engine";
+        // Settings live in the config folder: args m gives fenreza/engine\config\m.xml under the
+        // prefix.
+        FullPath = FullPath + @"\config\" + args + ".xml";
+        bool flagTrue;
+        try
+        {
+            if (File.Exists(FullPath))
+            {
+                doc = new XmlDocument();
+                doc.XmlResolver = null;
+                doc.Load(FullPath);
+                // Takes the first element with that name at any depth; if there is none, setting
+                // its text throws and the method returns false without saving.
+                node = doc.SelectSingleNode("//" + element);
+                node.InnerText = value;
+                doc.Save(FullPath);
+            }
+            else
+            {
+                // A missing file is created as a rootMail element holding one element with the
+                // value, each on its own line and with no XML declaration; a missing config folder
+                // makes this throw and return false.
+                writer = new XmlTextWriter(FullPath, null);
+                writer.WriteStartElement("rootMail");
+                writer.WriteWhitespace("\r\n");
+                writer.WriteElementString(element, value);
+                writer.WriteWhitespace("\r\n");
+                writer.WriteEndElement();
+                writer.Close();
+            }
+            // Reached after either branch, so true means the value was saved or the new file was
+            // written.
+            flag = true;
+            return flag;
+        }
+        catch (Exception)
+        {
+            flagTrue = false;
+        }
+        flag = flagTrue;
+        return flag;
+    }
+    /// <summary>
+    /// 读取XML根节点下的子节点，以节点名为键
+    /// </summary>
+    /// <param name="path"></param>
+    /// <returns></returns>
+    public Hashtable ReadXmlTable(string path)
+    {
+        int i;
+        XmlNode pNodeLst;
+        XmlDocument pXmlDoc;
+        Hashtable lst = null;
+        pXmlDoc = null;
+        pNodeLst = null;
+        lst = new Hashtable();
+        int pNodeCount = 0;
+        Hashtable ILst;
+        try
+        {
+            pXmlDoc = new XmlDocument();
+            pXmlDoc.XmlResolver = null;
+            pXmlDoc.Load(path);
+            pNodeLst = pXmlDoc.FirstChild;
+            pNodeCount = pNodeLst.ChildNodes.Count;
+            for (i = 0; i < pNodeCount; i++)
+            {
+                // Hashtable.Add throws on a repeated element name, so a file with two children of
+                // the same name yields only the entries read before the second one.
+                lst.Add(pNodeLst.ChildNodes[i].Name, pNodeLst.ChildNodes[i].InnerText);
+            }
+        }
+        catch (System.Exception)
+        {
+        }
+        ILst = lst;
+        return ILst;
+    }
+    /// <summary>
+    /// 获取当前引擎版本
+    /// </summary>
+    /// <returns></returns>
+    public string GetVersion(string str)
+    {
+        string sEng;
+        XmlDocument doc = null;
+        sEng = null;
+        doc = new XmlDocument();
+        doc.XmlResolver = null;
+        sEng = "";
+        string strTrue;
+        try
+        {
+            // 将字符串加载到XML文档中
+            doc.LoadXml(str.Trim());
+            // Takes the first version element at any depth and trims it; null input or a missing
+            // version element ends in the catch and returns an empty string.
+            sEng = doc.GetElementsByTagName("version")[0].InnerText.Trim();
+        }
+        catch (Exception)
+        {
+        }
+        strTrue = sEng;
+        return strTrue;
+    }
+}

@@ -1,0 +1,79 @@
+/*
+ * Wraps Option's registry reads so that any exception becomes a null ServerConn, and writes a
+ * ServerConn's settings back under a subkey of HKEY_CURRENT_USER.
+ */
+using Microsoft.Win32;
+using System;
+
+/// <summary>
+/// 取得处理服务器注册表
+/// </summary>
+public class Registrys
+{
+    /// <summary>
+    /// Holds the last ServerConn loaded by either getter.
+    /// </summary>
+    private ServerConn server;
+
+    public ServerConn getSaveServer(string strReg)
+    {
+        ServerConn result;
+        Option option = null;
+        try
+        {
+            server = new ServerConn();
+            option = new Option();
+            server = option.getServerSave();
+            result = server;
+            return result;
+        }
+        catch (Exception)
+        {
+            // Callers must handle a null result when reading fails.
+            result = null;
+        }
+        return result;
+    }
+
+    public ServerConn getSourceServer(string strReg)
+    {
+        ServerConn result;
+        Option option = null;
+        try
+        {
+            server = new ServerConn();
+            option = new Option();
+            server = option.getServerSource();
+            result = server;
+            return result;
+        }
+        catch (Exception)
+        {
+            result = null;
+        }
+        return result;
+    }
+
+    public void setParameter(string strReg, ServerConn server)
+    {
+        RegistryKey regKey = null;
+        try
+        {
+            // CreateSubKey opens the key or creates it if absent. The values are stored as server,
+            // dataBaseName, userName and password, any failure is ignored, and the key is closed
+            // in finally.
+            regKey = Registry.CurrentUser.CreateSubKey(strReg);
+            regKey.SetValue("server", server.getServer());//服务器
+            regKey.SetValue("dataBaseName", server.getDatabaseName());//数据库
+            regKey.SetValue("userName", server.getUserName());//用户名
+            regKey.SetValue("password", server.getPassword());//密码
+        }
+        catch (Exception)
+        { }
+        finally
+        {
+            if (regKey != null)
+                regKey.Close();
+        }
+    }
+}
