@@ -43,7 +43,7 @@ namespace ControlLib
         /// corner radius.
         /// </summary>
         private int Radius = 5;
-        private cButtonRoundStyle Rstyle = cButtonRoundStyle.All;
+        private cComboBoxRoundStyle Rstyle = cComboBoxRoundStyle.All;
 
         private int _imageWidth = 18;
         private int _imageLeftWidth = 25;
@@ -301,7 +301,7 @@ namespace ControlLib
            
             // The rect argument is overwritten inside the method with ClientRectangle. The style
             // is overridden too, by the Rstyle field.
-            RenderBackgroundInternal(g, ClientRectangle, baseColorA, baseColorB, baseColorC, baseColorD, BorderColor, innerBorderColor, cButtonRoundStyle.All, Radius, true, true, LinearGradientMode.Vertical);
+            RenderBackgroundInternal(g, ClientRectangle, baseColorA, baseColorB, baseColorC, baseColorD, BorderColor, innerBorderColor, cComboBoxRoundStyle.All, Radius, true, true, LinearGradientMode.Vertical);
 
             if (Image != null)
             {              
@@ -358,7 +358,7 @@ namespace ControlLib
 
         internal void RenderBackgroundInternal(Graphics g, Rectangle rect, Color Button_BGColorNA,
            Color Button_BGColorNB, Color Button_BGColorNC, Color Button_BGColorND, Color borderColor,
-           Color innerBorderColor, cButtonRoundStyle style, int roundWidth, bool drawBorder, bool drawGlass, LinearGradientMode mode)
+           Color innerBorderColor, cComboBoxRoundStyle style, int roundWidth, bool drawBorder, bool drawGlass, LinearGradientMode mode)
         {            
             // The top half fills rows 0 to Height/2. The bottom half starts at Height/2 and
             // overlaps by one row, so odd heights leave no gap between the two gradients.
@@ -376,11 +376,11 @@ namespace ControlLib
             // gradient halves unchanged.
             using (LinearGradientBrush brush4 = new LinearGradientBrush(rect, Color.Transparent, Color.Transparent, mode))
             {
-                using (GraphicsPath path = cButtonGraphicsPathHelper.CreatePath(rect, roundWidth, Rstyle, false))
+                using (GraphicsPath path = cComboBoxGraphicsPathHelper.CreatePath(rect, roundWidth, Rstyle, false))
                 {
                     g.FillPath(brush4, path);
                 }
-                using (GraphicsPath path2 = cButtonGraphicsPathHelper.CreatePath(rect, roundWidth, Rstyle, false))
+                using (GraphicsPath path2 = cComboBoxGraphicsPathHelper.CreatePath(rect, roundWidth, Rstyle, false))
                 {
                     using (Pen pen2 = new Pen(borderColor))
                     {
@@ -390,7 +390,7 @@ namespace ControlLib
                 // The inner border sits one pixel inside the outer one. Its radius is reduced by 1
                 // to follow the same curve.
                 rect.Inflate(-1, -1);
-                using (GraphicsPath path2 = cButtonGraphicsPathHelper.CreatePath(rect, (roundWidth - 1), Rstyle, false))
+                using (GraphicsPath path2 = cComboBoxGraphicsPathHelper.CreatePath(rect, (roundWidth - 1), Rstyle, false))
                 {
                     using (Pen pen2 = new Pen(innerBorderColor))
                     {

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace ControlLib
+{
+    /// <summary>
+    /// cComboBox
+    /// </summary>
+    public class cComboBox : ComboBox
+    {
+    }
+}
