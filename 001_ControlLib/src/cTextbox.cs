@@ -155,8 +155,9 @@ namespace ControlLib
             // border drawn below would otherwise be painted over.
             base.WndProc(ref m);
             // 0x000F is WM_PAINT and 0x0133 is WM_CTLCOLOREDIT, so the border is redrawn after
-            // every repaint and every colour request from the edit area.
-            if (m.Msg == 0x000F || m.Msg == 0x0133)
+            // every repaint and every colour request from the edit area. GetWindowDC is a Windows
+            // call: elsewhere the native border stays.
+            if ((m.Msg == 0x000F || m.Msg == 0x0133) && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // The window DC covers the non-client area too, so the frame can be drawn over the
                 // native border; it must be handed back with ReleaseDC.

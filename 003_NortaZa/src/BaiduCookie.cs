@@ -12,7 +12,6 @@ using System.Net;
 
 using System.Windows.Forms;
 
-using HtmlAgilityPack;
 using Fenreza.Reptile;
 
 /// <summary>

@@ -56,8 +56,8 @@ public partial class BbsWebDownLoad
             aryTmpHref = new ArrayList();
         }
         nextUrl = "";
-        // These static counters go back to 0 whenever an instance is constructed, but the two
-        // lists above are not cleared.
+        // These static counters go back to 0 whenever an instance is constructed; the two lists
+        // above are cleared by InitThread at the start of each search.
         intWell = 0;
         intBad = 0;
 		threadCount=0;
@@ -67,6 +67,12 @@ public partial class BbsWebDownLoad
 	public void InitThread()
 	{
         Thread thread = null;
+        //清空上次检索的结果
+        aryHref.Clear();
+        aryTmpHref.Clear();
+        intWell = 0;
+        intBad = 0;
+        count = 0;
 		// Threads are built only when the shared list holds none, so a second call reuses the
 		// existing ones. Each thread is named by its index because DoWork uses that name to pick
 		// its pause event.
@@ -111,7 +117,8 @@ public partial class BbsWebDownLoad
 
         while (true)
         {
-            Application.DoEvents();
+            // 工作线程没有消息队列:等候网页数据(服务器配置的 sleep 毫秒)
+            Thread.Sleep(CommonData.sleep);
             if (CommonData.isExit)
             {
                 break; 
@@ -131,13 +138,22 @@ public partial class BbsWebDownLoad
                     // All workers run DoWork on the same instance, so locking on this makes them
                     // pop one at a time. The count is checked again inside the lock because
                     // another worker may have emptied the stack after the outer check.
+                    // The lock is released in finally, so a worker ended while it waits (see
+                    // ThreadComplete) does not keep it.
                     Monitor.Enter(this);
-                    while (CommonData.sDownLoadConfig.Count < 1)
+                    try
                     {
-                        Monitor.Wait(this);
+                        while (CommonData.sDownLoadConfig.Count < 1)
+                        {
+                            Monitor.Wait(this);
+                        }
+                        Interlocked.Increment(ref threadCount);
+                        objects = CommonData.sDownLoadConfig.Pop();
                     }
-                    objects = CommonData.sDownLoadConfig.Pop();
-                    Monitor.Exit(this);
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
                     work(objects);
                 }
                 catch (Exception e)
@@ -168,7 +184,31 @@ public partial class BbsWebDownLoad
 
     public void ThreadComplete()
     {
+        // Workers still waiting for a job on the monitor are ended, as in WebDownLoad.
+        foreach (Thread thrd in CommonData.alThread)
+        {
+            thrd.Abort();
+        }
         btnFinish.PerformClick();
+    }
+
+    /// <summary>
+    /// 下载一个搜索引擎的结果：SetMostHref取各页的链接，去掉时间段外的，其余计正负面
+    /// </summary>
+    public void work(object objects)
+    {
+        sSubThread sSubThreadEc = (sSubThread)objects;
+        string keyWords = String.Join(" ", aryKeyWords);
+        int intStart = aryHref.Count;
+        try
+        {
+            SetMostHref(WebDownLoad.GetSearchUrl(sSubThreadEc, keyWords), sSubThreadEc.engineConfig, keyWords);
+            WebDownLoad.KeepInTime(aryHref, intStart, sSubThreadEc, ref intWell, ref intBad);
+        }
+        finally
+        {
+            Interlocked.Decrement(ref threadCount);
+        }
     }
 
 
@@ -320,24 +360,24 @@ public partial class BbsWebDownLoad
                 pubDate = str.Trim();
             }
             // 昨天 must be tested before 天 because it contains 天. Relative forms are resolved from
-            // the current time using the number StrUtils.getNumber returns. The result is
-            // DateTime.ToString in the current culture, which the date pattern in SetMostHref must
-            // then match. Other text is returned trimmed.
+            // the current time using the number StrUtils.getNumber returns. The result is written
+            // yyyy-MM-dd HH:mm:ss, which the date pattern in SetMostHref matches. Other text is
+            // returned trimmed.
             if (pubDate.IndexOf("昨天") >= 0)
             {
-                pubDate = System.DateTime.Now.AddDays(-1).ToString();
+                pubDate = System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else if (pubDate.IndexOf("天") >= 0)
             {
-                pubDate = System.DateTime.Now.AddDays(StrUtils.getNumber(pubDate)).ToString();
+                pubDate = System.DateTime.Now.AddDays(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else if (pubDate.IndexOf("小时") >= 0)
             {
-                pubDate = System.DateTime.Now.AddHours(StrUtils.getNumber(pubDate)).ToString();
+                pubDate = System.DateTime.Now.AddHours(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else if (pubDate.IndexOf("分钟") >= 0)
             {
-                pubDate = System.DateTime.Now.AddMinutes(StrUtils.getNumber(pubDate)).ToString();
+                pubDate = System.DateTime.Now.AddMinutes(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
         }
         catch (Exception e)
@@ -352,8 +392,8 @@ public partial class BbsWebDownLoad
     /// <returns></returns>
     public ArrayList GetHrefList()
     {
-        // Returns the shared static list itself, not a copy, so it holds results from every
-        // instance, since nothing here clears it.
+        // Returns the shared static list itself, not a copy, so it holds the results of every
+        // instance since InitThread last cleared it.
         return aryHref;
     }
 }

@@ -48,7 +48,7 @@ public partial class BlogWebDownLoad
     public Button btnFinish;
     /// <summary>
     /// Guards the completion step in DoWork so that only one ThreadComplete thread is started;
-    /// nothing here resets it.
+    /// InitThread resets it for each search.
     /// </summary>
     public int count;
 
@@ -63,8 +63,8 @@ public partial class BlogWebDownLoad
     /// </summary>
     public BlogWebDownLoad()
     {
-        // The lists are static and created only once, so results from an earlier instance stay in
-        // place, while the counters below go back to zero for every new instance.
+        // The lists are static and created only once (InitThread clears them for each search),
+        // while the counters below go back to zero for every new instance.
         if (aryHref == null)
         {
             aryHref = new ArrayList();
@@ -86,6 +86,12 @@ public partial class BlogWebDownLoad
     public void InitThread()
     {
         int i;
+        //清空上次检索的结果
+        aryHref.Clear();
+        aryTmpHref.Clear();
+        intWell = 0;
+        intBad = 0;
+        count = 0;
         Thread thread = null;
         // Threads are created only when the shared list is empty, so calling InitThread again
         // before it is cleared adds nothing.
@@ -135,7 +141,8 @@ public partial class BlogWebDownLoad
         //获取队列值
         while (true)
         {
-            Application.DoEvents();
+            // 工作线程没有消息队列:等候网页数据(服务器配置的 sleep 毫秒)
+            Thread.Sleep(CommonData.sleep);
             if (CommonData.isExit == true)
             {
                 break;
@@ -156,14 +163,21 @@ public partial class BlogWebDownLoad
                     Monitor.Enter(this);
 
                     // The count was tested before the lock was taken, so the worker waits on the
-                    // monitor until an item is actually present.
-                    while (CommonData.sDownLoadConfig.Count < 1)
+                    // monitor until an item is actually present. The lock is released in finally,
+                    // so a worker ended while it waits (see ThreadComplete) does not keep it.
+                    try
                     {
-                        Monitor.Wait(this);
+                        while (CommonData.sDownLoadConfig.Count < 1)
+                        {
+                            Monitor.Wait(this);
+                        }
+                        Interlocked.Increment(ref threadCount);
+                        objects = CommonData.sDownLoadConfig.Pop();
                     }
-                    objects = CommonData.sDownLoadConfig.Pop();
-
-                    Monitor.Exit(this);
+                    finally
+                    {
+                        Monitor.Exit(this);
+                    }
 
                     // Any exception from the pop or from work is swallowed, so a failing item is
                     // dropped and the worker moves on.
@@ -194,9 +208,33 @@ public partial class BlogWebDownLoad
   
     public void ThreadComplete()
     {
-        // Raises btnFinish's Click event from the helper thread, so the button's handler runs once
-        // the crawl ends.
+        // Workers still waiting for a job on the monitor are ended, as in WebDownLoad. Then
+        // btnFinish's Click event is raised from the helper thread, so the button's handler runs
+        // once the crawl ends.
+        foreach (Thread thrd in CommonData.alThread)
+        {
+            thrd.Abort();
+        }
         this.btnFinish.PerformClick();
+    }
+
+    /// <summary>
+    /// 下载一个搜索引擎的结果：SetMostHref取各页的链接，去掉时间段外的，其余计正负面
+    /// </summary>
+    public void work(object objects)
+    {
+        sSubThread sSubThreadEc = (sSubThread)objects;
+        string keyWords = String.Join(" ", aryKeyWords);
+        int intStart = aryHref.Count;
+        try
+        {
+            SetMostHref(WebDownLoad.GetSearchUrl(sSubThreadEc, keyWords), sSubThreadEc.engineConfig, keyWords);
+            WebDownLoad.KeepInTime(aryHref, intStart, sSubThreadEc, ref intWell, ref intBad);
+        }
+        finally
+        {
+            Interlocked.Decrement(ref threadCount);
+        }
     }
 
     /// <summary>
@@ -325,23 +363,23 @@ public partial class BlogWebDownLoad
 
             // The yesterday marker is tested before the day marker because it contains that
             // character. Relative texts become DateTime.Now shifted by the number
-            // StrUtils.getNumber extracts, written in the current culture's default format. Other
+            // StrUtils.getNumber extracts, written yyyy-MM-dd HH:mm:ss for the date pattern. Other
             // text comes back trimmed, and null gives an empty string.
             if (strPaDate.IndexOf("昨天") >= 0)
             {
-                strPaDate = DateTime.Now.AddDays(-1).ToString();
+                strPaDate = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else if (strPaDate.IndexOf("天") >= 0)
             {
-                strPaDate = DateTime.Now.AddDays(StrUtils.getNumber(strPaDate)).ToString();
+                strPaDate = DateTime.Now.AddDays(StrUtils.getNumber(strPaDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else if (strPaDate.IndexOf("小时") >= 0)
             {
-                strPaDate = DateTime.Now.AddHours(StrUtils.getNumber(strPaDate)).ToString();
+                strPaDate = DateTime.Now.AddHours(StrUtils.getNumber(strPaDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else if (strPaDate.IndexOf("分钟") >= 0)
             {
-                strPaDate = DateTime.Now.AddMinutes(StrUtils.getNumber(strPaDate)).ToString();
+                strPaDate = DateTime.Now.AddMinutes(StrUtils.getNumber(strPaDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
         }
         catch (Exception)

@@ -9,6 +9,7 @@ using System.Collections;
 using System.Threading;
 using System.Web;
 using System.Net;
+using System.Configuration;
 
 /// <summary>
 /// 公共数据处理类
@@ -30,8 +31,9 @@ public class CommonData
     public static int intDays = 2; //取网页的最近几天
 
     public static double dLimitMoney = 1.00;//限制字符字数
-    public static string sHttp = "http://203.0.113.10/";//数据库链接端口号
-    public static string sEngineHttp = "http://203.0.113.10/";//搜索引擎链接端口号
+    public static System.Collections.Specialized.NameValueCollection appSettings = ConfigurationManager.AppSettings;//程序设置(NortaZa.exe.config):服务器与邮件服务器
+    public static string sHttp = appSettings["sHttp"];//数据库链接端口号
+    public static string sEngineHttp = appSettings["sEngineHttp"];//搜索引擎链接端口号
     public static string strReg = "software\\fenreza\\Nrc\\";//注册表地址
     public static Thread[] downloadThreads;//下载线程对象
     public static Stack sDownLoadConfig;//站点配置对象

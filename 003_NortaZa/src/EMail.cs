@@ -39,10 +39,8 @@ public class EMail
         try
         {
             //实例化smtp服务器  网易邮箱服务器地址：smtp.ym.163.com
-            sc = new SmtpClient("smtp.ym.163.com");
-            // Credentials is assigned after UseDefaultCredentials, so the explicit account set
-            // below is the one the client uses.
-            sc.UseDefaultCredentials = true;
+            // The host name is a setting (NortaZa.exe.config) naming the server and its port.
+            sc = new SmtpClient(CommonData.appSettings["smtp.ym.163.com"], int.Parse(CommonData.appSettings["smtpPort"]));
             //设定对smtp服务器的连接验证方式 
             sc.Credentials = new NetworkCredential("sender@mailer.example", "SMTP_PASSWORD_PLACEHOLDER");
 
@@ -99,11 +97,9 @@ public class EMail
 		try
 		{
 			//实例化smtp服务器
-			sc = new SmtpClient(smtp);
-			// As in SendMail, the later Credentials assignment wins. Here sendMail is the CC
-			// address and email is the sender. Errors are swallowed, so the caller cannot tell
-			// whether the mail was sent.
-			sc.UseDefaultCredentials = true;
+			sc = new SmtpClient(CommonData.appSettings[smtp], int.Parse(CommonData.appSettings["smtpPort"]));
+			// Here sendMail is the CC address and email is the sender. Errors are swallowed, so the
+			// caller cannot tell whether the mail was sent.
 			//设定对smtp服务器的连接验证方式 
 			sc.Credentials = new NetworkCredential(userName, pwd);
 

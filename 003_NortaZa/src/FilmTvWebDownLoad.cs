@@ -35,8 +35,12 @@ public class FilmTvWebDownLoad
     /// </summary>
     public String nextUrl;
     /// <summary>
+    /// 下载完成时点击的按钮
+    /// </summary>
+    public Button btnFinish;
+    /// <summary>
     /// Both lists live as long as the instance, so results and seen URLs build up across every
-    /// call.
+    /// call until InitThread clears them.
     /// </summary>
     public FilmTvWebDownLoad() {
         if (aryHref == null) {
@@ -180,7 +184,8 @@ public class FilmTvWebDownLoad
                 }
                 // CommonData.pageIndex is shared and read before it is incremented. If it was 1,
                 // the link is kept and the counter becomes 2. On the next call 2 > 1 clears
-                // nextUrl, so at most one further page is handed on.
+                // nextUrl; OperateEngine.DownLoad sets it to 0 for each search, so a search reads
+                // at most three pages.
                 int intPageIndex = CommonData.pageIndex;
                 CommonData.pageIndex = CommonData.pageIndex + 1;
                 if (intPageIndex > 1) {
@@ -304,23 +309,23 @@ public class FilmTvWebDownLoad
                 dateStr = str.Trim();
             // Checks for day, then hour, then minute markers and adds the number
             // StrUtils.getNumber reads from the text to the current time. The sign of that number
-            // decides past or future. DateTime.ToString formats the result in the current culture,
-            // so it survives the later date regex only if that format fits one of its patterns.
+            // decides past or future. The result is written yyyy-MM-dd HH:mm:ss, which the later
+            // date regex matches.
             if (dateStr.IndexOf("天") >= 0) {
                 //天
                 DateTime dt = DateTime.Now;
                 dt = dt.AddDays(StrUtils.getNumber(dateStr));
-                dateStr = dt.ToString();
+                dateStr = dt.ToString("yyyy-MM-dd HH:mm:ss");
             } else if (dateStr.IndexOf("小时") >= 0) {
                 //小时
                 DateTime now = DateTime.Now;
                 now = now.AddHours(StrUtils.getNumber(dateStr));
-                dateStr = now.ToString();
+                dateStr = now.ToString("yyyy-MM-dd HH:mm:ss");
             } else if (dateStr.IndexOf("分钟") >= 0) {
                 //分钟
                 DateTime now = DateTime.Now;
                 now = now.AddMinutes(StrUtils.getNumber(dateStr));
-                dateStr = now.ToString();
+                dateStr = now.ToString("yyyy-MM-dd HH:mm:ss");
             }
 
             return dateStr;
@@ -328,6 +333,40 @@ public class FilmTvWebDownLoad
             // On failure the method returns whatever dateStr held, which is the trimmed input if
             // trimming already happened.
             return dateStr;
+        }
+    }
+    #endregion
+
+    #region 下载
+    /// <summary>
+    /// 清空上次检索的结果
+    /// </summary>
+    public void InitThread() {
+        aryHref.Clear();
+        aryTmpHref.Clear();
+    }
+    /// <summary>
+    /// 逐个下载排队的搜索引擎，完成后点击btnFinish
+    /// </summary>
+    public void StartWork() {
+        while (CommonData.sDownLoadConfig.Count > 0 && CommonData.isExit == false) {
+            try {
+                work(CommonData.sDownLoadConfig.Pop());
+            } catch (Exception) { }
+        }
+        btnFinish.PerformClick();
+    }
+    /// <summary>
+    /// 下载一个搜索引擎的结果：SetWebPageList取一页，nextUrl给出的下一页接着取
+    /// </summary>
+    public void work(object objects) {
+        sSubThread sSubThreadEc = (sSubThread)objects;
+        String url;
+        nextUrl = WebDownLoad.GetSearchUrl(sSubThreadEc, sSubThreadEc.keyWords);
+        while (nextUrl != "") {
+            url = nextUrl;
+            nextUrl = "";
+            SetWebPageList(url, sSubThreadEc.engineConfig, sSubThreadEc.keyWords, int.Parse(sSubThreadEc.engineName));
         }
     }
     #endregion
@@ -341,7 +380,7 @@ public class FilmTvWebDownLoad
     /// <returns>href集合</returns>
     public ArrayList GetHrefList() {
         // Returns the live list rather than a copy, so it keeps growing with later calls on this
-        // instance.
+        // instance until InitThread clears it.
         return aryHref;
     }
     #endregion

@@ -12,6 +12,7 @@ using System.Text;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
+using System.Web;
 
 /// <summary>
 /// 数据处理
@@ -366,5 +367,42 @@ public class HttpWebData
         {
         }
         return strResult;
+    }
+
+    /// <summary>
+    /// 用户登录:服务器按行返回 key=value 形式的用户信息
+    /// </summary>
+    /// <param name="userName">用户名</param>
+    /// <param name="md5">密码的MD5</param>
+    public ValueType Login(string userName, string md5)
+    {
+        sUser user = new sUser();
+        string str;
+        ReadWriteTxt rw = new ReadWriteTxt();
+
+        if (!StrUtils.InternetGetConnectedState(0, 0))
+        {
+            user.logstate = "-6";
+            return user;
+        }
+        str = new HttpWeb().GetPostStr(CommonData.sHttp + "jsp/accountLogin/accountLogin.jsp",
+            "aname=" + HttpUtility.UrlEncode(userName) + "&pwd=" + md5);
+        if (str == "")
+        {
+            // 无应答:服务器连接错误
+            user.logstate = "-5";
+            return user;
+        }
+        user.logstate = rw.GetPropertiesText(str, "logstate");
+        user.aid = rw.GetPropertiesText(str, "aid");
+        user.aname = rw.GetPropertiesText(str, "aname");
+        user.accountstate = rw.GetPropertiesText(str, "accountstate");
+        user.endtime = rw.GetPropertiesText(str, "endtime");
+        user.loginidstring = rw.GetPropertiesText(str, "loginidstring");
+        user.mtype = rw.GetPropertiesText(str, "mtype");
+        double.TryParse(rw.GetPropertiesText(str, "abalances"), out user.abalances);
+        double.TryParse(rw.GetPropertiesText(str, "timesbeyondprice"), out user.timesbeyondprice);
+        int.TryParse(rw.GetPropertiesText(str, "surplustimes"), out user.surplustimes);
+        return user;
     }
 }

@@ -25,7 +25,8 @@ public class OperateUserInfo
             if (File.Exists(filePath + "\\" + file))
             {
 
-                if (isChangePwd)
+                // 密码有变时也重写
+                if (isChangePwd || !File.ReadAllText(filePath + "\\" + file, Encoding.Default).Trim().Equals(pwd))
                 {
 
 

@@ -3,11 +3,13 @@
  * into an empty or false result instead of an exception. Paths under the engine folder start from
  * CommonData.sEngineHttp plus "fenreza/engine", while the list and table readers can also take a
  * full path. Every document is loaded with XmlResolver set to null, so external DTDs and entities
- * are not fetched. GetVersion parses a string, not a file.
+ * are not fetched. GetVersion parses a string, not a file. XMLToTree and GetCountXml let failures
+ * through as exceptions, which their callers catch.
  */
 using System;
 using System.Collections;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
 
 public class ReadWriteXml
@@ -235,5 +237,45 @@ public class ReadWriteXml
         }
         strTrue = sEng;
         return strTrue;
+    }
+    /// <summary>
+    /// 由站点XML生成树：每个元素为一个节点，name 属性为节点文字，domain 属性(站点域名)放在 Tag 中，
+    /// 如 &lt;netMedia&gt;&lt;kind name="门户"&gt;&lt;site name="某新闻" domain="news.example.com"/&gt;&lt;/kind&gt;&lt;/netMedia&gt;。
+    /// 读取失败时抛出异常，由调用者处理。
+    /// </summary>
+    public void XMLToTree(string url, TreeView theTreeView)
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.XmlResolver = null;
+        doc.Load(url);
+        AddTreeNodes(doc.DocumentElement, theTreeView.Nodes);
+    }
+
+    private void AddTreeNodes(XmlNode xmlNode, TreeNodeCollection nodes)
+    {
+        foreach (XmlNode child in xmlNode.ChildNodes)
+        {
+            if (child.NodeType == XmlNodeType.Element)
+            {
+                TreeNode tn = nodes.Add(child.Attributes["name"].Value);
+                if (child.Attributes["domain"] != null)
+                {
+                    tn.Tag = child.Attributes["domain"].Value;
+                }
+                AddTreeNodes(child, tn.Nodes);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 取搜索次数：服务器回复 &lt;poodusearch&gt;&lt;count&gt;N&lt;/count&gt;&lt;/poodusearch&gt; 中的 N。
+    /// 回复不是这种格式时抛出异常，由调用者处理。
+    /// </summary>
+    public int GetCountXml(ValueType user, string str)
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.XmlResolver = null;
+        doc.LoadXml(str.Trim());
+        return int.Parse(doc.GetElementsByTagName("count")[0].InnerText.Trim());
     }
 }

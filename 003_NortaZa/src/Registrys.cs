@@ -60,13 +60,13 @@ public class Registrys
         try
         {
             // CreateSubKey opens the key or creates it if absent. The values are stored as server,
-            // dataBaseName, userName and password, any failure is ignored, and the key is closed
-            // in finally.
+            // db, user and pwd, the names Option reads, any failure is ignored, and the key is
+            // closed in finally.
             regKey = Registry.CurrentUser.CreateSubKey(strReg);
             regKey.SetValue("server", server.getServer());//服务器
-            regKey.SetValue("dataBaseName", server.getDatabaseName());//数据库
-            regKey.SetValue("userName", server.getUserName());//用户名
-            regKey.SetValue("password", server.getPassword());//密码
+            regKey.SetValue("db", server.getDatabaseName());//数据库
+            regKey.SetValue("user", server.getUserName());//用户名
+            regKey.SetValue("pwd", server.getPassword());//密码
         }
         catch (Exception)
         { }

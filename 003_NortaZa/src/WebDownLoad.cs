@@ -94,15 +94,15 @@ public partial class WebDownLoad
             }
             if (ohrefName.IndexOf("天") >= 0)
             {
-                ohrefName = DateTime.Now.AddDays(StrUtils.getNumber(ohrefName)).ToString();
+                ohrefName = DateTime.Now.AddDays(StrUtils.getNumber(ohrefName)).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else if (ohrefName.IndexOf("小时") >= 0)
             {
-                ohrefName = DateTime.Now.AddHours(StrUtils.getNumber(ohrefName)).ToString();
+                ohrefName = DateTime.Now.AddHours(StrUtils.getNumber(ohrefName)).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else if (ohrefName.IndexOf("分钟") >= 0)
             {
-                ohrefName = DateTime.Now.AddMinutes(StrUtils.getNumber(ohrefName)).ToString();
+                ohrefName = DateTime.Now.AddMinutes(StrUtils.getNumber(ohrefName)).ToString("yyyy-MM-dd HH:mm:ss");
             }
         }
         catch (Exception ex)
@@ -111,6 +111,156 @@ public partial class WebDownLoad
         }
 
         return ohrefName; 
+    }
+    #endregion
+
+    #region GetSearchUrl 搜索引擎检索地址
+    /// <summary>
+    /// 检索地址：urlFirst + 关键词（按引擎编码）+ urlEnd，再加上覆盖开始时间的时间段（day/week/month）
+    /// 和广播时长（fiveTime/thirtyTime/aboveThirtyTime/allTimeLength）；相对地址以sEngineHttp为准
+    /// </summary>
+    public static string GetSearchUrl(sSubThread sSubThreadEc, string keyWords)
+    {
+        EngineConfig engineConfig = sSubThreadEc.engineConfig;
+        string url = StrUtils.ConvertToAbsoluteUrl(CommonData.sEngineHttp, engineConfig.GetUrlFirst())
+            + HttpUtility.UrlEncode(keyWords, Encoding.GetEncoding(engineConfig.GetEncodingName())) + engineConfig.GetUrlEnd();
+        int days = (DateTime.Today - sSubThreadEc.beginDt.Date).Days;
+        if (days <= 1)
+            url += engineConfig.GetDay();
+        else if (days <= 7)
+            url += engineConfig.GetWeek();
+        else if (days <= 31)
+            url += engineConfig.GetMonth();
+        switch (sSubThreadEc.iRadioLen)
+        {
+            case 0: url += engineConfig.GetFiveTime(); break;
+            case 1: url += engineConfig.GetThirtyTime(); break;
+            case 2: url += engineConfig.GetAboveThirtyTime(); break;
+            default: url += engineConfig.GetAllTimeLength(); break;
+        }
+        return url;
+    }
+    #endregion
+
+    #region GetWellOrBad 正负面
+    /// <summary>
+    /// 按情感词表（CommonData.ht）判断标题和正文：0 正面，1 负面，-1 中性（含词表未载入）
+    /// </summary>
+    public static int GetWellOrBad(WebPage webPage)
+    {
+        int wellOrBad = -1;
+        try
+        {
+            wellOrBad = new WellBad().IsWellOrBad(webPage._name + webPage.GetHtmlContent());
+        }
+        catch (Exception)
+        {
+        }
+        webPage.SetWellOrBad(wellOrBad);
+        return wellOrBad;
+    }
+    #endregion
+
+    #region IsInTime 是否在时间段内
+    /// <summary>
+    /// 发布时间能解析且在检索的开始、结束时间之间（含两端）
+    /// </summary>
+    public static bool IsInTime(string pubDate, sSubThread sSubThreadEc)
+    {
+        DateTime dt;
+        return DateTime.TryParse(pubDate, out dt) && dt >= sSubThreadEc.beginDt && dt <= sSubThreadEc.endDt;
+    }
+    #endregion
+
+    #region KeepInTime 去掉时间段外的文章
+    /// <summary>
+    /// 从aryHref的intStart起去掉发布时间不在时间段内的文章，其余计入正负面个数
+    /// </summary>
+    public static void KeepInTime(ArrayList aryHref, int intStart, sSubThread sSubThreadEc, ref int intWell, ref int intBad)
+    {
+        for (int i = aryHref.Count - 1; i >= intStart; i--)
+        {
+            if (!IsInTime(((WebPage)aryHref[i])._pubDate, sSubThreadEc))
+            {
+                aryHref.RemoveAt(i);
+                continue;
+            }
+            switch (GetWellOrBad((WebPage)aryHref[i]))
+            {
+                case 0: intWell++; break;
+                case 1: intBad++; break;
+            }
+        }
+    }
+    #endregion
+
+    #region works 下载一个搜索引擎的结果
+    /// <summary>
+    /// 逐页读取一个搜索引擎的结果：按引擎标记截取每条的链接、标题、来源和发布时间，
+    /// 未重复且AddWebPage收下的计正负面，跟随“下一页”
+    /// </summary>
+    public void works(object objects)
+    {
+        sSubThread sSubThreadEc = (sSubThread)objects;
+        EngineConfig engineConfig = sSubThreadEc.engineConfig;
+        HttpWeb httpWeb = new HttpWeb();
+        string keyWords = String.Join(" ", aryKeyWords);
+        string url = GetSearchUrl(sSubThreadEc, keyWords);
+        string str = null;
+        WebPage webPage = null;
+        System.Text.RegularExpressions.Match ma = null;
+        try
+        {
+            while (url != "" && CommonData.isExit == false)
+            {
+                str = httpWeb.GetGetSource(url, keyWords, null);
+                foreach (string s in RegexPat.GetILSpecifyContent(str, engineConfig.GetStrFirst(), engineConfig.GetStrEnd()))
+                {
+                    try
+                    {
+                        ma = RegexPat.GetHref(s)[0];
+                        webPage = new WebPage();
+                        webPage._href = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(ma.Groups["href"].Value.Trim()));
+                        webPage._name = RegexPat.ClearTag(ma.Groups["title"].Value);
+                        webPage._source = RegexPat.ClearTag(RegexPat.GetSpecifyContent(s, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd()));
+                        webPage._pubDate = FormatPubDate(RegexPat.GetSpecifyContent(s, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd()));
+                        if (!aryTmpHref.Contains(webPage._href) && AddWebPage(webPage, s, sSubThreadEc))
+                        {
+                            aryTmpHref.Add(webPage._href);
+                            switch (GetWellOrBad(webPage))
+                            {
+                                case 0: intWell++; break;
+                                case 1: intBad++; break;
+                            }
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                url = RegexPat.GetExitNextPage(str) ? StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(RegexPat.GetNextPageHref(str))) : "";
+            }
+        }
+        finally
+        {
+            this.threadCount--;
+        }
+    }
+
+    /// <summary>
+    /// 收下时间段内的新闻，并按引擎的正文标记取其正文
+    /// </summary>
+    /// <param name="str">该条结果的html</param>
+    protected virtual bool AddWebPage(WebPage webPage, string str, sSubThread sSubThreadEc)
+    {
+        if (!IsInTime(webPage._pubDate, sSubThreadEc))
+        {
+            return false;
+        }
+        webPage.SetHtmlContent(RegexPat.GetSpecifyContent(new HttpWeb().GetGetSource(webPage._href, String.Join(" ", aryKeyWords), null),
+            sSubThreadEc.engineConfig.GetStrHtmlContentFirst(), sSubThreadEc.engineConfig.GetStrHtmlContentEnd()));
+        aryHref.Add(webPage);
+        return true;
     }
     #endregion
 
@@ -140,7 +290,8 @@ public partial class WebDownLoad
         Thread thrd = null;
         while (true)
         {
-            Application.DoEvents();
+            // 工作线程没有消息队列:等候网页数据(服务器配置的 sleep 毫秒)
+            Thread.Sleep(CommonData.sleep);
 
             if (CommonData.isExit == true)
             {
@@ -165,6 +316,7 @@ public partial class WebDownLoad
                     }
 
                   
+                    this.threadCount++;
                     this.objects = CommonData.sDownLoadConfig.Pop();
 
                    
@@ -227,6 +379,12 @@ public partial class WebDownLoad
     /// </summary>
     public void InitThread()
     {
+        //清空上次检索的结果
+        aryHref.Clear();
+        aryTmpHref.Clear();
+        intWell = 0;
+        intBad = 0;
+        count = 0;
         for (int i = 0; i < CommonData.threadCount; i++)
         {
             Thread thrd = new Thread(new ThreadStart(DoWork));
@@ -239,4 +397,19 @@ public partial class WebDownLoad
 
 
     private event EventHandler OnThreadClear;
+}
+
+/// <summary>
+/// 下载任务：搜索引擎组与其中一个引擎的配置、关键词、时间段、广播时长，以及所用下载类的线程方法
+/// </summary>
+public struct sSubThread
+{
+    public string engineName;          //搜索引擎组（fenreza/engine/engine<N>）
+    public EngineConfig engineConfig;  //搜索引擎配置
+    public string keyWords;            //关键词
+    public DateTime beginDt;           //开始时间
+    public DateTime endDt;             //结束时间
+    public int iRadioLen;              //广播时长：0 短，1 中，2 长，其他 全部
+    public ThreadStart initThread;     //下载类的InitThread
+    public ThreadStart startWork;      //下载类的StartWork
 }

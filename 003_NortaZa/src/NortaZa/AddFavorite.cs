@@ -224,6 +224,19 @@ namespace NortaZa
             af.ShowDialog();
         }
 
+        /// <summary>
+        /// 把 aryList 中的网页(WebPage)收藏到所选位置，先收起文件夹弹出框
+        /// </summary>
+        private void btnAddFavorite_Click(object sender, EventArgs e)
+        {
+            AddFavorite_Click(sender, e);
+            foreach (WebPage wp in aryList)
+            {
+                favorite.AddCollect(CommonData.filePathName + "\\" + txtCreateLocation.Tag, "", wp._name, wp._href);
+            }
+            this.Close();
+        }
+
         private void btnFavoriteCancel_Click(object sender, EventArgs e)
         {
             this.Close();

@@ -1640,6 +1640,43 @@ namespace NortaZa
         }
 
         /// <summary>
+        /// 按站点名或域名查找树节点：展开并选中文字或 Tag(域名)含 kind 的节点
+        /// </summary>
+        public static void SearchTvKind(TreeView theTreeView, TreeNodeCollection nodes, string kind)
+        {
+            foreach (TreeNode tn in nodes)
+            {
+                if (tn.Text.IndexOf(kind) >= 0 || (tn.Tag != null && tn.Tag.ToString().IndexOf(kind) >= 0))
+                {
+                    tn.EnsureVisible();
+                    theTreeView.SelectedNode = tn;
+                }
+                SearchTvKind(theTreeView, tn.Nodes, kind);
+            }
+        }
+
+        /// <summary>
+        /// 把树中选中站点的域名(Tag)收集到 aryDomain
+        /// </summary>
+        public void CheckedTvKind(TreeNodeCollection nodes)
+        {
+            aryDomain = new ArrayList();
+            AddCheckedKind(nodes);
+        }
+
+        private void AddCheckedKind(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode tn in nodes)
+            {
+                if (tn.Checked && tn.Tag != null)
+                {
+                    aryDomain.Add(tn.Tag.ToString());
+                }
+                AddCheckedKind(tn.Nodes);
+            }
+        }
+
+        /// <summary>
         /// Same check-and-restore pattern as the web tab, applied to the blog pickers and sharing
         /// sBeginDt with them.
         /// </summary>

@@ -1,6 +1,6 @@
 /*
- * Runs a stored procedure against the database described by the source server settings read
- * through Registrys.
+ * Runs a stored procedure against, and reads the pending customs from, the database described by
+ * the source server settings read through Registrys.
  */
 using System;
 using System.Data.SqlClient;
@@ -101,6 +101,35 @@ namespace NortaZa
                 }
                 GC.Collect();
             }
+        }
+
+        /// <summary>
+        /// 取得尚未启用(isEnable = 0)的定制：列 id、site
+        /// </summary>
+        public DataTable GetSmustoms()
+        {
+            SqlConnection conn = null;
+            SqlCommand myCommand;
+            DataTable dt = new DataTable();
+            string strReg = "software\\fenreza\\NRC\\";
+
+            try
+            {
+                conn = new Conn().getConn(new Registrys().getSourceServer(strReg));
+                myCommand = new SqlCommand("SELECT id, site FROM FenrezaCustoms WHERE isEnable = @isEnable", conn);
+                myCommand.Parameters.Add("@isEnable", SqlDbType.Int).Value = 0;
+                new SqlDataAdapter(myCommand).Fill(dt);
+            }
+            catch (Exception)
+            { }
+            finally
+            {
+                if (conn != null && conn.State == ConnectionState.Open)
+                {
+                    conn.Close();
+                }
+            }
+            return dt;
         }
     }
 }

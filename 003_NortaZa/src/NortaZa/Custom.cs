@@ -32,6 +32,7 @@ namespace NortaZa
         private ComponentFactory.Krypton.Toolkit.KryptonTextBox kryptonTextBox1;
 
         private System.ComponentModel.IContainer components = null;
+        public int userID = -1;//定制的用户ID，由打开本窗口者设置
 
         public Custom()
         {
@@ -336,6 +337,48 @@ namespace NortaZa
         private void dtpStartTime_ValueChanged(object sender, EventArgs e)
         {
           
+        }
+
+        /// <summary>
+        /// 添加定制：经 HttpWebData.InsertData 交给服务器(先查余额，余额须达到 100)，成功后列入已定制
+        /// </summary>
+        private void btnSub_Click(object sender, EventArgs e)
+        {
+            sCustoms s_custom;
+            int intResult;
+
+            if (txtNews.Text.Trim() == "")
+            {
+                MessageBox.Show("请输入定制名称!");
+                txtNews.Focus();
+                return;
+            }
+            s_custom = new sCustoms();
+            s_custom.kt = cbSelectTime.SelectedIndex;
+            s_custom.custom = txtNews.Text.Trim();
+            s_custom.otherCustom = txtOtherWords.Text.Trim();
+            s_custom.startTime = rbCustom.Checked ? dtpStartTime.Value.ToString("yyyy-MM-dd") : "";
+            s_custom.endTime = rbCustom.Checked ? dtpEndTime.Value.ToString("yyyy-MM-dd") : "";
+            s_custom.site = txtSite.Text.Trim();
+            s_custom.titleOrAll = radTitle.Checked ? 0 : 1;
+
+            intResult = new HttpWebData().InsertData(CommonData.sEngineHttp + "fenreza/data/balance.jsp?userID=" + userID, userID, s_custom);
+            if (intResult == -4)
+            {
+                MessageBox.Show("余额不足!请充值!");
+            }
+            else if (intResult == -2)
+            {
+                MessageBox.Show("请检查网络连接!");
+            }
+            else if (intResult < 0)
+            {
+                MessageBox.Show("服务器连接错误!请稍候再试!");
+            }
+            else
+            {
+                lbCustoms.Items.Add(s_custom.custom);
+            }
         }
 
      

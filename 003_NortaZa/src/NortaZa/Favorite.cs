@@ -8,7 +8,6 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using nrc2;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
@@ -158,7 +157,7 @@ namespace NortaZa
                         }
                         else
                         {
-                            ManageCollect(filePath, StrUtils.IsFolder(filePath));
+                            ManageCollect(fileName, !StrUtils.IsFolder(fileName));
                         }
                     }
                     // Directory.Delete without the recursive flag throws if anything is left
@@ -204,7 +203,7 @@ namespace NortaZa
                     // Nodes are created with the full path and trimmed to the last segment, so
                     // C:\Fav\News becomes News. The node's FullPath is later rebuilt from node
                     // texts, not from the disk path.
-                    intTmp = node.Text.LastIndexOf(@"\");
+                    intTmp = node.Text.LastIndexOf(Path.DirectorySeparatorChar);
                     // 截取文字
                     if (intTmp >= 0)
                     {

@@ -10,10 +10,8 @@ using System.Diagnostics;
 using System.Collections;
 using System.Runtime.InteropServices;
 using NortaZa;
-using NortaZa.mr;
 using NortaZa.util;
 using Fenreza.Reptile;
-using DotNetMagic.Common;
 using System.Web.Security;
 using ControlLib;
 
@@ -345,7 +343,7 @@ namespace NortaZa
                 this.cbRemberPwd.Checked = bool.Parse(strRemPwd);
             }
             operateUserInfo = new OperateUserInfo();
-            this.ht = operateUserInfo.getUserInfo("user\\");
+            this.ht = operateUserInfo.getUserInfo(Application.StartupPath + "\\user\\");
 
             foreach (object item in ht.Keys)
             {
@@ -713,7 +711,7 @@ namespace NortaZa
                         postURL = "";
                     }
                     postURL = encryDecry.Encrypt(postURL, System.Text.Encoding.ASCII.GetString(key.Key));
-                    operateUserInfo.saveUserInfo(false, "user\\", status, postURL);
+                    operateUserInfo.saveUserInfo(false, Application.StartupPath + "\\user\\", status, postURL);
                     //得到当前用户ID
 
                     userID = int.Parse(((sUser)user).aid);

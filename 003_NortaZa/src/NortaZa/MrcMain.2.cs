@@ -90,7 +90,7 @@ namespace NortaZa
                 tbcSearch.TabPages[5].Visible = false;
                 tbcSearch.TabPages[6].Visible = false;              
                 tbcDis.SelectedIndex = 0;
-                aryAR = new AutoResetEvent[threadCount];//创建新闻抓取线程数组
+                aryAR = new AutoResetEvent[CommonData.threadCount];//创建新闻抓取线程数组
                 dateCount = 30;//默认显示条数30条
                 pageIndex = 0;
                 pageCount = 0;
@@ -125,7 +125,7 @@ namespace NortaZa
                 dtpBbsStartTime.CustomFormat = "yyyy-MM-dd";
                 dtpBbsEndTime.CustomFormat = "yyyy-MM-dd";
                 //网络检索开始和结束时间初始化
-                dtpNetStartTime.Text = DateTime.Parse(DateTime.Now.ToShortDateString()).AddMonths(-1).AddDays(1).ToString();
+                dtpNetStartTime.Value = DateTime.Parse(DateTime.Now.ToShortDateString()).AddMonths(-1).AddDays(1);
                 dtpBlogStartTime.Text = dtpNetStartTime.Text;
                 dtpBbsStartTime.Text = dtpNetStartTime.Text;
                 begin_date = DateTime.Parse(DateTime.Now.ToShortDateString()).AddMonths(-1).AddDays(1).ToString();
@@ -137,6 +137,7 @@ namespace NortaZa
                 styleStart = GetWindowLong(this.Handle, -16);
                 //WS_SYSMENU 显示系统菜单
                 styleStart = styleStart | 0x80000;
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT) //Mono 的 user32 没有 SetWindowLong
                 SetWindowLong(this.Handle, -16, styleStart);
                 dgvNews.AllowUserToAddRows = false;
                 Color cl = Color.BlueViolet;
@@ -336,6 +337,15 @@ namespace NortaZa
 
         }
 
+        /// <summary>
+        /// 读取绑定的微博账户(BingWeibo 保存在注册表中)
+        /// </summary>
+        public void InitWeibo()
+        {
+            inputConfim.userName = StrUtils.getPropertiesReg(CommonData.strReg, "userSinaName");
+            inputConfim.pwd = StrUtils.getPropertiesReg(CommonData.strReg, "sinaPwd");
+        }
+
         public void InitPage(ref System.Collections.Hashtable htable)
         {
             ReadWriteXml readWriteXml = null;
@@ -445,6 +455,15 @@ namespace NortaZa
             lvWeibo.Columns[4].Width = (int)(totalWidth * 0.1);
         }
 
+        /// <summary>
+        /// Image.FromFile with each '\' of the path turned into the platform's separator: under Mono,
+        /// Image.FromFile finds no file through a path written with '\'.
+        /// </summary>
+        private static Image LoadImage(string path)
+        {
+            return Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+        }
+
         private void pQuit_Click(object sender, EventArgs e)
         {
             ApplicationExit();
@@ -469,7 +488,7 @@ namespace NortaZa
         {
             // Each hover loads the highlight image from disk again. On leave, the background is
             // cleared and the normal icon is set through ImageLocation.
-            this.pQuit.BackgroundImage =Image.FromFile(CommonData.filePathName + "\\images\\bjpicture.gif");
+            this.pQuit.BackgroundImage =LoadImage(CommonData.filePathName + "\\images\\bjpicture.gif");
         }
 
         private void pQuit_MouseLeave(object sender, EventArgs e)
@@ -480,7 +499,7 @@ namespace NortaZa
 
         private void pCustom_MouseEnter(object sender, EventArgs e)
         {
-            this.pCustom.BackgroundImage =Image.FromFile(CommonData.filePathName + "\\images\\bjpicture.gif");
+            this.pCustom.BackgroundImage =LoadImage(CommonData.filePathName + "\\images\\bjpicture.gif");
         }
 
         private void pCustom_MouseLeave(object sender, EventArgs e)
@@ -491,7 +510,7 @@ namespace NortaZa
 
         private void pWord_MouseEnter(object sender, EventArgs e)
         {
-            this.pWord.BackgroundImage =Image.FromFile(CommonData.filePathName + "\\images\\bjpicture.gif");
+            this.pWord.BackgroundImage =LoadImage(CommonData.filePathName + "\\images\\bjpicture.gif");
             toolTip1.SetToolTip(this.pWord, "导出word");
         }
 
@@ -503,7 +522,7 @@ namespace NortaZa
 
         private void pExcel_MouseEnter(object sender, EventArgs e)
         {
-            this.pExcel.BackgroundImage =Image.FromFile(CommonData.filePathName + "\\images\\bjpicture.gif");
+            this.pExcel.BackgroundImage =LoadImage(CommonData.filePathName + "\\images\\bjpicture.gif");
         }
 
         private void pExcel_MouseLeave(object sender, EventArgs e)
@@ -514,7 +533,7 @@ namespace NortaZa
 
         private void pbAccount_MouseEnter(object sender, EventArgs e)
         {
-            this.pbAccount.BackgroundImage =Image.FromFile(CommonData.filePathName + "\\images\\bjpicture.gif");
+            this.pbAccount.BackgroundImage =LoadImage(CommonData.filePathName + "\\images\\bjpicture.gif");
         }
 
         private void pbAccount_MouseLeave(object sender, EventArgs e)
@@ -526,6 +545,7 @@ namespace NortaZa
         private void pCustom_Click(object sender, EventArgs e)
         {
             Custom custom = new Custom();
+            custom.userID = userID;
             custom.ShowDialog();
         }
 
@@ -693,7 +713,8 @@ namespace NortaZa
         private void ThreadWork()
         {            
             // Copies the shared keyword list into the static field of the downloader for the
-            // selected tab. Tabs 5 and 6 set nothing.
+            // selected tab and hands it btnTest as its completion button (film and TV get the
+            // keyword with the download job).
             switch (tbcSearch.SelectedIndex)
             {
                 case 0://自选文件下载
@@ -704,17 +725,20 @@ namespace NortaZa
                     WebDownLoad.aryKeyWords = aryKeyWords;
                     break;
                 case 2://博客检索
+                    blogWebDownload.btnFinish = btnTest;
                     BlogWebDownLoad.aryKeyWords = aryKeyWords;
                     break;
                 case 3://论坛检索
+                    bbsWebDownLoad.btnFinish = btnTest;
                     BbsWebDownLoad.aryKeyWords=aryKeyWords;
                     break;
                 case 4://广播新闻
+                    radioWebDownLoad.btnFinish = btnTest;
                     RadioWebDownLoad.aryKeyWords = aryKeyWords;
                     break;
                 case 5:
-                    break;
                 case 6:
+                    filmTvWebDownLoad.btnFinish = btnTest;
                     break;
                 case 7:
                     // The Weibo downloader also receives btnTest as its test button before its

@@ -68,7 +68,9 @@ namespace NortaZa
                              // relates to CommonData.intSameCount, which is later subtracted when
                              // the page count is worked out.
                              SameTitle st = new SameTitle();//同类标题处理
-                             st.FindSameTitle(aryWebPage,null);
+                             CommonData.intSameCount = 0;
+                             foreach (WebPage w in aryWebPage) { w.SetMd5(SameTitle.GetTitleMd5(w.name)); w.SetStrId(""); }
+                             st.FindSameTitle(aryWebPage, new ArrayList());
                          }
                          catch (Exception ex)
                          {
@@ -321,6 +323,7 @@ namespace NortaZa
                         {
                             // Called with no page argument; the film list pages through the
                             // listViewIndex field instead.
+                            lvFilm.Items.Clear();
                             UpdateLvFilm();//更新列表
                         }
                         catch (Exception ex)
@@ -587,6 +590,8 @@ namespace NortaZa
             DateTime dt=DateTime.Now;
             int i, j;
             WebPage wp = null;
+            sl = new SortedList();
+            intCount = 0;
             pubTime = "";
             temp_month = "";
             temp_day = "";
@@ -842,8 +847,9 @@ namespace NortaZa
             pExcel.Enabled = false;
             pWord.Enabled = false;
             btnCancel.Visible = true;
-            // The SaveWord.isExit flag is reset before each export.
-            SaveWord.isExit = false;
+            // The isExit flags are reset before each export.
+            SaveWordPoi.isExit = false;
+            SaveExcelPoi.isExit = false;
             if (wordOrExcel == true)
                 ExportWord();
             else
@@ -960,25 +966,25 @@ namespace NortaZa
             }
             else
             {
-                // For list views, item i is matched to the WebPage at index i * pageIndex.
+                // For list views, item i is matched to the WebPage at index pageIndex * listViewCount + i.
                 for (i = 0; i < lv.Items.Count; i++)
                 {
                     switch (intFlag)
                     {
                         case 0: //取消
                             lv.Items[i].Checked = false;
-                            ((WebPage)aryWebPage[i * pageIndex]).SetIsChecked(false);
+                            ((WebPage)aryWebPage[pageIndex * listViewCount + i]).SetIsChecked(false);
                             break;
                         case 1://全选
                             lv.Items[i].Checked = true;
-                            ((WebPage)aryWebPage[i * pageIndex]).SetIsChecked(true);
+                            ((WebPage)aryWebPage[pageIndex * listViewCount + i]).SetIsChecked(true);
                             break;
                         case 2://反选
                             lv.Items[i].Checked = !lv.Items[i].Checked;
-                            if (((WebPage)aryWebPage[i * pageIndex]).GetIsChecked())
-                                ((WebPage)aryWebPage[i * pageIndex]).SetIsChecked(!true);
+                            if (((WebPage)aryWebPage[pageIndex * listViewCount + i]).GetIsChecked())
+                                ((WebPage)aryWebPage[pageIndex * listViewCount + i]).SetIsChecked(!true);
                             else
-                                ((WebPage)aryWebPage[i * pageIndex]).SetIsChecked(!false);
+                                ((WebPage)aryWebPage[pageIndex * listViewCount + i]).SetIsChecked(!false);
                             
                             break;
                     }

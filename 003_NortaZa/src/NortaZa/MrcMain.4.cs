@@ -3,16 +3,7 @@ using System.Threading;
 using System.Security;
 using System.Data.OleDb;
 using System.Security.Principal;
-using DotNetSpace;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Forms;
-using Crownwood.DotNetMagic.Menus;
-using zedgraph = ZedGraph;
-using mswd = Microsoft.Office.Interop.Word;
-using dacom = Crownwood.DotNetMagic.Common;
-using dotnetCharting.WinForms;
-using PieChart;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace NortaZa
@@ -176,7 +167,7 @@ namespace NortaZa
         /// </summary>
         private void HideAdvanced()
         {
-            tbcDis.TabPages[3].Title = "显示";
+            tbcDis.TabPages[2].Title = "显示";
 
             pNetMedia.Visible = false;
             pBlog.Visible = false;
@@ -418,9 +409,9 @@ namespace NortaZa
         {
             bool bflag = false;
             int BeadMint = 0;
-            BeadMint = (int)(user.abalances / user.timesbeyondprice);
+            BeadMint = (int)(((sUser)user).abalances / ((sUser)user).timesbeyondprice);
             DateTime nowTime = System.DateTime.Now;
-            if (int.Parse(user.logstate) == -1 && CommonData.bLoadComplete)
+            if (int.Parse(((sUser)user).logstate) == -1 && CommonData.bLoadComplete)
             {
                 账户续卡toolStripMenuItem.Visible = true;
                 System.Windows.Forms.MessageBox.Show("请续卡!");
@@ -429,17 +420,17 @@ namespace NortaZa
             }
             else
             {
-                if (user.surplustimes > 0)
+                if (((sUser)user).surplustimes > 0)
                 {
-                    lbHello.Text = "欢迎" + user.aname + "来到搜索基地，您目前的搜索次数还有" + user.surplustimes + "次。今天是" + nowTime.ToString("yyyy.MM.dd. dddd");
+                    lbHello.Text = "欢迎" + ((sUser)user).aname + "来到搜索基地，您目前的搜索次数还有" + ((sUser)user).surplustimes + "次。今天是" + nowTime.ToString("yyyy.MM.dd. dddd");
                 }
-                else if (user.abalances >= user.timesbeyondprice && CommonData.bLoadComplete)
+                else if (((sUser)user).abalances >= ((sUser)user).timesbeyondprice && CommonData.bLoadComplete)
                 {
-                    lbHello.Text = "欢迎" + user.aname + "来到搜索基地，您目前的规定次数已用完；" + user.timesbeyondprice + "元/次,余额" + user.abalances + "元；还有" + BeadMint + "次搜索。今天是" + nowTime.ToString("yyyy.MM.dd. dddd");
+                    lbHello.Text = "欢迎" + ((sUser)user).aname + "来到搜索基地，您目前的规定次数已用完；" + ((sUser)user).timesbeyondprice + "元/次,余额" + ((sUser)user).abalances + "元；还有" + BeadMint + "次搜索。今天是" + nowTime.ToString("yyyy.MM.dd. dddd");
                 }
-                else if (user.abalances < user.timesbeyondprice && CommonData.bLoadComplete)
+                else if (((sUser)user).abalances < ((sUser)user).timesbeyondprice && CommonData.bLoadComplete)
                 {
-                    lbHello.Text = "欢迎" + user.aname + "来到搜索基地，您目前的搜索次数已用完!余额" + user.abalances + "元；余额不足!请充值!今天是" + nowTime.ToString("yyyy.MM.dd. dddd");
+                    lbHello.Text = "欢迎" + ((sUser)user).aname + "来到搜索基地，您目前的搜索次数已用完!余额" + ((sUser)user).abalances + "元；余额不足!请充值!今天是" + nowTime.ToString("yyyy.MM.dd. dddd");
 
                     System.Windows.Forms.MessageBox.Show("您目前的搜索次数已用完!余额不足!请充值!");
                     账户充值ToolStripMenuItem_Click(new object(), new System.EventArgs());
@@ -466,7 +457,7 @@ namespace NortaZa
             if (userID > 0)
             {
                 httpCookie = new HttpWebData();
-                if (!user.loginidstring.Equals(CommonData.loginidstring))
+                if (!((sUser)user).loginidstring.Equals(CommonData.loginidstring))
                 {
                     System.Windows.Forms.MessageBox.Show("也许你在另一台机器已登录!请退出后重新登录.");
                     return;
@@ -477,6 +468,10 @@ namespace NortaZa
                     System.Windows.Forms.MessageBox.Show("关键词不能为空!");
                     return;
                 }
+                tempKeyWord = keyWord;
+                CommonData.isExit = false;
+                this.panelPause.Visible = true;
+                this.progressBar1.Visible = true;
 
                 this.timer2.Enabled = true;
                 Times.setStartTime();
@@ -488,7 +483,7 @@ namespace NortaZa
             else
             {
                 this.LoginSub();
-                if (user != null && this.txtKeyWord.Text != "")
+                if (userID > 0 && this.txtKeyWord.Text != "")
                 {
                     this.RunThread();
                     return;
@@ -535,7 +530,7 @@ namespace NortaZa
                 sHtml = "";
                 if (selIndex >= 0)
                 {
-                    wp = (WebPage)aryWebPage[pageIndex * num + selIndex];
+                    wp = (WebPage)aryWebPage[pageIndex * listViewCount + selIndex];
                     sHtml = wp.GetHtmlContent();
                     this.wbDis.DocumentText = "<div style=\"width:500px;margin-left:20%;overflow:hidden;line-height:24px;color:#656565;font-size:12px;text-indent: 24px;\">" + sHtml + "</div>";
                 }
@@ -797,7 +792,7 @@ namespace NortaZa
         /// <param name="e"></param>
         private void btnNext_Click(object sender, System.EventArgs e)
         {
-            if (user.mtype.Equals("0") && intLimit == 0)
+            if (((sUser)user).mtype.Equals("0") && intLimit == 0)
             {
                 System.Windows.Forms.MessageBox.Show("对不起!请升级为会员!");
             }
@@ -985,7 +980,7 @@ namespace NortaZa
                 this.progressBar1.Visible = false;
                 timer1.Enabled = false;
                 timer2.Enabled = false;
-                Times.stopTime = (int)Times.span.Ticks;
+                Times.stopTime = Times.span.Ticks;
                 btnPause.Text = "继续";
                 stopFlag = true;
                 #endregion
@@ -1114,8 +1109,7 @@ namespace NortaZa
             if (userID > 0)
             {
                 myPath = Environment.UserName;
-                tempPath = Environment.SystemDirectory;
-                tempPath = tempPath.Substring(0, 3) + "Documents and Settings\\" + myPath + "\\Local Settings\\Temp\\";
+                tempPath = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
                 try
                 {
                     this.chart1.SaveImage(tempPath + "chart1.jpg", System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Jpeg);
@@ -1125,7 +1119,7 @@ namespace NortaZa
                 catch (Exception)
                 {
                 }
-                if (user.mtype.Equals("0") && intLimit == 0)
+                if (((sUser)user).mtype.Equals("0") && intLimit == 0)
                 {
                     System.Windows.Forms.MessageBox.Show("您现在只能导出部分数据,请升级为会员!");
                     intExport = 0;
@@ -1172,18 +1166,17 @@ namespace NortaZa
         {
             string tempPath;
             Exception eError;
-            SaveWord sw;
+            SaveWordPoi sw;
             string myPath = null;
             tempPath = null;
             sw = null;
             eError = null;
             myPath = Environment.UserName;
-            tempPath = Environment.SystemDirectory;
-            tempPath = tempPath.Substring(0, 3) + "Documents and Settings\\" + myPath + "\\Local Settings\\Temp\\";
+            tempPath = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
             try
             {
-                sw = new SaveWord();
-                sw.CreateWord(tempPath, filePath, "", "", "", aryWebPage, intExport);
+                sw = new SaveWordPoi();
+                sw.CreateWord(tempPath, filePath, tempKeyWord, begin_date, end_date, aryWebPage, intExport);
             }
             catch (Exception ex)
             {
@@ -1199,6 +1192,14 @@ namespace NortaZa
             btnCancel.Visible = false;
         }
         #endregion
+
+        /// <summary>
+        /// 按站点名查找树节点
+        /// </summary>
+        public void SearchTvKind(System.Windows.Forms.TreeView theTreeView, System.Windows.Forms.TreeNodeCollection nodes, string kind)
+        {
+            AdvancedOption.SearchTvKind(theTreeView, nodes, kind);
+        }
 
         private void txtNetSite_TextChanged(object sender, EventArgs e)
         {

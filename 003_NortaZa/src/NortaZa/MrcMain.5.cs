@@ -9,13 +9,10 @@ using System.Security.AccessControl;
 using System.Reflection;
 using System.Threading;
 using System.Web;
-using PHS.Text;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 using System.Data.OleDb;
 using System.Data.OracleClient;
-using EntityClass;
-using CrawlerHelper;
 
 namespace NortaZa
 {
@@ -75,7 +72,7 @@ namespace NortaZa
             }
             catch (Exception ex)
             {
-                EMail.SendEMail(MrcMain.keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
             }
         }
 
@@ -161,7 +158,7 @@ namespace NortaZa
                         {
                             if (lvNews.Items[i].Checked == true)
                             {
-                                aryTmpWebPage.Add(aryWebPage[i]);
+                                aryTmpWebPage.Add(aryWebPage[pageIndex * listViewCount + i]);
                                 isChecked = true;
                             }
                         }
@@ -173,7 +170,7 @@ namespace NortaZa
                         {
                             if (lvNews.Items[i].Checked == true)
                             {
-                                aryTmpWebPage.Add(aryWebPage[i]);
+                                aryTmpWebPage.Add(aryWebPage[pageIndex * listViewCount + i]);
                                 isChecked = true;
                             }
                         }
@@ -185,7 +182,7 @@ namespace NortaZa
                         {
                             if (lvRadio.Items[i].Checked == true)
                             {
-                                aryTmpWebPage.Add(aryWebPage[i]);
+                                aryTmpWebPage.Add(aryWebPage[pageIndex * listViewCount + i]);
                                 isChecked = true;
                             }
                         }
@@ -197,7 +194,7 @@ namespace NortaZa
                         {
                             if (lvFilm.Items[i].Checked == true)
                             {
-                                aryTmpWebPage.Add(aryWebPage[i]);
+                                aryTmpWebPage.Add(aryWebPage[pageIndex * listViewCount + i]);
                                 isChecked = true;
                             }
                         }
@@ -209,7 +206,7 @@ namespace NortaZa
                         {
                             if (lvFilm.Items[i].Checked == true)
                             {
-                                aryTmpWebPage.Add(aryWebPage[i]);
+                                aryTmpWebPage.Add(aryWebPage[pageIndex * listViewCount + i]);
                                 isChecked = true;
                             }
                         }
@@ -221,7 +218,7 @@ namespace NortaZa
                         {
                             if (lvWeibo.Items[i].Checked == true)
                             {
-                                aryTmpWebPage.Add(aryWebPage[i]);
+                                aryTmpWebPage.Add(aryWebPage[pageIndex * listViewCount + i]);
                                 isChecked = true;
                             }
                         }
@@ -272,7 +269,7 @@ namespace NortaZa
             }
             catch (System.Exception ex)
             {
-                EMail.SendEMail(MrcMain.keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
             }
 
         }
@@ -314,7 +311,7 @@ namespace NortaZa
             }
             catch (System.Exception e)
             {
-                EMail.SendEMail(MrcMain.keyWord, e.Message + e.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
+                EMail.SendEMail(keyWord, e.Message + e.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
                 return;
             }
             finally
@@ -362,7 +359,7 @@ namespace NortaZa
 
         private void pFavorites_MouseEnter(object sender, EventArgs e)
         {
-            pFavorites.BackgroundImage = Image.FromFile(CommonData.filePathName + "\\images\\bjpicture.gif");
+            pFavorites.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\bjpicture.gif");
         }
 
         private void pFavorites_MouseLeave(object sender, EventArgs e)
@@ -373,6 +370,68 @@ namespace NortaZa
 
 
 
+
+        /// <summary>
+        /// 显示收藏夹:path 下的文件夹成为子菜单,.url 文件成为菜单项(Name 为其链接);
+        /// top 时加到 cmsCollect,否则加到 parent 的子菜单。Tag 为右键打开/删除所用的 sObj
+        /// </summary>
+        private void DisFavorite(ToolStripMenuItem parent, string path, bool top)
+        {
+            if (top)
+            {
+                System.IO.Directory.CreateDirectory(path);
+                cmsCollect.Items.Add(toolStripSeparator1);
+            }
+            AddFavoriteItems(top ? cmsCollect.Items : parent.DropDownItems, path, tsmItem_MouseUp, tsmItem_DropDownItemClicked);
+        }
+
+        /// <summary>
+        /// 收藏夹目录下的文件夹(子菜单)和.url收藏(Name为链接)加入菜单项集合,两个主面板共用
+        /// </summary>
+        internal static void AddFavoriteItems(ToolStripItemCollection items, string path, MouseEventHandler mouseUp, ToolStripItemClickedEventHandler clicked)
+        {
+            ToolStripMenuItem item = null;
+            foreach (string dir in System.IO.Directory.GetDirectories(path))
+            {
+                item = new ToolStripMenuItem(System.IO.Path.GetFileName(dir));
+                item.Tag = new sObj { name = dir, value = "false" };
+                item.MouseUp += mouseUp;
+                if (clicked != null)
+                {
+                    item.DropDownItemClicked += clicked;
+                }
+                items.Add(item);
+                AddFavoriteItems(item.DropDownItems, dir, mouseUp, clicked);
+            }
+            foreach (string file in System.IO.Directory.GetFiles(path, "*.url"))
+            {
+                item = new ToolStripMenuItem(System.IO.Path.GetFileNameWithoutExtension(file));
+                item.Tag = new sObj { name = file.Substring(0, file.Length - 4), value = "true" };
+                foreach (string line in System.IO.File.ReadAllLines(file))
+                {
+                    if (line.StartsWith("URL="))
+                    {
+                        item.Name = line.Substring(4);
+                    }
+                }
+                item.MouseUp += mouseUp;
+                items.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// 右键收藏项:记下打开和删除所用的链接(文件夹为其路径)和 sObj,显示 cmsOperate
+        /// </summary>
+        private void tsmItem_MouseUp(object sender, MouseEventArgs e)
+        {
+            ToolStripItem item = (ToolStripItem)sender;
+            if (e.Button == MouseButtons.Right)
+            {
+                sObjClickItem = (sObj)item.Tag;
+                sClickItem = item.Name != "" ? item.Name : ((sObj)item.Tag).name;
+                cmsOperate.Show(Cursor.Position);
+            }
+        }
 
         /// <summary>
         /// 操作菜单项中的子菜单单击事件
@@ -454,6 +513,33 @@ namespace NortaZa
 
             }
             cmsOperate.Close();
+        }
+
+        /// <summary>
+        /// 把当前列表中勾选的结果添加到收藏夹
+        /// </summary>
+        private void 添加到收藏夹ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AddFavorite af = new AddFavorite();
+            foreach (WebPage wp in aryWebPage)
+            {
+                if (wp.GetIsChecked())
+                {
+                    af.aryList.Add(wp);
+                }
+            }
+            af.ShowInTaskbar = false;
+            af.ShowDialog();
+        }
+
+        /// <summary>
+        /// 整理收藏夹:新建文件夹
+        /// </summary>
+        private void 整理收藏夹ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AddFolder af = new AddFolder();
+            af.ShowInTaskbar = false;
+            af.ShowDialog();
         }
 
 
@@ -543,7 +629,7 @@ namespace NortaZa
             }
             catch (System.Exception ex)
             {
-                EMail.SendEMail(MrcMain.keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
 
                 timer2.Enabled = false;
                 timer4.Enabled = false;
@@ -671,7 +757,7 @@ namespace NortaZa
 
             this.pAdvanced.Visible = true;
             this.labAdvance.Visible = true;
-            MrcMain.intTabPage = 0;
+            intTabPage = 0;
             this.LabClick();
 
             if (CommonData.isAdvance == true)
@@ -684,7 +770,7 @@ namespace NortaZa
         private void btnClose_Click(object sender, EventArgs e)
         {
             advanceOption.CheckedTvKind(advanceOption.tvNetMedia.Nodes);
-            MrcMain.aryDomain = advanceOption.aryDomain;
+            aryDomain = advanceOption.aryDomain;
 
             dtpNetStartTime.Text = advanceOption.dtpNetStartTime.Text;
             dtpNetEndTime.Text = advanceOption.dtpNetEndTime.Text;
@@ -730,15 +816,15 @@ namespace NortaZa
         private void labBlog_Click(object sender, EventArgs e)
         {
             this.pAdvanced.Visible = false;
-            MrcMain.intTabPage = 1;
+            intTabPage = 1;
             this.LabClick();
 
             if (CommonData.isAdvance == true)
             {
                 DisAdvance(tbcSearch.SelectedIndex);
             }
-            this.dtpBlogStartTime.Text = MrcMain.begin_date;
-            this.dtpBlogEndTime.Text = MrcMain.end_date;
+            this.dtpBlogStartTime.Value = DateTime.Parse(begin_date);
+            this.dtpBlogEndTime.Value = DateTime.Parse(end_date);
         }
 
 
@@ -748,15 +834,15 @@ namespace NortaZa
         private void labBbs_Click(object sender, EventArgs e)
         {
             this.pAdvanced.Visible = false;
-            MrcMain.intTabPage = 2;
+            intTabPage = 2;
             this.LabClick();
 
             if (CommonData.isAdvance == true)
             {
                 DisAdvance(tbcSearch.SelectedIndex);
             }
-            this.dtpBbsStartTime.Text = MrcMain.begin_date;
-            this.dtpBbsEndTime.Text = MrcMain.end_date;
+            this.dtpBbsStartTime.Value = DateTime.Parse(begin_date);
+            this.dtpBbsEndTime.Value = DateTime.Parse(end_date);
         }
 
         /// <summary>
@@ -765,7 +851,7 @@ namespace NortaZa
         private void labRadio_Click(object sender, EventArgs e)
         {
             this.pAdvanced.Visible = false;
-            MrcMain.intTabPage = 3;
+            intTabPage = 3;
             this.LabClick();
 
             if (CommonData.isAdvance == true)
@@ -780,16 +866,16 @@ namespace NortaZa
         private void LabClick()
         {
             this.pWord.Enabled = true;
-            switch (MrcMain.intTabPage)
+            switch (intTabPage)
             {
                 case 0:
                     {
                         this.pWord.Enabled = false;
-                        this.labNetMedia.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage1.gif");
-                        this.labBlog.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labBbs.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labRadio.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labWeibo.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labNetMedia.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage1.gif");
+                        this.labBlog.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labBbs.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labRadio.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labWeibo.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
                         this.tbcSearch.SelectedIndex = (int)enumSearchTabpage.news; //新闻
                         this.pWord.Enabled = true;
                         dgvNews.Visible = true;
@@ -803,11 +889,11 @@ namespace NortaZa
                 case 1:
                     {
                         this.pWord.Enabled = false;
-                        this.labNetMedia.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labBlog.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage1.gif");
-                        this.labBbs.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labRadio.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labWeibo.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labNetMedia.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labBlog.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage1.gif");
+                        this.labBbs.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labRadio.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labWeibo.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
                         this.tbcSearch.SelectedIndex = (int)enumSearchTabpage.blog; //博客
                         dgvNews.Visible = false;
                         this.lvNews.Visible = true;
@@ -820,11 +906,11 @@ namespace NortaZa
                 case 2:
                     {
                         this.pWord.Enabled = false;
-                        this.labNetMedia.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labBlog.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labBbs.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage1.gif");
-                        this.labRadio.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labWeibo.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labNetMedia.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labBlog.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labBbs.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage1.gif");
+                        this.labRadio.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labWeibo.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
                         this.tbcSearch.SelectedIndex = (int)enumSearchTabpage.bbs; //论坛
                         dgvNews.Visible = false;
                         this.lvNews.Visible = true;
@@ -837,11 +923,11 @@ namespace NortaZa
                 case 3:
                     {
                         this.pWord.Enabled = false;
-                        this.labNetMedia.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labBlog.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labBbs.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labRadio.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage1.gif");
-                        this.labWeibo.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labNetMedia.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labBlog.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labBbs.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labRadio.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage1.gif");
+                        this.labWeibo.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
                         this.tbcSearch.SelectedIndex = (int)enumSearchTabpage.radio; //电台
                         dgvNews.Visible = false;
                         this.lvNews.Visible = false;
@@ -854,11 +940,11 @@ namespace NortaZa
                 case 4:
                     {
                         this.pWord.Enabled = false;
-                        this.labNetMedia.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labBlog.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labBbs.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labRadio.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage2.gif");
-                        this.labWeibo.Image = Image.FromFile(CommonData.filePathName + "\\images\\tabpage1.gif");
+                        this.labNetMedia.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labBlog.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labBbs.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labRadio.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage2.gif");
+                        this.labWeibo.Image = LoadImage(CommonData.filePathName + "\\images\\tabpage1.gif");
                         this.tbcSearch.SelectedIndex = (int)enumSearchTabpage.weibo; //微博
                         dgvNews.Visible = false;
                         this.lvNews.Visible = false;
@@ -964,35 +1050,35 @@ namespace NortaZa
         //换肤接口
         private void pbGreen_Click(object sender, EventArgs e)
         {
-            splitContainer1.Panel1.BackgroundImage = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\绿色.jpg");
+            splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\绿色.jpg");
             Color tmpColor = Color.FromArgb(8, 114, 0);
             this.kGroup.StateCommon.Border.Color1 = tmpColor;
         }
 
         private void pbOrange_Click(object sender, EventArgs e)
         {
-            splitContainer1.Panel1.BackgroundImage = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\橙色.jpg");
+            splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\橙色.jpg");
             Color tmpColor = Color.FromArgb(255, 102, 0);
             this.kGroup.StateCommon.Border.Color1 = tmpColor;
         }
 
         private void pbBlue_Click(object sender, EventArgs e)
         {
-            splitContainer1.Panel1.BackgroundImage = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\蓝色.jpg");
+            splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\蓝色.jpg");
             Color tmpColor = Color.FromArgb(0, 50, 120);
             this.kGroup.StateCommon.Border.Color1 = tmpColor;
         }
 
         private void pbMls_Click(object sender, EventArgs e)
         {
-            splitContainer1.Panel1.BackgroundImage = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\墨绿色.jpg");
+            splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\墨绿色.jpg");
             Color tmpColor = Color.FromArgb(0, 147, 187);
             this.kGroup.StateCommon.Border.Color1 = tmpColor;
         }
 
         private void pbRed_Click(object sender, EventArgs e)
         {
-            splitContainer1.Panel1.BackgroundImage = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\红色.jpg");
+            splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\红色.jpg");
             Color tmpColor = Color.FromArgb(203, 2, 2);
             this.kGroup.StateCommon.Border.Color1 = tmpColor;
 
@@ -1053,7 +1139,7 @@ namespace NortaZa
             }
             this.pAdvanced.Visible = false;
             labAdvance.Visible = false;
-            MrcMain.intTabPage = 4;
+            intTabPage = 4;
             this.LabClick();
             tbcDis.TabPages[2].Title = "显示";
             tbcDis.SelectedIndex = 0;
@@ -1083,7 +1169,7 @@ namespace NortaZa
 
                 if (focusedItem >= 0)
                 {
-                    page = (WebPage)aryWebPage[(MrcMain.pageIndex * MrcMain.num) + focusedItem];
+                    page = (WebPage)aryWebPage[(pageIndex * listViewCount) + focusedItem];
 
                     content = page.GetHtmlContent().Trim();
 
@@ -1097,7 +1183,7 @@ namespace NortaZa
             }
             catch (System.Exception ex)
             {
-                EMail.SendEMail(MrcMain.keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "reports@mail.example", "reports@mail.example", "reports@mail.example", "SMTP_PASSWORD");
             }
         }
 
@@ -1124,7 +1210,7 @@ namespace NortaZa
                 {
                     isChecked = false;
                 }
-                index = (MrcMain.pageIndex * listViewCount) + e.Item.Index;
+                index = (pageIndex * listViewCount) + e.Item.Index;
                 page = (WebPage)aryWebPage[index];
                 page.SetIsChecked(isChecked);
             }

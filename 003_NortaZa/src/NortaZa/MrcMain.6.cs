@@ -4,8 +4,8 @@
  * Internet Explorer. Every account handler first checks userID and calls LoginSub when it is not
  * positive; otherwise it passes the logged-in account by casting user to sUser for aid, aname and
  * loginidstring. The news grid and both list views map a clicked entry back to a WebPage in
- * aryWebPage: the grid uses each row's Tag, and the lists use pageIndex and num. Those values must
- * stay in step with what is on screen.
+ * aryWebPage: the grid uses each row's Tag, and the lists use pageIndex and listViewCount. Those
+ * values must stay in step with what is on screen.
  */
 using System;
 using System.Drawing;
@@ -163,7 +163,7 @@ namespace NortaZa
         private void pHelp_MouseEnter(object sender, EventArgs e)
         {
             // Loads the hover image from disk under CommonData.filePathName on every enter.
-            pHelp.BackgroundImage = Image.FromFile(CommonData.filePathName + "\\images\\bjpicture.gif");
+            pHelp.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\bjpicture.gif");
         }
 
         //鼠标离开帮助图标，恢复原图
@@ -431,10 +431,10 @@ namespace NortaZa
                         i1 = lvNews.FocusedItem.Index;
                         if (i1 >= 0)
                         {
-                            // The list shows one page of num items, so the absolute index is
-                            // pageIndex*num plus the item position: with pageIndex 2, num 10 and
-                            // item 3, this reads aryWebPage[23].
-                            wpPage = (WebPage)aryWebPage[pageIndex * num + i1];
+                            // The list shows one page of listViewCount items, so the absolute index
+                            // is pageIndex*listViewCount plus the item position: with pageIndex 2,
+                            // listViewCount 10 and item 3, this reads aryWebPage[23].
+                            wpPage = (WebPage)aryWebPage[pageIndex * listViewCount + i1];
                             Process.Start("iexplore.exe", wpPage.href);
                         }
                     }
@@ -452,7 +452,7 @@ namespace NortaZa
 
         /// <summary>
         /// Same logic as lvNews_MouseClick for the second list, also indexing aryWebPage by
-        /// pageIndex and num.
+        /// pageIndex and listViewCount.
         /// </summary>
         private void lvRadio_MouseClick(object sender, MouseEventArgs e)
         {
@@ -473,7 +473,7 @@ namespace NortaZa
                         i2 = lvRadio.FocusedItem.Index;
                         if (i2 >= 0)
                         {
-                            wpPage = (WebPage)aryWebPage[pageIndex * num + i2];
+                            wpPage = (WebPage)aryWebPage[pageIndex * listViewCount + i2];
                             Process.Start("iexplore.exe", wpPage.href);
                         }
                     }
@@ -493,36 +493,11 @@ namespace NortaZa
         //正文取消按钮，取消抓取过程
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Stops nothing directly: it sets the static SaveWord.isExit flag for other code to
-            // read, and this handler never resets it.
-            SaveWord.isExit = true;
+            // Sets the static isExit flags the Word and Excel writers poll; backgroundWorker1_DoWork
+            // resets them before each export.
+            SaveWordPoi.isExit = true;
+            SaveExcelPoi.isExit = true;
         }
 
-        #region 资源释放
-        /// <summary>
-        /// With disposing true, ahi runs first and the finally makes base.Dispose(true) run even if
-        /// ahi throws; the finalizer path skips ahi.
-        /// </summary>
-        protected override void Dispose(Boolean b)
-        {
-            if (b)
-            {
-                try
-                {
-                    ahi();
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
-            }
-            else
-            {
-                base.Dispose(false);
-            }
-
-
-        }
-        #endregion
     }
 }

@@ -16,21 +16,14 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
-using WindowsApplication5;
 using System.Data.OracleClient;
 using System.Data.SqlClient;
 using System.Windows.Forms.DataVisualization.Charting;
-using MyCrypto;
-using Flbase;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 
 
-using mshtml;
 using System.Web.Security;
-using LplCollection;
-using MrcCommon;
-using Busin.Model;
 
 namespace NortaZa
 {
@@ -270,9 +263,9 @@ namespace NortaZa
         public int intCount;
         public int intTabPage;
         /// <summary>
-        /// Static, so shared by every instance, and null until assigned.
+        /// Static, so shared by every instance.
         /// </summary>
-        public static Mutex mtx;
+        public static Mutex mtx = new Mutex();
         public int intLimit;
         public InputConfim inputConfim = new InputConfim();
         /// <summary>

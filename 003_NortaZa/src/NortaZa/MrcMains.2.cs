@@ -22,7 +22,6 @@ using System.Windows.Forms;
 
 using System.Drawing;
 
-using Fenreza.Http;
 
 
 using System.Security.Cryptography;
@@ -35,9 +34,7 @@ using System.Diagnostics;
 
 
 
-using Fenreza.NRC;
 
-using Fenreza.Tools;
 
 
 
@@ -114,6 +111,8 @@ namespace NortaZa
 
             lWellOrBad = new SortedList();
 
+            sl = new SortedList();
+
             //获取该对象的绝对大小并赋值给屏幕的宽与高
 
             Rectangle rect = Screen.PrimaryScreen.Bounds;
@@ -170,6 +169,8 @@ namespace NortaZa
             }
 
             #endregion
+
+            InitLimit();
 
             #region 初始化坏的站点集合
 
@@ -741,6 +742,10 @@ namespace NortaZa
 
                             #region  线程执行
 
+                            tempKeyWord = keyWord;
+
+                            CommonData.isExit = false;
+
                             // threadMain runs work in the background. timerSearch is enabled and
                             // Times.setStartTime is called only after the thread has started.
                             threadStart = new ThreadStart(
@@ -936,6 +941,7 @@ namespace NortaZa
 
             SWP_DRAWFRAME = SWP_DRAWFRAME & (~(0x00010000));
 
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) //Mono 的 user32 没有 SetWindowLong
             SetWindowLong(this.Handle, (-16), SWP_DRAWFRAME);
 
             #endregion
@@ -996,6 +1002,14 @@ namespace NortaZa
 
 
         /// <summary>
+        /// 读取图片:Mono 的 Image.FromFile 不认反斜杠,先换成本机的路径分隔符
+        /// </summary>
+        private static Image LoadImage(string path)
+        {
+            return Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+        }
+
+        /// <summary>
 
         /// 类型统计
 
@@ -1012,9 +1026,9 @@ namespace NortaZa
 
             this.panelList.BackColor = System.Drawing.Color.FromArgb(56, 103, 207);
 
-            this.pbTonji.Image = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\tongji1.gif");
+            this.pbTonji.Image = LoadImage(CommonData.filePathName + "\\images\\tongji1.gif");
 
-            this.pbList.Image = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\caiji1.gif");
+            this.pbList.Image = LoadImage(CommonData.filePathName + "\\images\\caiji1.gif");
 
             this.labTongji.ForeColor = System.Drawing.Color.FromArgb(0, 16, 169);
 
@@ -1079,7 +1093,7 @@ namespace NortaZa
 
                     {
 
-                        lb.Image = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\tabback.gif");
+                        lb.Image = LoadImage(CommonData.filePathName + "\\images\\tabback.gif");
 
                         lb.ForeColor = System.Drawing.Color.FromArgb(0, 16, 169);
 
@@ -1093,7 +1107,7 @@ namespace NortaZa
 
                     {
 
-                        lb.Image = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\tabback1.gif");
+                        lb.Image = LoadImage(CommonData.filePathName + "\\images\\tabback1.gif");
 
                         lb.ForeColor = System.Drawing.Color.White;
 
@@ -1367,6 +1381,7 @@ namespace NortaZa
 
         {
 
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) //Mono 的 user32 没有 ReleaseCapture
             ReleaseCapture();
 
             SendMessage(this.Handle, 0x0112, 0xF012, 0);
@@ -1539,9 +1554,9 @@ namespace NortaZa
 
             this.panelList.BackColor = System.Drawing.Color.Gainsboro;
 
-            this.pbTonji.Image = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\tongji.gif");
+            this.pbTonji.Image = LoadImage(CommonData.filePathName + "\\images\\tongji.gif");
 
-            this.pbList.Image = System.Drawing.Image.FromFile(CommonData.filePathName + "\\images\\caiji.gif");
+            this.pbList.Image = LoadImage(CommonData.filePathName + "\\images\\caiji.gif");
 
             this.labList.ForeColor = System.Drawing.Color.FromArgb(0, 16, 169);
 
@@ -1909,7 +1924,7 @@ namespace NortaZa
         /// <summary>
         /// Runs off the UI thread and sets controls directly. It passes the temp folder that
         /// pbWord_Click saved the chart images into, filePath, aryWebPage and intExport to
-        /// SaveWord.CreateWord, and hands btnExportFinish to SaveWord. SaveWord.isExit is reset to
+        /// SaveWordPoi.CreateWord, and hands btnExportFinish to SaveWordPoi. SaveWordPoi.isExit is reset to
         /// false before each export. Errors are mailed, not shown.
         /// </summary>
         private void ExportWord()
@@ -1938,7 +1953,7 @@ namespace NortaZa
 
             {
 
-                SaveWord SW = new SaveWord();
+                SaveWordPoi SW = new SaveWordPoi();
 
 
 
@@ -1946,7 +1961,7 @@ namespace NortaZa
 
 
 
-                SaveWord.isExit = false;
+                SaveWordPoi.isExit = false;
 
                 //word
 
@@ -2154,7 +2169,7 @@ namespace NortaZa
 
             {
 
-                SearchTvKind(tvNetMedia,
+                AdvancedOption.SearchTvKind(tvNetMedia,
 
                     tvNetMedia.Nodes, this.txtNetSite.Text.Trim());
 

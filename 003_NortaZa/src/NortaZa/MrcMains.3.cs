@@ -961,24 +961,24 @@ namespace NortaZa
         }
 
         /// <summary>
-        /// rbNetMonth sets the seven-day range through OneWeek.
+        /// rbNetMonth sets the one-month range through OneMonth.
         /// </summary>
         private void rbNetMonth_CheckedChanged(object sender, EventArgs e)
         {
             if (rbNetMonth.Checked)
             {
-                OneWeek();
+                OneMonth();
             }
         }
 
         /// <summary>
-        /// rbNetWeek sets the one-month range through OneMonth.
+        /// rbNetWeek sets the seven-day range through OneWeek.
         /// </summary>
         private void rbNetWeek_CheckedChanged(object sender, EventArgs e)
         {
             if (rbNetWeek.Checked)
             {
-                OneMonth();
+                OneWeek();
             }
         }
 
@@ -1096,5 +1096,89 @@ namespace NortaZa
             {
             }
         }
-    }
+    
+        /// <summary>
+        /// 检索主线程：关键词、时间段交给所选类别的下载类，再按搜索引擎下载（与MrcMain共用OperateEngine.DownLoad）
+        /// </summary>
+        public void work()
+        {
+            sSubThread sSubThreadEc = new sSubThread();
+            string[] aryKeyWords = keyWord.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            //搜索引擎组：新闻1，博客2，论坛3，广播4
+            sSubThreadEc.engineName = (tabSelectIndex + 1).ToString();
+            sSubThreadEc.keyWords = keyWord;
+            sSubThreadEc.beginDt = DateTime.Parse(begin_date);
+            sSubThreadEc.endDt = DateTime.Parse(end_date);
+            sSubThreadEc.iRadioLen = iRadioLen;
+            switch (tabSelectIndex)
+            {
+                case 1://博客
+                    blogWebDownload.btnFinish = btnFinish;
+                    BlogWebDownLoad.aryKeyWords = aryKeyWords;
+                    sSubThreadEc.initThread = blogWebDownload.InitThread;
+                    sSubThreadEc.startWork = blogWebDownload.StartWork;
+                    break;
+                case 2://论坛
+                    bbsWebDownLoad.btnFinish = btnFinish;
+                    BbsWebDownLoad.aryKeyWords = aryKeyWords;
+                    sSubThreadEc.initThread = bbsWebDownLoad.InitThread;
+                    sSubThreadEc.startWork = bbsWebDownLoad.StartWork;
+                    break;
+                case 3://广播
+                    radioWebDownLoad.btnFinish = btnFinish;
+                    RadioWebDownLoad.aryKeyWords = aryKeyWords;
+                    sSubThreadEc.initThread = radioWebDownLoad.InitThread;
+                    sSubThreadEc.startWork = radioWebDownLoad.StartWork;
+                    break;
+                default://网络媒体
+                    webDownload.btnFinish = btnFinish;
+                    WebDownLoad.aryKeyWords = aryKeyWords;
+                    sSubThreadEc.initThread = webDownload.InitThread;
+                    sSubThreadEc.startWork = webDownload.StartWork;
+                    break;
+            }
+            ThreadSubs(sSubThreadEc);
+        }
+
+        /// <summary>
+        /// 下载线程
+        /// </summary>
+        private void DownloadThread(object sSubThreadEc)
+        {
+            OperateEngine.DownLoad((ValueType)sSubThreadEc);
+        }
+
+        /// <summary>
+        /// 更新新闻表格
+        /// </summary>
+        private void UpdateNewsView(int intPage)
+        {
+            MrcMain.UpdateNewsView(dgvNews, aryWebPage, intPage, listViewCount, GetWellOrBad);
+        }
+
+        /// <summary>
+        /// 更新博客、论坛、广播表格：第intPage页，行的Tag为其在aryWebPage中的下标
+        /// </summary>
+        private void UpdateOtherNewsView(int intPage)
+        {
+            WebPage wp = null;
+            int intRow;
+            dgvOther.Rows.Clear();
+            for (int i = intPage * listViewCount; i < aryWebPage.Count && i < (intPage + 1) * listViewCount; i++)
+            {
+                wp = (WebPage)aryWebPage[i];
+                intRow = dgvOther.Rows.Add(wp.GetIsChecked(), wp.name, wp.source, wp.pubDate, GetWellOrBad(wp.GetWellOrBad()), i);
+                dgvOther.Rows[intRow].Tag = i;
+            }
+        }
+
+        /// <summary>
+        /// 显示收藏夹
+        /// </summary>
+        private void DisFavorite(ToolStripMenuItem parent, string path, bool top)
+        {
+            System.IO.Directory.CreateDirectory(path);
+            MrcMain.AddFavoriteItems(top ? cmsCollect.Items : parent.DropDownItems, path, cmsCollect_MouseDown, null);
+        }
+}
 }

@@ -395,9 +395,9 @@ namespace NortaZa
         {
             this.btnExportCanel.Visible = false;
             this.pBarSearch.Visible = false;
-            // Raises the isExit flags of SaveWord and SaveExcelPoi and re-enables the export
+            // Raises the isExit flags of SaveWordPoi and SaveExcelPoi and re-enables the export
             // buttons.
-            SaveWord.isExit = true;
+            SaveWordPoi.isExit = true;
             SaveExcelPoi.isExit = true;
             this.pbExcel.Enabled = true;
             this.pbWord.Enabled = true;
@@ -420,7 +420,7 @@ namespace NortaZa
                 this.timerSearch.Enabled = false;
                 // The elapsed ticks are kept in Times.stopTime so timing can carry on from this
                 // point after resume calls setStartTime.
-                Times.stopTime = (int)Times.span.Ticks;
+                Times.stopTime = Times.span.Ticks;
                 this.btnPause.Text = "继续";
                 this.stopFlag = true;
             }
@@ -811,7 +811,7 @@ namespace NortaZa
             managerUser.user = this.user;
             managerUser.Text = "密码修改";
             managerUser.labTitle.Text = "密码修改";
-            managerUser.webBrowser1.Navigate(CommonData.sHttp + "/jsp/accountUpdateKey/accountUpdateKey.jsp?uid=" + this.user.aid + "&designation=" + this.user.loginidstring);
+            managerUser.webBrowser1.Navigate(CommonData.sHttp + "/jsp/accountUpdateKey/accountUpdateKey.jsp?uid=" + ((sUser)this.user).aid + "&designation=" + ((sUser)this.user).loginidstring);
             managerUser.ShowInTaskbar = false;
             managerUser.ShowDialog();
         }
@@ -824,7 +824,7 @@ namespace NortaZa
             ManagerUser managerUser = new ManagerUser();
             managerUser.user = this.user;
             managerUser.labTitle.Text = "账号修改";
-            managerUser.webBrowser1.Navigate(CommonData.sHttp + "/account/AccountUpdateAction.do?actionType=query&aid=" + this.user.aid + "&designation=" + this.user.loginidstring);
+            managerUser.webBrowser1.Navigate(CommonData.sHttp + "/account/AccountUpdateAction.do?actionType=query&aid=" + ((sUser)this.user).aid + "&designation=" + ((sUser)this.user).loginidstring);
             managerUser.ShowInTaskbar = false;
             managerUser.ShowDialog();
         }
@@ -863,6 +863,9 @@ namespace NortaZa
             ToolStripMenuItem tsmiCollect = null;
             tsmiCollect = (ToolStripMenuItem)sender;
             tsmi = tsmiCollect;
+            // The item's Name holds its link and its Tag the sObj that the open and delete items use.
+            sClickItem = tsmi.Name;
+            sObjClickItem = (ValueType)tsmi.Tag;
         }
         private void cmsCollect_Click(object sender, EventArgs e)
         {
@@ -922,7 +925,7 @@ namespace NortaZa
             {
                 // A new instance is started before this one exits; if Process.Start throws, Exit
                 // is skipped and this instance keeps running.
-                System.Diagnostics.Process.Start("NortaZa.exe");
+                System.Diagnostics.Process.Start("NortaZa.exe", "MrcMains");
                 Environment.Exit(0);
             }
             catch (Exception ex)
@@ -1022,7 +1025,7 @@ namespace NortaZa
             if (dr == System.Windows.Forms.DialogResult.OK)
             {
                // OK starts a new instance and ends this process at once.
-               System.Diagnostics.Process.Start("NortaZa.exe");
+               System.Diagnostics.Process.Start("NortaZa.exe", "MrcMains");
                Environment.Exit(0);
             }
             else

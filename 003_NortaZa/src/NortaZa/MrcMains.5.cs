@@ -10,21 +10,11 @@ using System.Data.OleDb;
 using System.Messaging;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
-using Fenreza.Com;
-using Fenreza.ShareMem;
 using System.Net.Sockets;
-using DNBSEASOFT.MelvoVexWeb.Net;
 using ComponentFactory.Krypton.Toolkit;
-using FENREZA.Com;
 using ControlLib;
-using Fenreza.Udp;
-using Fenreza.Udp.Common;
-using CSharpWin.Utility;
 using System.Diagnostics;
 using Fenreza.Reptile;
-using CMyCryptoHelp;
-using FENREZA.Utility;
-using BaiduInstance;
 
 namespace NortaZa
 {

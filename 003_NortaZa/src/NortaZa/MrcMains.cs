@@ -330,10 +330,10 @@ namespace NortaZa
         /// </summary>
         public Thread threadMain; //模拟登陆线程
         public Thread threadExecute; //执行线程
-        public WebDownLoad webDownload;
-        public RadioWebDownLoad radioWebDownLoad;
-        public BbsWebDownLoad bbsWebDownLoad;
-        public BlogWebDownLoad blogWebDownload;
+        public WebDownLoad webDownload = new WebDownLoad();
+        public RadioWebDownLoad radioWebDownLoad = new RadioWebDownLoad();
+        public BbsWebDownLoad bbsWebDownLoad = new BbsWebDownLoad();
+        public BlogWebDownLoad blogWebDownload = new BlogWebDownLoad();
         /// <summary>
         /// An unnamed mutex, local to this process and created unowned. It is thread-affine: only
         /// the thread that acquired it may call ReleaseMutex, and a thread that ends while holding

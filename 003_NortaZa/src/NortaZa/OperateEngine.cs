@@ -100,5 +100,26 @@ namespace NortaZa
                 CommonData.vEngine.Add(engineConfig);
             }
         }
+
+        /// <summary>
+        /// 下载检索（MrcMain、MrcMains的DownloadThread共用）：载入搜索引擎组，每个搜索引擎排一个
+        /// 下载任务，启动下载类的线程，全部排好后置CommonData.bFinish
+        /// </summary>
+        /// <param name="sSubThreadEc">sSubThread：搜索引擎组、关键词、时间段和下载类的线程方法</param>
+        public static void DownLoad(ValueType sSubThreadEc) {
+            sSubThread sSubThread = (sSubThread)sSubThreadEc;
+            CommonData.bFinish = false;
+            CommonData.pageIndex = 0;
+            CommonData.sDownLoadConfig.Clear();
+            CommonData.alThread.Clear();
+            new OperateEngine().InitEngine(sSubThread.engineName);
+            foreach (EngineConfig engineConfig in CommonData.vEngine) {
+                sSubThread.engineConfig = engineConfig;
+                CommonData.sDownLoadConfig.Push(sSubThread);
+            }
+            sSubThread.initThread();
+            sSubThread.startWork();
+            CommonData.bFinish = true;
+        }
     }
 }

@@ -24,22 +24,22 @@ namespace NortaZa
 		{
 			int i;
 			WebPage webPage;
-			NPOI.HSSF.UserModel.HSSFRow hSSFRow;
-			NPOI.HSSF.UserModel.HSSFCell hSSFCell;
+			NPOI.SS.UserModel.IRow hSSFRow;
+			NPOI.SS.UserModel.ICell hSSFCell;
 			string[] strArrays;
 			int num1;
 			NPOI.HSSF.UserModel.HSSFWorkbook hSSFWorkbook = null;
 			int[] numArray;
-			NPOI.HSSF.UserModel.HSSFSheet hSSFSheet;
+			NPOI.SS.UserModel.ISheet hSSFSheet;
 			int count;
 			int num2;
 			string str;
-			NPOI.HSSF.UserModel.HSSFCellStyle hSSFCellStyle;
-			NPOI.HSSF.UserModel.HSSFCellStyle hSSFCellStyle1;
+			NPOI.SS.UserModel.ICellStyle hSSFCellStyle;
+			NPOI.SS.UserModel.ICellStyle hSSFCellStyle1;
 			FileStream fileStream;
 			NPOI.HSSF.UserModel.HSSFHyperlink hSSFHyperlink;
-			NPOI.HSSF.UserModel.HSSFFont hSSFFont;
-			NPOI.HSSF.UserModel.HSSFFont hSSFFont1;
+			NPOI.SS.UserModel.IFont hSSFFont;
+			NPOI.SS.UserModel.IFont hSSFFont1;
 			NPOI.HPSF.DocumentSummaryInformation documentSummaryInformation = null;
 			hSSFSheet = null;
 			hSSFFont1 = null;
@@ -87,12 +87,12 @@ namespace NortaZa
 					hSSFFont.Boldweight = 700;
 					hSSFFont1.FontHeightInPoints = 14;
 					hSSFCellStyle1.SetFont(hSSFFont1);
-					hSSFCellStyle1.Alignment = NPOI.HSSF.UserModel.HSSFCellStyle.ALIGN_CENTER;
+					hSSFCellStyle1.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
 					hSSFCellStyle.SetFont(hSSFFont);
-					hSSFCellStyle.Alignment = NPOI.HSSF.UserModel.HSSFCellStyle.ALIGN_CENTER;
+					hSSFCellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
 					hSSFRow = hSSFSheet.CreateRow(i);
 					hSSFCell = hSSFRow.CreateCell(1);
-					hSSFSheet.AddMergedRegion(new NPOI.HSSF.Util.Region(1, 1, 1, 5));
+					hSSFSheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(1, 1, 1, 5));
 					hSSFCell.SetCellValue(string.Concat(string.Concat(string.Concat(string.Concat(keyWord, "  "), time1), "至"), time2));
 					hSSFCell.CellStyle = hSSFCellStyle1;
 					int num4 = i + 1;
@@ -164,7 +164,7 @@ namespace NortaZa
 							hSSFRow = hSSFSheet.CreateRow(count + i);
 							int num6 = count + 1;
 							hSSFRow.CreateCell(1).SetCellValue(num6.ToString());
-							hSSFHyperlink = new NPOI.HSSF.UserModel.HSSFHyperlink(1);
+							hSSFHyperlink = new NPOI.HSSF.UserModel.HSSFHyperlink(NPOI.SS.UserModel.HyperlinkType.Url);
 							if (webPage.href != null)
 							{
 								str = webPage.href;
@@ -235,7 +235,7 @@ namespace NortaZa
 			}
 			finally
 			{
-				this.btnFinish.PerformClick();
+				if (this.btnFinish != null) this.btnFinish.PerformClick(); // MrcMain 不设 btnFinish，由 ExportExcel 自己复位界面
 			}
 		}
 	}

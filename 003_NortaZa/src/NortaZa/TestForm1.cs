@@ -8,11 +8,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using NortaZa.Algorithm;
 using ControlLib;
-using AfxTool;
-using NortaZa.MyForm.File;
-using AfxTool.Http;
 namespace NortaZa
 {
 	public class TestForm1: Form

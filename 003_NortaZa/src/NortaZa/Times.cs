@@ -13,7 +13,7 @@ namespace NortaZa
 
 		public static string timesCount;
 
-		public static int stopTime;
+		public static long stopTime;
 
 		static Times()
 		{

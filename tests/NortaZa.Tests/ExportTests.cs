@@ -1,0 +1,145 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using NortaZa;
+using Xunit;
+
+/// <summary>
+/// Exporting MrcMain's results to Excel and Word and mailing them, driven below the dialogs.
+/// </summary>
+[Collection("server")]
+public class ExportTests
+{
+    private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+    private readonly ServerFixture server;
+
+    public ExportTests(ServerFixture server) { this.server = server; }
+
+    private static object Field(MrcMain main, string name) { return typeof(MrcMain).GetField(name, All).GetValue(main); }
+
+    private static object Call(MrcMain main, string name, params object[] args) { return typeof(MrcMain).GetMethod(name, All).Invoke(main, args); }
+
+    /// <summary>A main window holding A (ticked, positive), B (ticked, negative) and C (not ticked, neutral).</summary>
+    private static MrcMain Main(string mtype, int intExport)
+    {
+        MrcMain main = new MrcMain();
+        main.user = new sUser { aid = "1", aname = "test", mtype = mtype, loginidstring = "t" };
+        main.userID = 1;
+        main.tempKeyWord = "新能源";
+        main.begin_date = "2024-03-01";
+        main.end_date = "2024-03-31";
+        main.intExport = intExport;
+        ArrayList ary = new ArrayList();
+        // WebPage by reflection: 004_QueryPro holds a second global WebPage
+        Type wpType = typeof(MrcMain).Assembly.GetType("WebPage");
+        foreach (object[] p in new[] { new object[] { "A", 0, true }, new object[] { "B", 1, true }, new object[] { "C", -1, false } })
+        {
+            object wp = Activator.CreateInstance(wpType);
+            wpType.GetField("_name").SetValue(wp, "标题" + p[0]);
+            wpType.GetField("_source").SetValue(wp, "来源" + p[0]);
+            wpType.GetField("_pubDate").SetValue(wp, "2024-03-0" + (ary.Count + 1));
+            wpType.GetField("_href").SetValue(wp, "http://127.0.0.1/" + p[0]);
+            wpType.GetMethod("SetWellOrBad").Invoke(wp, new[] { p[1] });
+            wpType.GetMethod("SetIsChecked").Invoke(wp, new[] { p[2] });
+            ary.Add(wp);
+        }
+        typeof(MrcMain).GetField("aryWebPage", All).SetValue(null, ary);
+        return main;
+    }
+
+    /// <summary>Runs action while a timer closes every message box and dialog, and returns the boxes' texts.</summary>
+    private static List<string> ClosingDialogs(Action action)
+    {
+        List<string> texts = new List<string>();
+        Timer timer = new Timer { Interval = 200 };
+        timer.Tick += delegate
+        {
+            foreach (Form f in new ArrayList(Application.OpenForms))
+            {
+                if (f is MrcMain) continue; // closing one ends the process
+                FieldInfo text = f.GetType().GetField("msgbox_text", All);
+                if (text != null) texts.Add((string)text.GetValue(f));
+                f.Close();
+            }
+        };
+        timer.Start();
+        try { action(); }
+        finally { timer.Dispose(); }
+        return texts;
+    }
+
+    [Theory]
+    [InlineData(0, new[] { "标题A", "标题B" })]
+    [InlineData(1, new[] { "标题A", "标题B", "标题C" })]
+    [InlineData(2, new[] { "标题A", "标题C" })]
+    [InlineData(3, new[] { "标题B" })]
+    public void ExcelHoldsTheItemsOfTheChosenScope(int intExport, string[] titles)
+    {
+        MrcMain main = Main("1", intExport);
+        main.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".xls");
+        Assert.Empty(ClosingDialogs(() => Call(main, "ExportExcel")));
+        NPOI.SS.UserModel.ISheet sheet;
+        using (FileStream fs = File.OpenRead(main.filePath)) sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+        Assert.Equal("新能源  2024-03-01至2024-03-31", sheet.GetRow(1).GetCell(1).StringCellValue);
+        Assert.Equal(titles, Enumerable.Range(4, sheet.LastRowNum - 3).Select(r => sheet.GetRow(r).GetCell(2).StringCellValue));
+        Assert.Equal("来源" + titles.Last().Substring(2), sheet.GetRow(sheet.LastRowNum).GetCell(3).StringCellValue);
+    }
+
+    [Fact]
+    public void WordHoldsTheChartsAndTheTableRows()
+    {
+        MrcMain main = Main("1", 2);
+        main.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
+        // the charts as pWord_Click saves them before the option dialog
+        for (int i = 1; i <= 3; i++)
+            ((System.Windows.Forms.DataVisualization.Charting.Chart)Field(main, "chart" + i)).SaveImage(Path.GetTempPath() + "chart" + i + ".jpg",
+                System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Jpeg);
+        Assert.Empty(ClosingDialogs(() => Call(main, "ExportWord")));
+        string doc = File.ReadAllText(main.filePath);
+        Assert.Contains("2024-03-01至2024-03-31", doc);
+        Assert.Equal(3, Directory.GetFiles(Path.ChangeExtension(main.filePath, null) + "_files").Length);
+        Assert.Equal(4, doc.Split(new[] { "<tr>" }, StringSplitOptions.None).Length); // header + A + C
+        Assert.Contains("标题A", doc);
+        Assert.Contains("来源C", doc);
+        Assert.DoesNotContain("标题B", doc);
+    }
+
+    [Fact]
+    public void MailCarriesTheItemsAndTheAttachment()
+    {
+        MrcMain main = Main("1", 1);
+        CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // the templet folder beside the tests
+        ((Control)Field(main, "txtEmail")).Text = "reader@example.com";
+        ArrayList ary = (ArrayList)typeof(MrcMain).GetField("aryWebPage", All).GetValue(null);
+        int before = Directory.GetFiles(server.MailDir).Length;
+        Assert.Equal(new[] { "邮件已发送!" }, ClosingDialogs(() => Call(main, "SendMail", ary)));
+        for (int i = 0; i < 50 && Directory.GetFiles(server.MailDir).Length == before; i++) System.Threading.Thread.Sleep(100);
+        string eml = File.ReadAllText(Directory.GetFiles(server.MailDir).OrderBy(f => f).Last());
+        Assert.Contains("Cc: reader@example.com", eml);
+        Assert.Contains("<a href=3D\"http://127.0.0.1/C\"", eml.Replace("=\n", "")); // the GBK body, quoted-printable
+        string attachment = eml.Substring(eml.IndexOf("content-disposition: attachment"));
+        attachment = Encoding.UTF8.GetString(Convert.FromBase64String(attachment.Substring(attachment.IndexOf("\n\n")).Split('-')[0]));
+        Assert.StartsWith("<table", attachment);
+        Assert.Contains("<td>序号</td><td>标题</td>", attachment); // templet/listBodyExcel.html
+        Assert.Contains("<a href=\"http://127.0.0.1/B\">标题B</a></td><td style=\"width:150px;text-align:center;\">来源B</td>", attachment);
+        Assert.EndsWith("</table></body></html>", attachment.TrimEnd()); // templet/listFootExcel.html
+    }
+
+    [Fact]
+    public void NonMemberMayExportOnlyTheTickedItemsAndMayNotMail()
+    {
+        MrcMain main = Main("0", 1);
+        ((Control)Field(main, "txtEmail")).Text = "reader@example.com";
+        int before = Directory.GetFiles(server.MailDir).Length;
+        Assert.Equal(new[] { "您现在不能导出数据,请升级为会员!" }, ClosingDialogs(() => Call(main, "btSendMail_Click", null, EventArgs.Empty)));
+        Assert.Contains("您现在只能导出部分数据,请升级为会员!", ClosingDialogs(() => Call(main, "pExcel_Click", null, EventArgs.Empty)));
+        Assert.Equal(0, main.intExport);
+        System.Threading.Thread.Sleep(500);
+        Assert.Equal(before, Directory.GetFiles(server.MailDir).Length);
+    }
+}
