@@ -744,6 +744,8 @@ namespace NortaZa
 
                             tempKeyWord = keyWord;
 
+                            intColumnIndex = tabSelectIndex;//检索的类别
+
                             CommonData.isExit = false;
 
                             // threadMain runs work in the background. timerSearch is enabled and

@@ -6,7 +6,7 @@ namespace NortaZa
     static class Program
     {
         /// <summary>
-        /// 程序入口:登录成功后启动主面板
+        /// 程序入口:登录成功后启动主面板(参数 MrcMains 启动另一主面板)
         /// </summary>
         [STAThread]
         static void Main(string[] args)
@@ -14,6 +14,15 @@ namespace NortaZa
             Login login = new Login();
             if (login.ShowDialog() != DialogResult.OK)
                 return;
+            if (args.Length > 0 && args[0] == "MrcMains")
+            {
+                MrcMains mains = new MrcMains();
+                mains.user = login.user;
+                mains.userID = login.userID;
+                mains.InitArgs();
+                Application.Run(mains);
+                return;
+            }
             MrcMain main = new MrcMain();
             main.user = login.user;
             main.userID = login.userID;

@@ -212,7 +212,7 @@ namespace NortaZa
         {
             if (this.webBrowser1.Document.Window.Frames["MainFrame"].Document.Body.InnerHtml.IndexOf("会员注册成功") >= 0)
             {
-                this.Owner.Controls["txtUser"].Text = userName;
+                this.Owner.Controls.Find("cmbUserName", true)[0].Text = userName;
             }
         }
         #endregion

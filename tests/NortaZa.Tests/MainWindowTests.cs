@@ -1,0 +1,84 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using NortaZa;
+using Xunit;
+using static TestHelpers;
+
+/// <summary>
+/// The two main windows as Program.Main starts them after a login: start-up, date presets, and
+/// MrcMains' search with its page links and "go to page".
+/// </summary>
+[Collection("server")]
+public class MainWindowTests
+{
+    public MainWindowTests(ServerFixture server) { CommonData.loginidstring = "t"; }
+
+    private static sUser User() { return new sUser { aid = "1", aname = "test", mtype = "0", accountstate = "1", loginidstring = "t" }; }
+
+    [Fact]
+    public void MrcMainStartsUpWithTheServersLimitAndItsControlsBuilt()
+    {
+        CommonData.bLoadComplete = false;
+        MrcMain main = new MrcMain();
+        CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory; // images/ lies beside the tests
+        main.user = User();
+        main.userID = 1;
+        main.intLimit = 1;
+        main.InitArgs();
+        Assert.True(CommonData.bLoadComplete);
+        Assert.Equal(0, main.intLimit); // config.txt: limit=0
+        Assert.False(((Crownwood.DotNetMagic.Controls.TabControl)Field(main, "tbcSearch")).TabPages[5].Visible);
+    }
+
+    [Theory]
+    [InlineData("OneWeek")]
+    [InlineData("OneMonth")]
+    public void DatePresetsRunFromTheirFirstDayToTheEndOfToday(string preset)
+    {
+        MrcMain main = new MrcMain();
+        Call(main, preset);
+        Assert.Equal(preset == "OneWeek" ? DateTime.Today.AddDays(-7) : DateTime.Today.AddMonths(-1).AddDays(1), DateTime.Parse(main.begin_date));
+        Assert.Equal(DateTime.Today.AddDays(1).AddSeconds(-1), DateTime.Parse(main.end_date));
+    }
+
+    [Fact]
+    public void MrcMainsSearchesTheBlogsAndPagesThroughItsLinksAndGoToPage()
+    {
+        CommonData.bLoadComplete = false;
+        MrcMains mains = new MrcMains();
+        mains.user = User();
+        mains.userID = 1;
+        mains.InitArgs();
+        Assert.True(CommonData.bLoadComplete);
+        mains.Show();
+        CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory; // images/ lies beside the tests
+        Call(mains, "labBlog_Click", Field(mains, "labBlog"), EventArgs.Empty);
+        ((Control)Field(mains, "txtKeyWord")).Text = "新能源";
+        mains.begin_date = DateTime.Today.AddDays(-29).ToString("yyyy-MM-dd") + " 00:00:00";
+        mains.end_date = DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59";
+        mains.listViewCount = 2;
+        Panel panelPage = (Panel)Field(mains, "panelPage");
+        mains.RunThread();
+        for (int i = 0; i < 3000 && panelPage.Controls.Count == 0; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        mains.Hide();
+        Assert.Equal(4, ((System.Collections.ArrayList)Field(mains, "aryWebPage")).Count);
+        DataGridView dgvOther = (DataGridView)Field(mains, "dgvOther");
+        Assert.Equal(2, panelPage.Controls.Count); // the stand-in's four blog posts, two a page
+        Assert.Equal(0, dgvOther.Rows[0].Tag);
+
+        Call(mains, "lklbPage_LinkClicked", panelPage.Controls[1], EventArgs.Empty);
+        Assert.Equal(2, dgvOther.Rows[0].Tag);
+
+        Call(mains, "lklbPage_LinkClicked", panelPage.Controls[0], EventArgs.Empty);
+        ((Control)Field(mains, "txtNumPage")).Text = "2";
+        Assert.Empty(ClosingDialogs(() => Call(mains, "pbGo_Click", null, EventArgs.Empty)));
+        Assert.Equal(2, dgvOther.Rows[0].Tag);
+        ((Control)Field(mains, "txtNumPage")).Text = "3";
+        Assert.Equal(new[] { "所输入页数已超过了2页!" }, ClosingDialogs(() => Call(mains, "pbGo_Click", null, EventArgs.Empty)));
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+/// <summary>
+/// What the tests share: the forms' private members by reflection, and the message boxes and
+/// dialogs a job shows, closed by a timer so the job runs on.
+/// </summary>
+static class TestHelpers
+{
+    public const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+    public static object Field(object o, string name) { return o.GetType().GetField(name, All).GetValue(o); }
+
+    public static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, All).Invoke(o, args); }
+
+    /// <summary>Runs action while a timer closes every message box and dialog, and returns the boxes' texts.</summary>
+    public static List<string> ClosingDialogs(Action action)
+    {
+        List<string> texts = new List<string>();
+        Timer timer = new Timer { Interval = 200 };
+        timer.Tick += delegate
+        {
+            foreach (Form f in new ArrayList(Application.OpenForms))
+            {
+                if (f is NortaZa.MrcMain || f is NortaZa.MrcMains || f is NortaZa.Login) continue; // closing a main window ends the process
+                FieldInfo text = f.GetType().GetField("msgbox_text", All);
+                if (text != null) texts.Add((string)text.GetValue(f));
+                f.Close();
+            }
+        };
+        timer.Start();
+        try { action(); }
+        finally { timer.Dispose(); }
+        return texts;
+    }
+}
