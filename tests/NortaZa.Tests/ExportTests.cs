@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using NortaZa;
 using Xunit;
+using static TestHelpers;
 
 /// <summary>
 /// Exporting MrcMain's results to Excel and Word and mailing them, driven below the dialogs.
@@ -15,14 +16,9 @@ using Xunit;
 [Collection("server")]
 public class ExportTests
 {
-    private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
     private readonly ServerFixture server;
 
     public ExportTests(ServerFixture server) { this.server = server; }
-
-    private static object Field(MrcMain main, string name) { return typeof(MrcMain).GetField(name, All).GetValue(main); }
-
-    private static object Call(MrcMain main, string name, params object[] args) { return typeof(MrcMain).GetMethod(name, All).Invoke(main, args); }
 
     /// <summary>A main window holding A (ticked, positive), B (ticked, negative) and C (not ticked, neutral).</summary>
     private static MrcMain Main(string mtype, int intExport)
@@ -50,27 +46,6 @@ public class ExportTests
         }
         typeof(MrcMain).GetField("aryWebPage", All).SetValue(null, ary);
         return main;
-    }
-
-    /// <summary>Runs action while a timer closes every message box and dialog, and returns the boxes' texts.</summary>
-    private static List<string> ClosingDialogs(Action action)
-    {
-        List<string> texts = new List<string>();
-        Timer timer = new Timer { Interval = 200 };
-        timer.Tick += delegate
-        {
-            foreach (Form f in new ArrayList(Application.OpenForms))
-            {
-                if (f is MrcMain) continue; // closing one ends the process
-                FieldInfo text = f.GetType().GetField("msgbox_text", All);
-                if (text != null) texts.Add((string)text.GetValue(f));
-                f.Close();
-            }
-        };
-        timer.Start();
-        try { action(); }
-        finally { timer.Dispose(); }
-        return texts;
     }
 
     [Theory]

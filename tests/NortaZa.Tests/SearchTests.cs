@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using NortaZa;
 using Xunit;
+using static TestHelpers;
 
 /// <summary>
 /// The search job of MrcMain against the search-engine stand-in (stubs/server/search.py and its
@@ -15,11 +16,6 @@ using Xunit;
 public class SearchTests
 {
     public SearchTests(ServerFixture server) { }
-
-    private static object Field(object main, string name)
-    {
-        return typeof(MrcMain).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(main);
-    }
 
     /// <summary>
     /// Searches the last 30 days on one tab of a logged-in MrcMain and waits for its result list.

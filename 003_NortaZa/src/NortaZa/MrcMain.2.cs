@@ -459,7 +459,7 @@ namespace NortaZa
         /// Image.FromFile with each '\' of the path turned into the platform's separator: under Mono,
         /// Image.FromFile finds no file through a path written with '\'.
         /// </summary>
-        private static Image LoadImage(string path)
+        internal static Image LoadImage(string path)
         {
             return Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
         }

@@ -1003,13 +1003,6 @@ namespace NortaZa
 
 
 
-        /// <summary>
-        /// 读取图片:Mono 的 Image.FromFile 不认反斜杠,先换成本机的路径分隔符
-        /// </summary>
-        private static Image LoadImage(string path)
-        {
-            return Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
-        }
 
         /// <summary>
 
@@ -1028,9 +1021,9 @@ namespace NortaZa
 
             this.panelList.BackColor = System.Drawing.Color.FromArgb(56, 103, 207);
 
-            this.pbTonji.Image = LoadImage(CommonData.filePathName + "\\images\\tongji1.gif");
+            this.pbTonji.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\tongji1.gif");
 
-            this.pbList.Image = LoadImage(CommonData.filePathName + "\\images\\caiji1.gif");
+            this.pbList.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\caiji1.gif");
 
             this.labTongji.ForeColor = System.Drawing.Color.FromArgb(0, 16, 169);
 
@@ -1095,7 +1088,7 @@ namespace NortaZa
 
                     {
 
-                        lb.Image = LoadImage(CommonData.filePathName + "\\images\\tabback.gif");
+                        lb.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\tabback.gif");
 
                         lb.ForeColor = System.Drawing.Color.FromArgb(0, 16, 169);
 
@@ -1109,7 +1102,7 @@ namespace NortaZa
 
                     {
 
-                        lb.Image = LoadImage(CommonData.filePathName + "\\images\\tabback1.gif");
+                        lb.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\tabback1.gif");
 
                         lb.ForeColor = System.Drawing.Color.White;
 
@@ -1556,9 +1549,9 @@ namespace NortaZa
 
             this.panelList.BackColor = System.Drawing.Color.Gainsboro;
 
-            this.pbTonji.Image = LoadImage(CommonData.filePathName + "\\images\\tongji.gif");
+            this.pbTonji.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\tongji.gif");
 
-            this.pbList.Image = LoadImage(CommonData.filePathName + "\\images\\caiji.gif");
+            this.pbList.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\caiji.gif");
 
             this.labList.ForeColor = System.Drawing.Color.FromArgb(0, 16, 169);
 
