@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using NortaZa;
@@ -40,6 +41,17 @@ public class MainWindowTests
         Call(main, preset);
         Assert.Equal(preset == "OneWeek" ? DateTime.Today.AddDays(-7) : DateTime.Today.AddMonths(-1).AddDays(1), DateTime.Parse(main.begin_date));
         Assert.Equal(DateTime.Today.AddDays(1).AddSeconds(-1), DateTime.Parse(main.end_date));
+    }
+
+    [Fact]
+    public void SiteTreeComesFromTheServerAndTheSiteFilterSelectsTheTypedSite()
+    {
+        MrcMain main = new MrcMain();
+        TreeView tree = new TreeView();
+        main.InitTreeView("netMedia.xml", tree);
+        Assert.Equal(new[] { "中央新闻网站", "地方新闻网站" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        Call(main, "SearchTvKind", tree, tree.Nodes, "people.com.cn");
+        Assert.Equal("人民网", tree.SelectedNode.Text);
     }
 
     [Fact]
