@@ -1825,7 +1825,7 @@ namespace NortaZa
 
             sExport = Environment.SystemDirectory;
 
-            sExport = ((sExport.Substring(0, 3)) + "Documents and Settings\\" + s + "\\Local Settings\\Temp\\");
+            sExport = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
 
 
 
@@ -1932,7 +1932,7 @@ namespace NortaZa
 
             sExportw = Environment.SystemDirectory;
 
-            sExportw = ((sExportw.Substring(0, 3)) + "Documents and Settings\\" + s + "\\Local Settings\\Temp\\");
+            sExportw = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
 
             this.btnExportCanel.Enabled = true;
 
