@@ -1,0 +1,159 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NortaZa;
+using Xunit;
+using static TestHelpers;
+
+/// <summary>
+/// Favourites (.url files under StartupPath\收藏夹) and the news subscription of MrcMain.
+/// </summary>
+[Collection("server")]
+public class FavoriteTests
+{
+    public FavoriteTests(ServerFixture server) { }
+
+    /// <summary>
+    /// Runs act while a timer hands each dialog that opens (once) to answer; returns the texts of the
+    /// message boxes, which it answers Yes.
+    /// </summary>
+    private static List<string> Answering(Action<Form> answer, Action act)
+    {
+        List<string> boxes = new List<string>();
+        Dictionary<Form, int> seen = new Dictionary<Form, int>();
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in new ArrayList(Application.OpenForms))
+            {
+                // answered the third tick after it is seen, once its modal loop runs
+                if (!f.Visible || !f.Modal) continue;
+                seen[f] = seen.ContainsKey(f) ? seen[f] + 1 : 0;
+                if (seen[f] != 3) continue;
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    boxes.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
+                    f.DialogResult = DialogResult.Yes;
+                }
+                else if (!(f is MrcMain)) f.BeginInvoke(answer, f); // out of the tick, so a box it opens is answered too
+            }
+        };
+        timer.Start();
+        try { act(); } finally { timer.Dispose(); }
+        return boxes;
+    }
+
+    private static ToolStripMenuItem Item(ToolStripItemCollection items, string text)
+    {
+        return items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
+    }
+
+    [Fact]
+    public void BookmarksAndAFolderHoldingAFolderAreShownOpenedAndDeletedFromTheMainWindow()
+    {
+        MrcMain main = new MrcMain();
+        string root = CommonData.filePathName + "\\收藏夹";
+        // the menu makes the root; a bookmark and a folder holding a folder are saved there
+        Call(main, "pFavorites_Click", this, EventArgs.Empty);
+        ContextMenuStrip cmsCollect = (ContextMenuStrip)Field(main, "cmsCollect");
+        cmsCollect.Close();
+        new Favorite().AddCollect(root, "", "新能源 汽车", "http://127.0.0.1/a?id=1");
+        Assert.Equal(new[] { "新能源汽车.url" }, Directory.GetFiles(root).Select(Path.GetFileName));
+        Assert.True(new Favorite().CreateFolder(root + "\\Papers"));
+        Assert.True(new Favorite().AddCollect(root + "\\Papers", "Inner", "", ""));
+        Assert.False(new Favorite().AddCollect(root + "\\Papers", "Inner", "", ""));
+        new Favorite().AddCollect(root + "\\Papers\\Inner", "", "deep", "http://127.0.0.1/b");
+
+        Call(main, "pFavorites_Click", this, EventArgs.Empty);
+        cmsCollect.Close();
+        Assert.Equal(5, cmsCollect.Items.Count);
+        ToolStripMenuItem papers = Item(cmsCollect.Items, "Papers");
+        Assert.Equal("http://127.0.0.1/b", Item(Item(papers.DropDownItems, "Inner").DropDownItems, "deep").Name);
+        ToolStripMenuItem bookmark = Item(cmsCollect.Items, "新能源汽车");
+
+        // a left click opens the bookmark, a right click picks it for 打开 / 删除
+        string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "iexplore.log");
+        File.Delete(log);
+        Call(main, "tsmItem_DropDownItemClicked", cmsCollect, new ToolStripItemClickedEventArgs(bookmark));
+        Call(main, "tsmItem_MouseUp", bookmark, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+        Call(main, "打开OToolStripMenuItem_Click", this, EventArgs.Empty);
+        for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) Thread.Sleep(100);
+        Assert.Equal(new[] { "http://127.0.0.1/a?id=1", "http://127.0.0.1/a?id=1" }, File.ReadAllLines(log));
+
+        Assert.Equal(new[] { "是否删除?" }, Answering(null, () => Call(main, "删除DToolStripMenuItem_Click", this, EventArgs.Empty)));
+        Call(main, "tsmItem_MouseUp", papers, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+        Answering(null, () => Call(main, "删除DToolStripMenuItem_Click", this, EventArgs.Empty));
+        Assert.Empty(Directory.GetFileSystemEntries(root));
+    }
+
+    /// <summary>
+    /// Subscribes through pCustom_Click (Custom's 订阅 button) and returns the message boxes shown.
+    /// </summary>
+    private static List<string> Subscribe(int userID, string custom, out ListBox lbCustoms)
+    {
+        MrcMain main = new MrcMain();
+        main.userID = userID;
+        ListBox shown = null;
+        List<string> boxes = Answering(f =>
+        {
+            Field(f, "txtNews").GetType().GetProperty("Text").SetValue(Field(f, "txtNews"), custom);
+            ((Button)Field(f, "btnSub")).PerformClick();
+            shown = (ListBox)Field(f, "lbCustoms");
+            f.Close();
+        }, () => Call(main, "pCustom_Click", main, EventArgs.Empty));
+        lbCustoms = shown;
+        return boxes;
+    }
+
+    [Fact]
+    public void AnUnpaidAccountIsRefusedASubscription()
+    {
+        ListBox lbCustoms;
+        Assert.Equal(new[] { "余额不足!请充值!" }, Subscribe(1, "光伏", out lbCustoms));
+        Assert.Empty(lbCustoms.Items);
+    }
+
+    [Fact]
+    public void APaidAccountsSubscriptionReachesTheServer()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "nortaza-sub-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "accounts.txt"), "aid=7 aname=paid pwd=x mtype=1 abalances=150.5 timesbeyondprice=1 surplustimes=12 endtime=+30 activated=1 accountstate=1\n");
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        Process server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(ServerFixture.Root, "stubs", "server", "server.py") + "\" --port " + port
+            + " --smtp-port 0 --accounts \"" + dir + "/accounts.txt\" --subscriptions \"" + dir + "/subs.txt\" --mail-dir \"" + dir + "\" --log \"" + dir + "/log\"") { UseShellExecute = false });
+        string engine = CommonData.sEngineHttp;
+        try
+        {
+            CommonData.sEngineHttp = "http://127.0.0.1:" + port + "/";
+            for (int i = 0; i < 100; i++)
+            {
+                try { new WebClient().DownloadString(CommonData.sEngineHttp + "fenreza/data/balance.jsp?userID=7"); break; }
+                catch (WebException) { Thread.Sleep(100); }
+            }
+            ListBox lbCustoms;
+            Assert.Empty(Subscribe(7, "新能源汽车", out lbCustoms));
+            Assert.Equal(new object[] { "新能源汽车" }, lbCustoms.Items.Cast<object>());
+            string[] line = File.ReadAllLines(Path.Combine(dir, "subs.txt")).Single().Split('\t');
+            Assert.Equal(new[] { "7", "新能源汽车", "", "0" }, line.Skip(1).Take(4));
+        }
+        finally
+        {
+            CommonData.sEngineHttp = engine;
+            server.Kill();
+            server.WaitForExit();
+            Directory.Delete(dir, true);
+        }
+    }
+}
