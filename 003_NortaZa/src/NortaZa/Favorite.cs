@@ -332,7 +332,8 @@ namespace NortaZa
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            // the two images as resources of their own (Mono cannot read a serialized ImageListStreamer)
+            this.imageList1.Images.AddRange(new System.Drawing.Image[] { (System.Drawing.Image)resources.GetObject("favorite.png"), (System.Drawing.Image)resources.GetObject("folder.png") });
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "favorite.png");
             this.imageList1.Images.SetKeyName(1, "folder.png");
