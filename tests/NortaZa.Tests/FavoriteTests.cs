@@ -19,7 +19,15 @@ using static TestHelpers;
 [Collection("server")]
 public class FavoriteTests
 {
-    public FavoriteTests(ServerFixture server) { }
+    private readonly ServerFixture server;
+
+    public FavoriteTests(ServerFixture server) { this.server = server; }
+
+    /// <summary>The server stand-in with an accounts file of the test's own.</summary>
+    private class AccountsServer : ServerFixture
+    {
+        public AccountsServer(string accounts) : base(accounts) { }
+    }
 
     /// <summary>
     /// Runs act while a timer hands each dialog that opens (once) to answer; returns the texts of the
@@ -127,32 +135,20 @@ public class FavoriteTests
         string dir = Path.Combine(Path.GetTempPath(), "nortaza-sub-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         File.WriteAllText(Path.Combine(dir, "accounts.txt"), "aid=7 aname=paid pwd=x mtype=1 abalances=150.5 timesbeyondprice=1 surplustimes=12 endtime=+30 activated=1 accountstate=1\n");
-        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        Process server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(ServerFixture.Root, "stubs", "server", "server.py") + "\" --port " + port
-            + " --smtp-port 0 --accounts \"" + dir + "/accounts.txt\" --subscriptions \"" + dir + "/subs.txt\" --mail-dir \"" + dir + "\" --log \"" + dir + "/log\"") { UseShellExecute = false });
-        string engine = CommonData.sEngineHttp;
         try
         {
-            CommonData.sEngineHttp = "http://127.0.0.1:" + port + "/";
-            for (int i = 0; i < 100; i++)
+            using (AccountsServer paid = new AccountsServer(Path.Combine(dir, "accounts.txt")))
             {
-                try { new WebClient().DownloadString(CommonData.sEngineHttp + "fenreza/data/balance.jsp?userID=7"); break; }
-                catch (WebException) { Thread.Sleep(100); }
+                ListBox lbCustoms;
+                Assert.Empty(Subscribe(7, "新能源汽车", out lbCustoms));
+                Assert.Equal(new object[] { "新能源汽车" }, lbCustoms.Items.Cast<object>());
+                string[] line = File.ReadAllLines(paid.Subscriptions).Single().Split('\t');
+                Assert.Equal(new[] { "7", "新能源汽车", "", "0" }, line.Skip(1).Take(4));
             }
-            ListBox lbCustoms;
-            Assert.Empty(Subscribe(7, "新能源汽车", out lbCustoms));
-            Assert.Equal(new object[] { "新能源汽车" }, lbCustoms.Items.Cast<object>());
-            string[] line = File.ReadAllLines(Path.Combine(dir, "subs.txt")).Single().Split('\t');
-            Assert.Equal(new[] { "7", "新能源汽车", "", "0" }, line.Skip(1).Take(4));
         }
         finally
         {
-            CommonData.sEngineHttp = engine;
-            server.Kill();
-            server.WaitForExit();
+            server.Use();
             Directory.Delete(dir, true);
         }
     }

@@ -19,7 +19,9 @@ public class ServerFixture : IDisposable
     public static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
     public readonly string BaseUrl;
     public readonly string MailDir = Path.Combine(Path.GetTempPath(), "nortaza-mail-" + Guid.NewGuid().ToString("N"));
+    public readonly string Subscriptions;
     private readonly Process process;
+    private readonly NameValueCollection appSettings;
 
     public ServerFixture() : this(null) { }
 
@@ -27,8 +29,9 @@ public class ServerFixture : IDisposable
     {
         int port = FreePort(), smtpPort = FreePort();
         Directory.CreateDirectory(MailDir);
+        Subscriptions = MailDir + ".subscriptions.txt";
         string args = "\"" + Path.Combine(Root, "stubs", "server", "server.py") + "\" --port " + port
-            + " --smtp-port " + smtpPort + " --mail-dir \"" + MailDir + "\""
+            + " --smtp-port " + smtpPort + " --mail-dir \"" + MailDir + "\" --subscriptions \"" + Subscriptions + "\" --log \"" + MailDir + ".log\""
             + (accounts == null ? "" : " --accounts \"" + accounts + "\"");
         process = Process.Start(new ProcessStartInfo("python3", args) { UseShellExecute = false });
         BaseUrl = "http://127.0.0.1:" + port + "/";
@@ -37,8 +40,15 @@ public class ServerFixture : IDisposable
             try { new WebClient().DownloadString(BaseUrl + "fenreza/config/config.txt"); break; }
             catch (WebException) { Thread.Sleep(100); }
         }
+        appSettings = new NameValueCollection { { "smtp.ym.163.com", "127.0.0.1" }, { "smtp.126.com", "127.0.0.1" }, { "smtpPort", smtpPort.ToString() } };
+        Use();
+    }
+
+    /// <summary>Points the program's server and mail settings at this stand-in.</summary>
+    public void Use()
+    {
         CommonData.sHttp = CommonData.sEngineHttp = BaseUrl;
-        CommonData.appSettings = new NameValueCollection { { "smtp.ym.163.com", "127.0.0.1" }, { "smtp.126.com", "127.0.0.1" }, { "smtpPort", smtpPort.ToString() } };
+        CommonData.appSettings = appSettings;
     }
 
     private static int FreePort()
