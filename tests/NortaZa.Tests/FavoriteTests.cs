@@ -88,6 +88,8 @@ public class FavoriteTests
         string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "iexplore.log");
         File.Delete(log);
         Call(main, "tsmItem_DropDownItemClicked", cmsCollect, new ToolStripItemClickedEventArgs(bookmark));
+        // one browser stand-in at a time: two appending to the log at once may lose a line
+        for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(100);
         Call(main, "tsmItem_MouseUp", bookmark, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
         Call(main, "打开OToolStripMenuItem_Click", this, EventArgs.Empty);
         for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) Thread.Sleep(100);
