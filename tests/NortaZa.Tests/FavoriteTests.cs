@@ -11,7 +11,7 @@ using Xunit;
 using static TestHelpers;
 
 /// <summary>
-/// Favourites (.url files under StartupPath\收藏夹) and the news subscription of MrcMain.
+/// Favourites (.url files under 收藏夹, kept beside the tests) and the news subscription of MrcMain.
 /// </summary>
 [Collection("server")]
 public class FavoriteTests
@@ -65,7 +65,9 @@ public class FavoriteTests
     public void BookmarksAndAFolderHoldingAFolderAreShownOpenedAndDeletedFromTheMainWindow()
     {
         MrcMain main = new MrcMain();
+        CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
         string root = CommonData.filePathName + "\\收藏夹";
+        if (Directory.Exists(root)) Directory.Delete(root, true); // left by a run that stopped midway
         // the menu makes the root; a bookmark and a folder holding a folder are saved there
         Call(main, "pFavorites_Click", this, EventArgs.Empty);
         ContextMenuStrip cmsCollect = (ContextMenuStrip)Field(main, "cmsCollect");
