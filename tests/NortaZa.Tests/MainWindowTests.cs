@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NortaZa;
@@ -8,12 +11,14 @@ using static TestHelpers;
 
 /// <summary>
 /// The two main windows as Program.Main starts them after a login: start-up, date presets, and
-/// MrcMains' search with its page links and "go to page".
+/// MrcMains' search with its page links, "go to page", and its export and mail of the ticked results.
 /// </summary>
 [Collection("server")]
 public class MainWindowTests
 {
-    public MainWindowTests(ServerFixture server) { CommonData.loginidstring = "t"; }
+    private readonly ServerFixture server;
+
+    public MainWindowTests(ServerFixture server) { this.server = server; CommonData.loginidstring = "t"; }
 
     private static sUser User() { return new sUser { aid = "1", aname = "test", mtype = "0", accountstate = "1", loginidstring = "t" }; }
 
@@ -54,8 +59,8 @@ public class MainWindowTests
         Assert.Equal("人民网", tree.SelectedNode.Text);
     }
 
-    [Fact]
-    public void MrcMainsSearchesTheBlogsAndPagesThroughItsLinksAndGoToPage()
+    /// <summary>MrcMains started as Main starts it, after a search of the blogs for 新能源, two results a page.</summary>
+    private static MrcMains SearchedBlogs()
     {
         CommonData.bLoadComplete = false;
         MrcMains mains = new MrcMains();
@@ -64,7 +69,7 @@ public class MainWindowTests
         mains.InitArgs();
         Assert.True(CommonData.bLoadComplete);
         mains.Show();
-        CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory; // images/ lies beside the tests
+        CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // images/ and templet/ lie beside the tests
         Call(mains, "labBlog_Click", Field(mains, "labBlog"), EventArgs.Empty);
         ((Control)Field(mains, "txtKeyWord")).Text = "新能源";
         mains.begin_date = DateTime.Today.AddDays(-29).ToString("yyyy-MM-dd") + " 00:00:00";
@@ -78,7 +83,15 @@ public class MainWindowTests
             Thread.Sleep(20);
         }
         mains.Hide();
-        Assert.Equal(4, ((System.Collections.ArrayList)Field(mains, "aryWebPage")).Count);
+        return mains;
+    }
+
+    [Fact]
+    public void MrcMainsSearchesTheBlogsAndPagesThroughItsLinksAndGoToPage()
+    {
+        MrcMains mains = SearchedBlogs();
+        Panel panelPage = (Panel)Field(mains, "panelPage");
+        Assert.Equal(4, ((ArrayList)Field(mains, "aryWebPage")).Count);
         DataGridView dgvOther = (DataGridView)Field(mains, "dgvOther");
         Assert.Equal(2, panelPage.Controls.Count); // the stand-in's four blog posts, two a page
         Assert.Equal(0, dgvOther.Rows[0].Tag);
@@ -92,5 +105,31 @@ public class MainWindowTests
         Assert.Equal(2, dgvOther.Rows[0].Tag);
         ((Control)Field(mains, "txtNumPage")).Text = "3";
         Assert.Equal(new[] { "所输入页数已超过了2页!" }, ClosingDialogs(() => Call(mains, "pbGo_Click", null, EventArgs.Empty)));
+    }
+
+    [Fact]
+    public void MrcMainsExportsAndMailsTheResultsTickedOnItsPage()
+    {
+        MrcMains mains = SearchedBlogs();
+        ((CheckBox)Field(mains, "cbAll")).Checked = true; // ticks the two results of the page shown
+        ArrayList ary = (ArrayList)Field(mains, "aryWebPage");
+        Func<int, string> name = i => (string)ary[i].GetType().GetProperty("name").GetValue(ary[i]);
+
+        mains.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".xls");
+        mains.intExport = 0; // the ticked ones
+        Assert.Empty(ClosingDialogs(() => Call(mains, "ExportExcel")));
+        NPOI.SS.UserModel.ISheet sheet;
+        using (FileStream fs = File.OpenRead(mains.filePath)) sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+        Assert.Equal(new[] { name(0), name(1) }, Enumerable.Range(4, sheet.LastRowNum - 3).Select(r => sheet.GetRow(r).GetCell(2).StringCellValue));
+
+        ((Control)Field(mains, "txtEmail")).Text = "reader@example.com";
+        int before = Directory.GetFiles(server.MailDir).Length;
+        Assert.Equal(new[] { "邮件已发送!" }, ClosingDialogs(() => Call(mains, "SendMail", (object)false)));
+        for (int i = 0; i < 50 && Directory.GetFiles(server.MailDir).Length == before; i++) Thread.Sleep(100);
+        string eml = File.ReadAllText(Directory.GetFiles(server.MailDir).OrderBy(f => f).Last());
+        string attachment = eml.Substring(eml.IndexOf("content-disposition: attachment"));
+        attachment = Encoding.UTF8.GetString(Convert.FromBase64String(attachment.Substring(attachment.IndexOf("\n\n")).Split('-')[0]));
+        Assert.Contains(name(1), attachment);
+        Assert.DoesNotContain(name(2), attachment);
     }
 }
