@@ -55,7 +55,7 @@ public class SearchTests
     }
 
     [Fact]
-    public void NewsSearchFindsTheMatchingArticlesOfTheRangeAcrossPagesAndPagesTheGrid()
+    public void NewsSearchFindsTheMatchingArticlesOfTheRangeAcrossPagesAndPagesAndTicksTheGrid()
     {
         MrcMain main = Search(1, "新能源", -1, 5);
         Assert.Equal(new[] { "多地出台充电桩建设规划", "动力电池回收体系加快建立", "海上风电并网技术取得突破", "新能源产业链出口增长",
@@ -67,6 +67,12 @@ public class SearchTests
         Assert.False(dgvNews.Rows[1].Visible);
         typeof(MrcMain).GetMethod("PageSelect", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { true });
         Assert.Equal(2, dgvNews.Rows.Count);
+        // select all, then invert, act on the rows of the page shown
+        Func<int> ticked = () => ((ArrayList)Field(main, "aryWebPage")).Cast<object>().Count(w => (bool)w.GetType().GetMethod("GetIsChecked").Invoke(w, null));
+        ((CheckBox)Field(main, "cbSelectAll")).Checked = true;
+        Assert.Equal(2, ticked());
+        ((CheckBox)Field(main, "cbReverseSelect")).Checked = true;
+        Assert.Equal(0, ticked());
     }
 
     [Theory]
