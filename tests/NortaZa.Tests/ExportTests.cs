@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using NortaZa;
 using Xunit;
@@ -58,8 +55,7 @@ public class ExportTests
         MrcMain main = Main("1", intExport);
         main.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".xls");
         Assert.Empty(ClosingDialogs(() => Call(main, "ExportExcel")));
-        NPOI.SS.UserModel.ISheet sheet;
-        using (FileStream fs = File.OpenRead(main.filePath)) sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+        NPOI.SS.UserModel.ISheet sheet = Sheet(main.filePath);
         Assert.Equal("新能源  2024-03-01至2024-03-31", sheet.GetRow(1).GetCell(1).StringCellValue);
         Assert.Equal(titles, Enumerable.Range(4, sheet.LastRowNum - 3).Select(r => sheet.GetRow(r).GetCell(2).StringCellValue));
         Assert.Equal("来源" + titles.Last().Substring(2), sheet.GetRow(sheet.LastRowNum).GetCell(3).StringCellValue);
@@ -91,14 +87,10 @@ public class ExportTests
         CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // the templet folder beside the tests
         ((Control)Field(main, "txtEmail")).Text = "reader@example.com";
         ArrayList ary = (ArrayList)typeof(MrcMain).GetField("aryWebPage", All).GetValue(null);
-        int before = Directory.GetFiles(server.MailDir).Length;
-        Assert.Equal(new[] { "邮件已发送!" }, ClosingDialogs(() => Call(main, "SendMail", ary)));
-        for (int i = 0; i < 50 && Directory.GetFiles(server.MailDir).Length == before; i++) System.Threading.Thread.Sleep(100);
-        string eml = File.ReadAllText(Directory.GetFiles(server.MailDir).OrderBy(f => f).Last());
+        string eml = server.Mail(() => Assert.Equal(new[] { "邮件已发送!" }, ClosingDialogs(() => Call(main, "SendMail", ary))));
         Assert.Contains("Cc: reader@example.com", eml);
         Assert.Contains("<a href=3D\"http://127.0.0.1/C\"", eml.Replace("=\n", "")); // the GBK body, quoted-printable
-        string attachment = eml.Substring(eml.IndexOf("content-disposition: attachment"));
-        attachment = Encoding.UTF8.GetString(Convert.FromBase64String(attachment.Substring(attachment.IndexOf("\n\n")).Split('-')[0]));
+        string attachment = Attachment(eml);
         Assert.StartsWith("<table", attachment);
         Assert.Contains("<td>序号</td><td>标题</td>", attachment); // templet/listBodyExcel.html
         Assert.Contains("<a href=\"http://127.0.0.1/B\">标题B</a></td><td style=\"width:150px;text-align:center;\">来源B</td>", attachment);

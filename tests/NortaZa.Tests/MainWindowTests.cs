@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NortaZa;
@@ -118,17 +117,11 @@ public class MainWindowTests
         mains.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".xls");
         mains.intExport = 0; // the ticked ones
         Assert.Empty(ClosingDialogs(() => Call(mains, "ExportExcel")));
-        NPOI.SS.UserModel.ISheet sheet;
-        using (FileStream fs = File.OpenRead(mains.filePath)) sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+        NPOI.SS.UserModel.ISheet sheet = Sheet(mains.filePath);
         Assert.Equal(new[] { name(0), name(1) }, Enumerable.Range(4, sheet.LastRowNum - 3).Select(r => sheet.GetRow(r).GetCell(2).StringCellValue));
 
         ((Control)Field(mains, "txtEmail")).Text = "reader@example.com";
-        int before = Directory.GetFiles(server.MailDir).Length;
-        Assert.Equal(new[] { "邮件已发送!" }, ClosingDialogs(() => Call(mains, "SendMail", (object)false)));
-        for (int i = 0; i < 50 && Directory.GetFiles(server.MailDir).Length == before; i++) Thread.Sleep(100);
-        string eml = File.ReadAllText(Directory.GetFiles(server.MailDir).OrderBy(f => f).Last());
-        string attachment = eml.Substring(eml.IndexOf("content-disposition: attachment"));
-        attachment = Encoding.UTF8.GetString(Convert.FromBase64String(attachment.Substring(attachment.IndexOf("\n\n")).Split('-')[0]));
+        string attachment = Attachment(server.Mail(() => Assert.Equal(new[] { "邮件已发送!" }, ClosingDialogs(() => Call(mains, "SendMail", (object)false)))));
         Assert.Contains(name(1), attachment);
         Assert.DoesNotContain(name(2), attachment);
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -49,6 +50,15 @@ public class ServerFixture : IDisposable
     {
         CommonData.sHttp = CommonData.sEngineHttp = BaseUrl;
         CommonData.appSettings = appSettings;
+    }
+
+    /// <summary>Runs send and returns the newest mail the SMTP stand-in holds once one more has come (or 5 s have passed).</summary>
+    public string Mail(Action send)
+    {
+        int before = Directory.GetFiles(MailDir).Length;
+        send();
+        for (int i = 0; i < 50 && Directory.GetFiles(MailDir).Length == before; i++) Thread.Sleep(100);
+        return File.ReadAllText(Directory.GetFiles(MailDir).OrderBy(f => f).Last());
     }
 
     private static int FreePort()

@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 
 /// <summary>
@@ -15,6 +17,19 @@ static class TestHelpers
     public static object Field(object o, string name) { return o.GetType().GetField(name, All).GetValue(o); }
 
     public static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, All).Invoke(o, args); }
+
+    /// <summary>The first sheet of an .xls file, read back with NPOI.</summary>
+    public static NPOI.SS.UserModel.ISheet Sheet(string path)
+    {
+        using (FileStream fs = File.OpenRead(path)) return new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+    }
+
+    /// <summary>A mail's attachment: the base64 part after its content-disposition header, as UTF-8 text.</summary>
+    public static string Attachment(string eml)
+    {
+        string attachment = eml.Substring(eml.IndexOf("content-disposition: attachment"));
+        return Encoding.UTF8.GetString(Convert.FromBase64String(attachment.Substring(attachment.IndexOf("\n\n")).Split('-')[0]));
+    }
 
     /// <summary>Runs action while a timer closes every message box and dialog, and returns the boxes' texts.</summary>
     public static List<string> ClosingDialogs(Action action)
