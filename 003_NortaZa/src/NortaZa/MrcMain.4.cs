@@ -1101,14 +1101,12 @@ namespace NortaZa
         {
             string tempPath;
             ExportOption exportFrom;
-            string myPath = null;
             tempPath = null;
             exportFrom = null;
 
             wordOrExcel = true;
             if (userID > 0)
             {
-                myPath = Environment.UserName;
                 tempPath = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
                 try
                 {
@@ -1167,11 +1165,9 @@ namespace NortaZa
             string tempPath;
             Exception eError;
             SaveWordPoi sw;
-            string myPath = null;
             tempPath = null;
             sw = null;
             eError = null;
-            myPath = Environment.UserName;
             tempPath = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
             try
             {

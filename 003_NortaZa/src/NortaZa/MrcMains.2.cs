@@ -1791,7 +1791,6 @@ namespace NortaZa
 
             Thread ExportTH;
 
-            string s = System.Environment.UserName;
 
             if (aryWebPage == null || aryWebPage.Count == 0)
 
@@ -1823,7 +1822,6 @@ namespace NortaZa
 
 
 
-            sExport = Environment.SystemDirectory;
 
             sExport = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
 
@@ -1928,9 +1926,7 @@ namespace NortaZa
 
             String sExportw;
 
-            string s = System.Environment.UserName;
 
-            sExportw = Environment.SystemDirectory;
 
             sExportw = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
 
