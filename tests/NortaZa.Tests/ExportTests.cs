@@ -92,6 +92,7 @@ public class ExportTests
         Assert.Contains("<a href=3D\"http://127.0.0.1/C\"", eml.Replace("=\n", "")); // the GBK body, quoted-printable
         string attachment = Attachment(eml);
         Assert.StartsWith("<table", attachment);
+        Assert.Contains("新能源  2024-03-01至2024-03-31", attachment); // the searched range, not the hidden pickers'
         Assert.Contains("<td>序号</td><td>标题</td>", attachment); // templet/listBodyExcel.html
         Assert.Contains("<a href=\"http://127.0.0.1/B\">标题B</a></td><td style=\"width:150px;text-align:center;\">来源B</td>", attachment);
         Assert.EndsWith("</table></body></html>", attachment.TrimEnd()); // templet/listFootExcel.html

@@ -296,10 +296,10 @@ namespace NortaZa
 
             try
             {
-                if (email.SendMail(tempKeyWord, dtpStartTime.Text, dtpEndTime.Text,
+                if (email.SendMail(tempKeyWord, begin_date, end_date,
                     txtEmail.Text.Trim(),
-                    mes.GetEamilMessage(aryTmpWebPage, tempKeyWord, dtpStartTime.Text, dtpEndTime.Text),
-                    mes.GetEamilExcelMessage(aryTmpWebPage, tempKeyWord, dtpStartTime.Text, dtpEndTime.Text)))
+                    mes.GetEamilMessage(aryTmpWebPage, tempKeyWord, begin_date, end_date),
+                    mes.GetEamilExcelMessage(aryTmpWebPage, tempKeyWord, begin_date, end_date)))
                 {
                     MessageBox.Show("邮件已发送!");
                 }
