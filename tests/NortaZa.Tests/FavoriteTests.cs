@@ -71,7 +71,14 @@ public class FavoriteTests
         Call(main, "pFavorites_Click", this, EventArgs.Empty);
         ContextMenuStrip cmsCollect = (ContextMenuStrip)Field(main, "cmsCollect");
         cmsCollect.Close();
-        new Favorite().AddCollect(root, "", "新能源 汽车", "http://127.0.0.1/a?id=1");
+        // 添加到收藏夹 saves the ticked result in the root through AddFavorite's 添加 button
+        Type wpType = typeof(MrcMain).Assembly.GetType("WebPage"); // 004_QueryPro holds a second WebPage
+        object wp = Activator.CreateInstance(wpType);
+        wpType.GetField("_name").SetValue(wp, "新能源 汽车");
+        wpType.GetField("_href").SetValue(wp, "http://127.0.0.1/a?id=1");
+        wpType.GetMethod("SetIsChecked").Invoke(wp, new object[] { true });
+        typeof(MrcMain).GetField("aryWebPage", All).SetValue(null, new ArrayList { wp, Activator.CreateInstance(wpType) });
+        Answering(f => ((Button)Field(f, "btnAddFavorite")).PerformClick(), () => Call(main, "添加到收藏夹ToolStripMenuItem_Click", this, EventArgs.Empty));
         Assert.Equal(new[] { "新能源汽车.url" }, Directory.GetFiles(root).Select(Path.GetFileName));
         Assert.True(new Favorite().CreateFolder(root + "\\Papers"));
         Assert.True(new Favorite().AddCollect(root + "\\Papers", "Inner", "", ""));
@@ -97,7 +104,7 @@ public class FavoriteTests
         Assert.Equal(new[] { "http://127.0.0.1/a?id=1", "http://127.0.0.1/a?id=1" }, File.ReadAllLines(log));
 
         Assert.Equal(new[] { "是否删除?" }, Answering(null, () => Call(main, "删除DToolStripMenuItem_Click", this, EventArgs.Empty)));
-        Call(main, "tsmItem_MouseUp", papers, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+        Call(papers, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)); // under Mono a folder raises no MouseUp
         Answering(null, () => Call(main, "删除DToolStripMenuItem_Click", this, EventArgs.Empty));
         Assert.Empty(Directory.GetFileSystemEntries(root));
     }
