@@ -14,7 +14,11 @@ static class Program
         cTextbox text = new cTextbox { Location = new Point(10, 110), Width = 300 };
         for (int i = 0; i < 2; i++)
         {
-            MenuButton menu = new MenuButton { MenuText = "菜单" + (i + 1), Location = new Point(10 + i * 100, 10), BgStyle = MenuButtonBgStyle.MouseClick };
+            // MenuButton's colours default to Color.Empty, which draws nothing: the caller sets them.
+            MenuButton menu = new MenuButton { MenuText = "菜单" + (i + 1), Location = new Point(10 + i * 100, 10), BgStyle = MenuButtonBgStyle.MouseClick,
+                FontColor = Color.Navy, BorderColorA = Color.SteelBlue, BorderColorB = Color.White,
+                MBGColorA = Color.White, MBGColorB = Color.LightSkyBlue, DBGColorA = Color.LightSkyBlue, DBGColorB = Color.SteelBlue,
+                CBGColorA = Color.White, CBGColorB = Color.LightBlue, CBGColorC = Color.LightSkyBlue, CBGColorD = Color.SteelBlue };
             menu.LClick += (s, e) => text.Text = ((MenuButton)s).MenuText + " clicked";
             form.Controls.Add(menu);
         }
