@@ -28,17 +28,11 @@ public class ExportTests
         main.end_date = "2024-03-31";
         main.intExport = intExport;
         ArrayList ary = new ArrayList();
-        // WebPage by reflection: 004_QueryPro holds a second global WebPage
-        Type wpType = typeof(MrcMain).Assembly.GetType("WebPage");
         foreach (object[] p in new[] { new object[] { "A", 0, true }, new object[] { "B", 1, true }, new object[] { "C", -1, false } })
         {
-            object wp = Activator.CreateInstance(wpType);
-            wpType.GetField("_name").SetValue(wp, "标题" + p[0]);
-            wpType.GetField("_source").SetValue(wp, "来源" + p[0]);
-            wpType.GetField("_pubDate").SetValue(wp, "2024-03-0" + (ary.Count + 1));
-            wpType.GetField("_href").SetValue(wp, "http://127.0.0.1/" + p[0]);
-            wpType.GetMethod("SetWellOrBad").Invoke(wp, new[] { p[1] });
-            wpType.GetMethod("SetIsChecked").Invoke(wp, new[] { p[2] });
+            WebPage wp = new WebPage { _name = "标题" + p[0], _source = "来源" + p[0], _pubDate = "2024-03-0" + (ary.Count + 1), _href = "http://127.0.0.1/" + p[0] };
+            wp.SetWellOrBad((int)p[1]);
+            wp.SetIsChecked((bool)p[2]);
             ary.Add(wp);
         }
         typeof(MrcMain).GetField("aryWebPage", All).SetValue(null, ary);

@@ -112,7 +112,7 @@ public class MainWindowTests
         MrcMains mains = SearchedBlogs();
         ((CheckBox)Field(mains, "cbAll")).Checked = true; // ticks the two results of the page shown
         ArrayList ary = (ArrayList)Field(mains, "aryWebPage");
-        Func<int, string> name = i => (string)ary[i].GetType().GetProperty("name").GetValue(ary[i]);
+        Func<int, string> name = i => ((WebPage)ary[i]).name;
 
         mains.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".xls");
         mains.intExport = 0; // the ticked ones

@@ -49,8 +49,7 @@ public class SearchTests
 
     private static string[] Titles(MrcMain main)
     {
-        // WebPage by reflection: 004_QueryPro holds a second global WebPage
-        return ((ArrayList)Field(main, "aryWebPage")).Cast<object>().Select(w => (string)w.GetType().GetField("_name").GetValue(w))
+        return ((ArrayList)Field(main, "aryWebPage")).Cast<WebPage>().Select(w => w._name)
             .OrderBy(t => t).ToArray();
     }
 
