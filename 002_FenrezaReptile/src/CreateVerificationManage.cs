@@ -1,7 +1,8 @@
 /*
- * 生成新闻站点的验证 Cookie：向站点发一次请求，把站点设置的 Cookie 交回调用者。
- * 站点地址取自程序配置文件 appSettings 的 "news.baidu.com" 项；没有配置时不发请求，返回 false，
- * 调用者(BaiduCookie.GetCookie)随后改向产品服务器取 Cookie。
+ * Makes the verification cookies of the news site: sends the site one request and hands the cookies
+ * it sets back to the caller. The site's address is the "news.baidu.com" entry of the program's
+ * appSettings; without one no request is sent and false is returned, and the caller
+ * (BaiduCookie.GetCookie) then asks the product's server for the cookies instead.
  */
 using System;
 using System.Configuration;
@@ -22,7 +23,7 @@ namespace Fenreza.Reptile
         /// <returns>取到Cookie时为 true</returns>
         public static bool CreateBaiduVerification(int timeOut, ref CookieCollection cookies)
         {
-            string url = ConfigurationSettings.AppSettings["news.baidu.com"];
+            string url = ConfigurationManager.AppSettings["news.baidu.com"];
             if (string.IsNullOrEmpty(url))
             {
                 return false;

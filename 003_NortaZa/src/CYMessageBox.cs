@@ -1,6 +1,7 @@
 /*
- * 程序统一的提示框：按钮和图标各自对应 MessageBoxButtons / MessageBoxIcon 的值，经 MessageBox.Show 显示。
- * 代码中 Warning 与 warning、Info 与 Information 两种写法都有，同值。
+ * The program's one message box: each button and icon value stands for a MessageBoxButtons or
+ * MessageBoxIcon value and is shown through MessageBox.Show. The code spells some of them two ways,
+ * Warning and warning, Info and Information, with the same value.
  */
 using System.Windows.Forms;
 

@@ -1,6 +1,7 @@
 /*
- * 网页抓取：GET 与 POST 都交给 Fenreza.Reptile.Web。Web 失败时返回 "-1"，这里改为返回 ""，
- * 调用处以空串或长度判断取得与否。returnUrl 为 GetGetSource 跳转之后的最终地址。
+ * Fetches web pages: GET and POST are both handed to Fenreza.Reptile.Web. Web reports a failure as
+ * "-1"; here it becomes "", and callers tell success by an empty string or its length. returnUrl is
+ * the final address GetGetSource reached after redirects.
  */
 using System;
 using System.Net;

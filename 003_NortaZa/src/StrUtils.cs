@@ -1,8 +1,9 @@
 /*
- * 字符串、网址与注册表的公共方法，全部为静态方法。
- * getPropertiesReg / setPropertiesReg 读写 HKEY_CURRENT_USER 下给定键(如 CommonData.strReg)的值，
- * 读不到时返回 ""。getNumber 取出文本中的数字并取负，"3天前" 得 -3，供发布日期往前推算，
- * 同质标记 "+3" / "-3" 亦得 -3。
+ * Shared static helpers for strings, web addresses and the registry. getPropertiesReg and
+ * setPropertiesReg read and write a value under a given key of HKEY_CURRENT_USER (such as
+ * CommonData.strReg); a value that cannot be read comes back as "". getNumber takes the number out
+ * of a text and negates it, so "3天前" (3 days ago) gives -3, which the crawlers add to the current
+ * time to date a page back.
  */
 using System;
 using System.IO;

@@ -1,7 +1,9 @@
 /*
- * 登录后服务器返回的用户信息，装箱后放在 ValueType 字段 user 中，用时 ((sUser)user).x。
- * logstate: 0 登录成功，-1 不在有效期，其余为失败；mtype "0" 为免费会员；
- * surplustimes 剩余搜索次数，abalances 余额(元)，timesbeyondprice 超出次数后每次的价格(元)。
+ * The user information the server returns at login, kept boxed in a ValueType field named user and
+ * read as ((sUser)user).x. logstate is 0 for a successful login, -1 outside the valid period and
+ * anything else for a failure; mtype "0" is a free member; surplustimes is the number of searches
+ * left, abalances the balance in yuan and timesbeyondprice the price in yuan of each search beyond
+ * them.
  */
 
 /// <summary>

@@ -1,6 +1,7 @@
 /*
- * 账户页面窗口：充值、换卡、续卡、修改密码、账号修改、会员管理、找回密码都在这里打开服务器页面。
- * 调用者设置 user、labTitle.Text，再让 webBrowser1 打开页面并 ShowDialog。
+ * The account page window: top-up, card change, card renewal, password change, account change,
+ * membership and password recovery all open their server page here. The caller sets user and
+ * labTitle.Text, points webBrowser1 at the page and calls ShowDialog.
  */
 using System;
 using System.Windows.Forms;

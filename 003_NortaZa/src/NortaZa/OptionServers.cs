@@ -1,6 +1,7 @@
 /*
- * 服务器端下载的数据库配置：读出、修改并保存 Registrys/Option 使用的 source 数据库参数
- * (server、user、pwd、db，位于 HKEY_CURRENT_USER\software\fenreza\NRC\source\)。
+ * The database settings of the server download: reads, edits and saves the source database
+ * parameters that Registrys and Option use (server, user, pwd and db, under
+ * HKEY_CURRENT_USER\software\fenreza\NRC\source\).
  */
 using System;
 using System.Windows.Forms;
