@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NortaZa;
 using Xunit;
@@ -56,22 +57,26 @@ public class ExportTests
     }
 
     [Fact]
-    public void WordHoldsTheChartsAndTheTableRows()
+    public void WordHoldsTheChartsAndTheRowsOfTheChosenScope()
     {
-        MrcMain main = Main("1", 2);
-        main.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
-        // the charts as pWord_Click saves them before the option dialog
-        for (int i = 1; i <= 3; i++)
-            ((System.Windows.Forms.DataVisualization.Charting.Chart)Field(main, "chart" + i)).SaveImage(Path.GetTempPath() + "chart" + i + ".jpg",
-                System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Jpeg);
-        Assert.Empty(ClosingDialogs(() => Call(main, "ExportWord")));
-        string doc = File.ReadAllText(main.filePath);
-        Assert.Contains("2024-03-01至2024-03-31", doc);
-        Assert.Equal(3, Directory.GetFiles(Path.ChangeExtension(main.filePath, null) + "_files").Length);
-        Assert.Equal(4, doc.Split(new[] { "<tr>" }, StringSplitOptions.None).Length); // header + A + C
-        Assert.Contains("标题A", doc);
-        Assert.Contains("来源C", doc);
-        Assert.DoesNotContain("标题B", doc);
+        MrcMain main = Main("1", 0);
+        string path = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
+        SaveFileDialog save = (SaveFileDialog)Field(main, "saveFileDialog1");
+        Control labShowMessage = (Control)Field(main, "labShowMessage");
+        Assert.Empty(ClosingDialogs(() =>
+        {
+            Call(main, "pWord_Click", null, EventArgs.Empty);
+            for (int i = 0; i < 250 && labShowMessage.Text != ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }, f =>
+        {
+            if (f is ExportOption) { ((RadioButton)Field(f, "rbAll")).Checked = true; ((Button)Field(f, "btnSubmit")).PerformClick(); }
+            else if (f.Visible) { save.FileName = path; f.DialogResult = DialogResult.OK; } // the save dialog
+        }));
+        // the three charts pWord_Click saved, and the texts typed into the document
+        Assert.Equal(3, Directory.GetFiles(Path.ChangeExtension(path, null) + "_files").Length);
+        string[] typed = Regex.Matches(File.ReadAllText(path), ">([^<]+)</span>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+        Assert.Equal(new[] { "序号", "新闻标题", "来源", "时间", "1", "标题A", "来源A", "2024-03-01", "2", "标题B", "来源B", "2024-03-02", "3", "标题C", "来源C", "2024-03-03" },
+            typed.Skip(typed.Length - 16));
     }
 
     [Fact]

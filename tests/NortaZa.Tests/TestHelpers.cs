@@ -31,8 +31,8 @@ static class TestHelpers
         return Encoding.UTF8.GetString(Convert.FromBase64String(attachment.Substring(attachment.IndexOf("\n\n")).Split('-')[0]));
     }
 
-    /// <summary>Runs action while a timer closes every message box and dialog, and returns the boxes' texts.</summary>
-    public static List<string> ClosingDialogs(Action action)
+    /// <summary>Runs action while a timer closes every message box and dialog (or hands the dialogs to answer), and returns the boxes' texts.</summary>
+    public static List<string> ClosingDialogs(Action action, Action<Form> answer = null)
     {
         List<string> texts = new List<string>();
         Timer timer = new Timer { Interval = 200 };
@@ -43,7 +43,8 @@ static class TestHelpers
                 if (f is NortaZa.MrcMain || f is NortaZa.MrcMains || f is NortaZa.Login) continue; // closing a main window ends the process
                 FieldInfo text = f.GetType().GetField("msgbox_text", All);
                 if (text != null) texts.Add((string)text.GetValue(f));
-                f.Close();
+                if (text == null && answer != null) answer(f);
+                else f.Close();
             }
         };
         timer.Start();
