@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NortaZa;
 using Xunit;
@@ -28,17 +29,11 @@ public class ExportTests
         main.end_date = "2024-03-31";
         main.intExport = intExport;
         ArrayList ary = new ArrayList();
-        // WebPage by reflection: 004_QueryPro holds a second global WebPage
-        Type wpType = typeof(MrcMain).Assembly.GetType("WebPage");
         foreach (object[] p in new[] { new object[] { "A", 0, true }, new object[] { "B", 1, true }, new object[] { "C", -1, false } })
         {
-            object wp = Activator.CreateInstance(wpType);
-            wpType.GetField("_name").SetValue(wp, "标题" + p[0]);
-            wpType.GetField("_source").SetValue(wp, "来源" + p[0]);
-            wpType.GetField("_pubDate").SetValue(wp, "2024-03-0" + (ary.Count + 1));
-            wpType.GetField("_href").SetValue(wp, "http://127.0.0.1/" + p[0]);
-            wpType.GetMethod("SetWellOrBad").Invoke(wp, new[] { p[1] });
-            wpType.GetMethod("SetIsChecked").Invoke(wp, new[] { p[2] });
+            WebPage wp = new WebPage { _name = "标题" + p[0], _source = "来源" + p[0], _pubDate = "2024-03-0" + (ary.Count + 1), _href = "http://127.0.0.1/" + p[0] };
+            wp.SetWellOrBad((int)p[1]);
+            wp.SetIsChecked((bool)p[2]);
             ary.Add(wp);
         }
         typeof(MrcMain).GetField("aryWebPage", All).SetValue(null, ary);
@@ -62,22 +57,26 @@ public class ExportTests
     }
 
     [Fact]
-    public void WordHoldsTheChartsAndTheTableRows()
+    public void WordHoldsTheChartsAndTheRowsOfTheChosenScope()
     {
-        MrcMain main = Main("1", 2);
-        main.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
-        // the charts as pWord_Click saves them before the option dialog
-        for (int i = 1; i <= 3; i++)
-            ((System.Windows.Forms.DataVisualization.Charting.Chart)Field(main, "chart" + i)).SaveImage(Path.GetTempPath() + "chart" + i + ".jpg",
-                System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Jpeg);
-        Assert.Empty(ClosingDialogs(() => Call(main, "ExportWord")));
-        string doc = File.ReadAllText(main.filePath);
-        Assert.Contains("2024-03-01至2024-03-31", doc);
-        Assert.Equal(3, Directory.GetFiles(Path.ChangeExtension(main.filePath, null) + "_files").Length);
-        Assert.Equal(4, doc.Split(new[] { "<tr>" }, StringSplitOptions.None).Length); // header + A + C
-        Assert.Contains("标题A", doc);
-        Assert.Contains("来源C", doc);
-        Assert.DoesNotContain("标题B", doc);
+        MrcMain main = Main("1", 0);
+        string path = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
+        SaveFileDialog save = (SaveFileDialog)Field(main, "saveFileDialog1");
+        Control labShowMessage = (Control)Field(main, "labShowMessage");
+        Assert.Empty(ClosingDialogs(() =>
+        {
+            Call(main, "pWord_Click", null, EventArgs.Empty);
+            for (int i = 0; i < 250 && labShowMessage.Text != ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }, f =>
+        {
+            if (f is ExportOption) { ((RadioButton)Field(f, "rbAll")).Checked = true; ((Button)Field(f, "btnSubmit")).PerformClick(); }
+            else if (f.Visible) { save.FileName = path; f.DialogResult = DialogResult.OK; } // the save dialog
+        }));
+        // the three charts pWord_Click saved, and the texts typed into the document
+        Assert.Equal(3, Directory.GetFiles(Path.ChangeExtension(path, null) + "_files").Length);
+        string[] typed = Regex.Matches(File.ReadAllText(path), ">([^<]+)</span>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+        Assert.Equal(new[] { "序号", "新闻标题", "来源", "时间", "1", "标题A", "来源A", "2024-03-01", "2", "标题B", "来源B", "2024-03-02", "3", "标题C", "来源C", "2024-03-03" },
+            typed.Skip(typed.Length - 16));
     }
 
     [Fact]
