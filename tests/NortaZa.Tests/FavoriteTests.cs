@@ -72,12 +72,9 @@ public class FavoriteTests
         ContextMenuStrip cmsCollect = (ContextMenuStrip)Field(main, "cmsCollect");
         cmsCollect.Close();
         // 添加到收藏夹 saves the ticked result in the root through AddFavorite's 添加 button
-        Type wpType = typeof(MrcMain).Assembly.GetType("WebPage"); // 004_QueryPro holds a second WebPage
-        object wp = Activator.CreateInstance(wpType);
-        wpType.GetField("_name").SetValue(wp, "新能源 汽车");
-        wpType.GetField("_href").SetValue(wp, "http://127.0.0.1/a?id=1");
-        wpType.GetMethod("SetIsChecked").Invoke(wp, new object[] { true });
-        typeof(MrcMain).GetField("aryWebPage", All).SetValue(null, new ArrayList { wp, Activator.CreateInstance(wpType) });
+        WebPage wp = new WebPage { _name = "新能源 汽车", _href = "http://127.0.0.1/a?id=1" };
+        wp.SetIsChecked(true);
+        typeof(MrcMain).GetField("aryWebPage", All).SetValue(null, new ArrayList { wp, new WebPage() });
         Answering(f => ((Button)Field(f, "btnAddFavorite")).PerformClick(), () => Call(main, "添加到收藏夹ToolStripMenuItem_Click", this, EventArgs.Empty));
         Assert.Equal(new[] { "新能源汽车.url" }, Directory.GetFiles(root).Select(Path.GetFileName));
         Assert.True(new Favorite().CreateFolder(root + "\\Papers"));
