@@ -3,8 +3,9 @@
 CommonData.sEngineHttp: the sign-in and billing service (login, logout, search count, balance,
 subscriptions, account pages, registration), the file host the program reads its settings and
 engine files from (www/), and, in the same process, the SMTP server the program mails through.
-Billing is not rebuilt: accounts answer what their line in the accounts file says (the shipped
-file holds only unpaid non-members) and the top-up / renewal pages say the service is not here.
+Billing is not rebuilt: every account is answered as an unpaid non-member (BILLING: mtype 0,
+balance 0, no searches left), whatever its line in the accounts file says; the accounts file holds
+only what the sign-in needs. The top-up / renewal pages say the service is not here.
 
     python3 stubs/server/server.py [--port 8080] [--smtp-port 2525] [--accounts FILE]
                                    [--mail-dir DIR] [--log FILE] [--subscriptions FILE]
@@ -38,6 +39,8 @@ ARGS = None
 SEARCH = None  # search.py beside this file, when another helper has added it
 USER_FIELDS = ["aid", "aname", "accountstate", "endtime", "loginidstring", "mtype",
                "abalances", "timesbeyondprice", "surplustimes"]
+# The billing answers of every account: an unpaid non-member. Only code among the tests may change them.
+BILLING = {"mtype": "0", "abalances": "0", "timesbeyondprice": "1", "surplustimes": "0"}
 
 
 def text(b):
@@ -112,7 +115,7 @@ def login(form):
     else:
         end = end_time(acc)
         state = "0" if end > datetime.datetime.now() else "-1"
-        user = dict(acc, endtime=end.strftime("%Y-%m-%d %H:%M:%S"), loginidstring=secrets.token_hex(16))
+        user = dict(acc, endtime=end.strftime("%Y-%m-%d %H:%M:%S"), loginidstring=secrets.token_hex(16), **BILLING)
         with LOCK:
             SESSIONS[user["loginidstring"]] = user["aid"]
         reply = "logstate=" + state + "\n" + "".join(k + "=" + user.get(k, "") + "\n" for k in USER_FIELDS)
@@ -134,14 +137,13 @@ def search_count(form):
     """Remaining searches of the signed-in account; 0 when the aid and token are no live session."""
     with LOCK:
         live = SESSIONS.get(form.get("loginidstring", "")) == form.get("aid")
-    acc = find_account("aid", form.get("aid", "")) if live else None
-    n = int(acc.get("surplustimes", "0")) if acc else 0
+    n = int(BILLING["surplustimes"]) if live else 0
     return '<?xml version="1.0" encoding="UTF-8"?>\n<poodusearch><count>%d</count></poodusearch>\n' % n
 
 
 def balance(form):
     acc = find_account("aid", form.get("userID", ""))
-    return "%.2f" % float(acc.get("abalances", "0") if acc else 0)
+    return "%.2f" % float(BILLING["abalances"] if acc else 0)
 
 
 def insert(form):
@@ -168,8 +170,7 @@ def register(form):
         aid = str(max([int(a["aid"]) for a in accounts] + [0]) + 1)
         end = (datetime.datetime.now() + datetime.timedelta(days=365)).replace(microsecond=0)
         with open(ARGS.accounts, "a", encoding="utf-8") as f:
-            f.write("aid=%s aname=%s pwd=%s activated=1 accountstate=1 endtime=%s mtype=0 "
-                    "abalances=0 timesbeyondprice=1 surplustimes=0\n"
+            f.write("aid=%s aname=%s pwd=%s activated=1 accountstate=1 endtime=%s\n"
                     % (aid, name, hashlib.md5(pwd.encode("utf-8")).hexdigest(), end.isoformat()))
     log("REGISTER aname=%s aid=%s" % (name, aid))
     return page("会员注册", "<p>会员注册成功！用户名：%s</p>" % html.escape(name))

@@ -19,10 +19,10 @@ public class FavoriteTests
 
     public FavoriteTests(ServerFixture server) { this.server = server; }
 
-    /// <summary>The server stand-in with an accounts file of the test's own.</summary>
-    private class AccountsServer : ServerFixture
+    /// <summary>The server stand-in with the billing answers of a paid member (paid_server.py).</summary>
+    private class PaidServer : ServerFixture
     {
-        public AccountsServer(string accounts) : base(accounts) { }
+        public PaidServer() : base(Path.Combine(Root, "tests", "NortaZa.Tests", "paid_server.py")) { }
     }
 
     /// <summary>
@@ -132,24 +132,20 @@ public class FavoriteTests
     [Fact]
     public void APaidAccountsSubscriptionReachesTheServer()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "nortaza-sub-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "accounts.txt"), "aid=7 aname=paid pwd=x mtype=1 abalances=150.5 timesbeyondprice=1 surplustimes=12 endtime=+30 activated=1 accountstate=1\n");
         try
         {
-            using (AccountsServer paid = new AccountsServer(Path.Combine(dir, "accounts.txt")))
+            using (PaidServer paid = new PaidServer())
             {
                 ListBox lbCustoms;
-                Assert.Empty(Subscribe(7, "新能源汽车", out lbCustoms));
+                Assert.Empty(Subscribe(1, "新能源汽车", out lbCustoms));
                 Assert.Equal(new object[] { "新能源汽车" }, lbCustoms.Items.Cast<object>());
                 string[] line = File.ReadAllLines(paid.Subscriptions).Single().Split('\t');
-                Assert.Equal(new[] { "7", "新能源汽车", "", "0" }, line.Skip(1).Take(4));
+                Assert.Equal(new[] { "1", "新能源汽车", "", "0" }, line.Skip(1).Take(4));
             }
         }
         finally
         {
             server.Use();
-            Directory.Delete(dir, true);
         }
     }
 }

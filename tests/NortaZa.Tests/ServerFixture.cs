@@ -26,14 +26,14 @@ public class ServerFixture : IDisposable
 
     public ServerFixture() : this(null) { }
 
-    protected ServerFixture(string accounts)
+    /// <summary>Runs script, a test's own script that runs server.py, in its place.</summary>
+    protected ServerFixture(string script)
     {
         int port = FreePort(), smtpPort = FreePort();
         Directory.CreateDirectory(MailDir);
         Subscriptions = MailDir + ".subscriptions.txt";
-        string args = "\"" + Path.Combine(Root, "stubs", "server", "server.py") + "\" --port " + port
-            + " --smtp-port " + smtpPort + " --mail-dir \"" + MailDir + "\" --subscriptions \"" + Subscriptions + "\" --log \"" + MailDir + ".log\""
-            + (accounts == null ? "" : " --accounts \"" + accounts + "\"");
+        string args = "\"" + (script ?? Path.Combine(Root, "stubs", "server", "server.py")) + "\" --port " + port
+            + " --smtp-port " + smtpPort + " --mail-dir \"" + MailDir + "\" --subscriptions \"" + Subscriptions + "\" --log \"" + MailDir + ".log\"";
         process = Process.Start(new ProcessStartInfo("python3", args) { UseShellExecute = false });
         BaseUrl = "http://127.0.0.1:" + port + "/";
         for (int i = 0; i < 100; i++)
