@@ -5,7 +5,7 @@
  * connection, -3 when anything throws, -1 when the reply is empty, and otherwise the number the
  * server sent. GET replies are read as GBK text, while POST calls and XML parsing go through
  * HttpWeb and ReadWriteXml. The readers, requests and responses held in locals are released in
- * finally.
+ * finally; InsertData closes its balance reply before it sends the insert request.
  */
 using System;
 using System.Text;
@@ -73,6 +73,10 @@ public class HttpWebData
             // 99.5 returns -4; text that Convert.ToSingle cannot parse throws and gives -3.
             if (f >= 100)
             {
+                // The balance reply is closed here, since sr and response are reused for the insert
+                // reply and an open one holds one of the host's connections.
+                sr.Close();
+                response.Close();
                 int kindTime = ((sCustoms)s_custom).kt;
                 // Each field is unboxed from s_custom. custom and otherCustom are passed through
                 // StrUtils.gb2Ansi with GBK, and the other fields are appended as text.

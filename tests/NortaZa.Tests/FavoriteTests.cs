@@ -136,11 +136,15 @@ public class FavoriteTests
         {
             using (PaidServer paid = new PaidServer())
             {
+                // each balance reply is closed, so it keeps none of the host's two connections: three in a row get through
                 ListBox lbCustoms;
                 Assert.Empty(Subscribe(1, "新能源汽车", out lbCustoms));
                 Assert.Equal(new object[] { "新能源汽车" }, lbCustoms.Items.Cast<object>());
-                string[] line = File.ReadAllLines(paid.Subscriptions).Single().Split('\t');
-                Assert.Equal(new[] { "1", "新能源汽车", "", "0" }, line.Skip(1).Take(4));
+                Assert.Empty(Subscribe(1, "光伏", out lbCustoms));
+                Assert.Empty(Subscribe(1, "风电", out lbCustoms));
+                string[][] lines = File.ReadAllLines(paid.Subscriptions).Select(l => l.Split('\t')).ToArray();
+                Assert.Equal(new[] { "1", "新能源汽车", "", "0" }, lines[0].Skip(1).Take(4));
+                Assert.Equal(new[] { "新能源汽车", "光伏", "风电" }, lines.Select(l => l[2]));
             }
         }
         finally
