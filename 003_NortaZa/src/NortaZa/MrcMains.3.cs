@@ -48,6 +48,7 @@ namespace NortaZa
                 // from the previous search would pile up.
                 arySameIndex.Clear();
             }
+            CommonData.intSameCount = 0;
             // updateChart only adds day keys that are not present yet and increments existing
             // ones, so sl must start empty or the old counts would carry over.
             if (sl != null)
@@ -81,6 +82,7 @@ namespace NortaZa
                             // writes into arySameIndex refer to positions in the sorted list.
                             aryWebPage.Sort(rc);
                             SameTitle sameTitle = new SameTitle();
+                            foreach (WebPage w in aryWebPage) { w.SetMd5(SameTitle.GetTitleMd5(w.name)); w.SetStrId(""); }
                             sameTitle.FindSameTitle(aryWebPage, arySameIndex);
                         }
                         catch (Exception ex)
