@@ -1132,6 +1132,10 @@ namespace NortaZa
                     sSubThreadEc.initThread = radioWebDownLoad.InitThread;
                     sSubThreadEc.startWork = radioWebDownLoad.StartWork;
                     break;
+                case 4://股票：没有检索源，结果为空
+                    aryWebPage = new ArrayList();
+                    btnFinish.PerformClick();
+                    return;
                 default://网络媒体
                     webDownload.btnFinish = btnFinish;
                     WebDownLoad.aryKeyWords = aryKeyWords;
