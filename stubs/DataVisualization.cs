@@ -24,6 +24,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         private readonly Func<T, string> name;
         internal NamedCollection(Func<T, string> name) { this.name = name; }
+        internal Action<T> added;
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            if (added != null) added(item);
+        }
 
         public T this[string key]
         {
@@ -83,10 +90,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Series
     {
         private readonly Dictionary<string, string> custom = new Dictionary<string, string>();
+        private SeriesChartType chartType;
+        internal Chart chart;
         public Series() { Points = new DataPointCollection(); }
         public string Name { get; set; }
         public string ChartArea { get; set; }
-        public SeriesChartType ChartType { get; set; }
+        /// <summary>A new type redraws the chart that holds the series, as in the real control.</summary>
+        public SeriesChartType ChartType
+        {
+            get { return chartType; }
+            set { chartType = value; if (chart != null) chart.Invalidate(); }
+        }
         public DataPointCollection Points { get; private set; }
         public bool IsValueShownAsLabel { get; set; }
         public string LabelFormat { get; set; }
@@ -121,7 +135,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
             BackColor = Color.White;
             ChartAreas = new NamedCollection<ChartArea>(a => a.Name);
-            Series = new NamedCollection<Series>(s => s.Name);
+            Series = new NamedCollection<Series>(s => s.Name) { added = s => s.chart = this };
             Titles = new TitleCollection();
         }
 
