@@ -120,19 +120,25 @@ namespace NortaZa
                         }
                         break;
                     case 1:
-                        // Case 1 adds to aryCheckIndex and arySelect without first checking
-                        // whether the entry is already present.
+                        // A row already ticked is already in aryCheckIndex and arySelect, so it
+                        // is not added twice.
                         dgv.Rows[i].Cells[0].Value = true;
                         webPage.SetIsChecked(true);
                         if (this.tabSelectIndex == 0)
                         {
-                            aryCheckIndex.Add(webPage.GetId());
+                            if (!aryCheckIndex.Contains(webPage.GetId()))
+                            {
+                                aryCheckIndex.Add(webPage.GetId());
+                            }
                         }
-                        else
+                        else if (!aryCheckIndex.Contains(j))
                         {
                             aryCheckIndex.Add(j);
                         }
-                        arySelect.Add(webPage);
+                        if (!arySelect.Contains(webPage))
+                        {
+                            arySelect.Add(webPage);
+                        }
                         break;
                     case 2:
                         // EditedFormattedValue is the value the grid shows, including an
