@@ -432,9 +432,10 @@ namespace NortaZa
             this.cbClear.Values.Text = "清除";
             this.cbClear.CheckedChanged += new System.EventHandler(this.cbClear_CheckedChanged);
             // 
-            // panel5:状态栏;btnFinish、btnExportFinish 由下载类和导出类 PerformClick,须可见,只留 1 像素
+            // panel5:状态栏;btnFinish、btnExportFinish 由下载类和导出类 PerformClick,须可见,只留 1 像素;
+            // btnExportCanel 排在 labCountTime 之前,叠在自动加宽的统计文字之上仍可点击
             // 
-            this.panel5.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnFinish, this.btnExportFinish, this.labDisplay, this.labCountTime, this.btnExportCanel, this.pBarSearch, this.panelPause });
+            this.panel5.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnFinish, this.btnExportFinish, this.labDisplay, this.btnExportCanel, this.labCountTime, this.pBarSearch, this.panelPause });
             this.panel5.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel5.Size = new System.Drawing.Size(1088, 28);
             this.btnFinish.Size = new System.Drawing.Size(1, 1);

@@ -185,6 +185,7 @@ namespace NortaZa
                 Exception exception = exception1;
                 MessageBox.Show(exception.Message);
             }
+            if (this.btnFinish != null) this.btnFinish.PerformClick(); // MrcMain 不设 btnFinish，由 ExportWord 自己复位界面
             return true;
         }
 
