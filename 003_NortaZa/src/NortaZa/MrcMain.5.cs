@@ -396,6 +396,7 @@ namespace NortaZa
                 item = new ToolStripMenuItem(System.IO.Path.GetFileName(dir));
                 item.Tag = new sObj { name = dir, value = "false" };
                 item.MouseUp += mouseUp;
+                item.MouseDown += mouseUp; // Mono raises no MouseUp on an item with a sub-menu
                 if (clicked != null)
                 {
                     item.DropDownItemClicked += clicked;

@@ -1081,6 +1081,7 @@ namespace NortaZa
                     // tsmi is the menu entry that was clicked. A top-level entry is removed from
                     // cmsCollect itself, a nested one from its parent's drop-down.
                     currentItem = tsmi;
+                    tsmi.HideDropDown(); // an open sub-menu left without its item fails when Mono repaints it
                     if (currentItem.OwnerItem == null)
                     {
                         this.cmsCollect.Items.Remove(tsmi);

@@ -872,6 +872,36 @@ namespace NortaZa
             // The item's Name holds its link and its Tag the sObj that the open and delete items use.
             sClickItem = tsmi.Name;
             sObjClickItem = (ValueType)tsmi.Tag;
+            // A right click offers 打开 and 删除 for the item.
+            if (e.Button == MouseButtons.Right)
+            {
+                cmsOperate.Show(Cursor.Position);
+            }
+        }
+        /// <summary>
+        /// 把勾选的结果添加到收藏夹
+        /// </summary>
+        private void 添加到收藏夹ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AddFavorite af = new AddFavorite();
+            foreach (WebPage wp in aryWebPage)
+            {
+                if (wp.GetIsChecked())
+                {
+                    af.aryList.Add(wp);
+                }
+            }
+            af.ShowInTaskbar = false;
+            af.ShowDialog();
+        }
+        /// <summary>
+        /// 整理收藏夹:新建文件夹
+        /// </summary>
+        private void 整理收藏夹ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AddFolder af = new AddFolder();
+            af.ShowInTaskbar = false;
+            af.ShowDialog();
         }
         private void cmsCollect_Click(object sender, EventArgs e)
         {

@@ -178,9 +178,9 @@ namespace NortaZa
             this.cmsCollect.Click += new System.EventHandler(this.cmsCollect_Click);
             this.cmsCollect.MouseLeave += new System.EventHandler(this.cmsCollect_MouseLeave);
             this.添加到收藏夹ToolStripMenuItem.Text = "添加到收藏夹";
-            this.添加到收藏夹ToolStripMenuItem.MouseDown += new System.Windows.Forms.MouseEventHandler(this.cmsCollect_MouseDown);
+            this.添加到收藏夹ToolStripMenuItem.Click += new System.EventHandler(this.添加到收藏夹ToolStripMenuItem_Click);
             this.整理收藏夹ToolStripMenuItem.Text = "整理收藏夹";
-            this.整理收藏夹ToolStripMenuItem.MouseDown += new System.Windows.Forms.MouseEventHandler(this.cmsCollect_MouseDown);
+            this.整理收藏夹ToolStripMenuItem.Click += new System.EventHandler(this.整理收藏夹ToolStripMenuItem_Click);
             // 
             // cmsOperate:收藏项的右键菜单
             // 
