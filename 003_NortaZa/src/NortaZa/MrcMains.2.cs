@@ -1514,6 +1514,9 @@ namespace NortaZa
 
         {
 
+            // 联机帮助:服务器上的帮助页,在浏览器中打开
+            Process.Start("iexplore.exe", CommonData.sHttp + "/fenreza/help/index.htm");
+
         }
 
 
