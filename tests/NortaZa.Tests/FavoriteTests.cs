@@ -29,7 +29,7 @@ public class FavoriteTests
     /// Runs act while a timer hands each dialog that opens (once) to answer; returns the texts of the
     /// message boxes, which it answers Yes.
     /// </summary>
-    private static List<string> Answering(Action<Form> answer, Action act)
+    internal static List<string> Answering(Action<Form> answer, Action act)
     {
         List<string> boxes = new List<string>();
         Dictionary<Form, int> seen = new Dictionary<Form, int>();

@@ -59,7 +59,7 @@ public class MainWindowTests
     }
 
     /// <summary>MrcMains started as Main starts it, after a search of the blogs for 新能源, two results a page.</summary>
-    private static MrcMains SearchedBlogs()
+    internal static MrcMains SearchedBlogs()
     {
         CommonData.bLoadComplete = false;
         MrcMains mains = new MrcMains();
@@ -67,16 +67,22 @@ public class MainWindowTests
         mains.userID = 1;
         mains.InitArgs();
         Assert.True(CommonData.bLoadComplete);
+        mains.listViewCount = 2;
+        return Searched(mains, "labBlog");
+    }
+
+    /// <summary>mains after a search of the category labelled category (labMedia, labBlog, ...) for 新能源 over the last 30 days.</summary>
+    internal static MrcMains Searched(MrcMains mains, string category)
+    {
         mains.Show();
         CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // images/ and templet/ lie beside the tests
-        Call(mains, "labBlog_Click", Field(mains, "labBlog"), EventArgs.Empty);
+        Call(mains, category + "_Click", Field(mains, category), EventArgs.Empty);
         ((Control)Field(mains, "txtKeyWord")).Text = "新能源";
         mains.begin_date = DateTime.Today.AddDays(-29).ToString("yyyy-MM-dd") + " 00:00:00";
         mains.end_date = DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59";
-        mains.listViewCount = 2;
-        Panel panelPage = (Panel)Field(mains, "panelPage");
+        Control btnSearch = (Control)Field(mains, "btnSearch");
         mains.RunThread();
-        for (int i = 0; i < 3000 && panelPage.Controls.Count == 0; i++)
+        for (int i = 0; i < 3000 && !btnSearch.Enabled; i++) // UpdateData enables it again
         {
             Application.DoEvents();
             Thread.Sleep(20);
