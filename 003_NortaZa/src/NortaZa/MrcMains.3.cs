@@ -48,6 +48,7 @@ namespace NortaZa
                 // from the previous search would pile up.
                 arySameIndex.Clear();
             }
+            CommonData.intSameCount = 0;
             // updateChart only adds day keys that are not present yet and increments existing
             // ones, so sl must start empty or the old counts would carry over.
             if (sl != null)
@@ -81,6 +82,7 @@ namespace NortaZa
                             // writes into arySameIndex refer to positions in the sorted list.
                             aryWebPage.Sort(rc);
                             SameTitle sameTitle = new SameTitle();
+                            foreach (WebPage w in aryWebPage) { w.SetMd5(SameTitle.GetTitleMd5(w.name)); w.SetStrId(""); }
                             sameTitle.FindSameTitle(aryWebPage, arySameIndex);
                         }
                         catch (Exception ex)
@@ -1079,6 +1081,7 @@ namespace NortaZa
                     // tsmi is the menu entry that was clicked. A top-level entry is removed from
                     // cmsCollect itself, a nested one from its parent's drop-down.
                     currentItem = tsmi;
+                    tsmi.HideDropDown(); // an open sub-menu left without its item fails when Mono repaints it
                     if (currentItem.OwnerItem == null)
                     {
                         this.cmsCollect.Items.Remove(tsmi);
@@ -1130,6 +1133,10 @@ namespace NortaZa
                     sSubThreadEc.initThread = radioWebDownLoad.InitThread;
                     sSubThreadEc.startWork = radioWebDownLoad.StartWork;
                     break;
+                case 4://股票：没有检索源，结果为空
+                    aryWebPage = new ArrayList();
+                    btnFinish.PerformClick();
+                    return;
                 default://网络媒体
                     webDownload.btnFinish = btnFinish;
                     WebDownLoad.aryKeyWords = aryKeyWords;
