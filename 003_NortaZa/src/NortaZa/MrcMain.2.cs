@@ -652,7 +652,7 @@ namespace NortaZa
         //终止时间选择器
         private void dtpEndTime_ValueChanged(object sender, EventArgs e)
         {
-            end_date = dtpEndTime.Text;
+            end_date = dtpEndTime.Text + " 23:59:59";
             rbDay.Checked = false;
             rbWeek.Checked = false;
             rbMonth.Checked = false;

@@ -189,7 +189,7 @@ namespace NortaZa
         }
         private void  dtpNetEndTime_ValueChanged(object sender, System.EventArgs e)
         {
-            end_date = dtpNetEndTime.Text;
+            end_date = dtpNetEndTime.Text + " 23:59:59";
             rbNetDay.Checked = false;
             rbNetWeek.Checked = false;
             rbNetMonth.Checked = false;
@@ -239,6 +239,8 @@ namespace NortaZa
             rbBlogDay.Checked = false;
             rbBlogWeek.Checked = false;
             rbBlogMonth.Checked = false;
+            // Unticking a preset raises its CheckedChanged, which rewrites the range: the picked date comes after.
+            begin_date = dtpBlogStartTime.Text;
         }
 
         private void dtpBlogEndTime_ValueChanged(object sender, System.EventArgs e)
@@ -246,6 +248,7 @@ namespace NortaZa
             rbBlogDay.Checked = false;
             rbBlogWeek.Checked = false;
             rbBlogMonth.Checked = false;
+            end_date = dtpBlogEndTime.Text + " 23:59:59";
         }
 
         private void btBlogSub_Click(object sender, System.EventArgs e)
@@ -278,6 +281,8 @@ namespace NortaZa
             rbBbsDay.Checked = false;
             rbBbsWeek.Checked = false;
             rbBbsMonth.Checked = false;
+            // Unticking a preset raises its CheckedChanged, which rewrites the range: the picked date comes after.
+            begin_date = dtpBbsStartTime.Text;
         }
 
         private void dtpBbsEndTime_ValueChanged(object sender, System.EventArgs e)
@@ -285,6 +290,7 @@ namespace NortaZa
             rbBbsDay.Checked = false;
             rbBbsWeek.Checked = false;
             rbBbsMonth.Checked = false;
+            end_date = dtpBbsEndTime.Text + " 23:59:59";
         }
 
         private void txtBbsKeyWord_TextChanged(object sender, System.EventArgs e)
