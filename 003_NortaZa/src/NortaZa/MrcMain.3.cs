@@ -42,6 +42,7 @@ namespace NortaZa
 				// the charts at a time; the finally block releases it on every exit path,
 				// including the early return for an empty result.
 				mtx.WaitOne(); //同步处理
+				CommonData.intSameCount = 0; // counted on the news path only, subtracted below on every tab
 			
 				// Tab indexes used here: 0 and 1 share the grid path, 2 and 3 the list-view path,
 				// 4 is radio, 5 and 6 share the film/TV path, and 7 is microblog; any other index
@@ -68,7 +69,6 @@ namespace NortaZa
                              // relates to CommonData.intSameCount, which is later subtracted when
                              // the page count is worked out.
                              SameTitle st = new SameTitle();//同类标题处理
-                             CommonData.intSameCount = 0;
                              foreach (WebPage w in aryWebPage) { w.SetMd5(SameTitle.GetTitleMd5(w.name)); w.SetStrId(""); }
                              st.FindSameTitle(aryWebPage, new ArrayList());
                          }

@@ -612,9 +612,6 @@ namespace NortaZa
         private void PageSelect(bool isNext)
         {
            
-            //显示当前的总页数和当前页
-            this.labPage.Text = "总共" + pageCount + "页;当前第" + (pageIndex + 1) + "页";
-
             cbSelectAll.Checked = false;
             cbReverseSelect.Checked = false;
             cbCancelAll.Checked = false;
@@ -789,6 +786,9 @@ namespace NortaZa
                     }
                     break;
             }
+
+            //显示当前的总页数和当前页
+            this.labPage.Text = "总共" + pageCount + "页;当前第" + (pageIndex + 1) + "页";
         }
      
         /// <summary>
