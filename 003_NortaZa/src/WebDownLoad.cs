@@ -216,6 +216,11 @@ public partial class WebDownLoad
                 str = httpWeb.GetGetSource(url, keyWords, null);
                 foreach (string s in RegexPat.GetILSpecifyContent(str, engineConfig.GetStrFirst(), engineConfig.GetStrEnd()))
                 {
+                    if (CommonData.isStop == true)
+                    {
+                        //暂停：取下一条（及其正文）前等候继续
+                        CommonData.mreEvents[int.Parse(Thread.CurrentThread.Name)].WaitOne();
+                    }
                     try
                     {
                         ma = RegexPat.GetHref(s)[0];

@@ -476,6 +476,10 @@ namespace NortaZa
                 }
                 tempKeyWord = keyWord;
                 CommonData.isExit = false;
+                if (stopFlag)
+                {
+                    btnPause_Click(btnPause, EventArgs.Empty);//新的检索不暂停
+                }
                 this.panelPause.Visible = true;
                 this.progressBar1.Visible = true;
 
@@ -1024,6 +1028,10 @@ namespace NortaZa
         private void btnExit_Click(object sender, System.EventArgs e)
         {
             CommonData.isExit = true;
+            if (stopFlag)
+            {
+                btnPause_Click(sender, e);//暂停中的线程继续，才会见到isExit而结束
+            }
             Times.stopTime = 0;
             Times.setStartTime();
             timer2.Enabled = false;
