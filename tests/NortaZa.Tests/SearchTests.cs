@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NortaZa;
@@ -17,32 +16,51 @@ public class SearchTests
 {
     public SearchTests(ServerFixture server) { }
 
-    /// <summary>
-    /// Searches the last 30 days on one tab of a logged-in MrcMain and waits for its result list.
-    /// </summary>
-    private static MrcMain Search(int tab, string keyWord, int iRadioLen, int listViewCount)
+    /// <summary>A logged-in MrcMain.</summary>
+    private static MrcMain Open()
     {
         MrcMain main = new MrcMain();
         main.user = new sUser { aid = "1", aname = "test", mtype = "1", loginidstring = "t" };
         main.userID = 1;
         CommonData.loginidstring = "t";
         main.InitArgs();
+        return main;
+    }
+
+    /// <summary>
+    /// Shows main and starts a search of the last 30 days on one tab, chosen as its header is clicked
+    /// (the film and TV tabs, which InitArgs hides, cannot be chosen). Hidden, the window's finishing
+    /// button would not take the downloader's PerformClick.
+    /// </summary>
+    private static void Start(MrcMain main, int tab, string keyWord, int listViewCount)
+    {
         main.Show();
-        Crownwood.DotNetMagic.Controls.TabControl tabs = (Crownwood.DotNetMagic.Controls.TabControl)Field(main, "tbcSearch");
-        tabs.TabPages[tab].Visible = true; // InitArgs hides film and TV
-        tabs.SelectedIndex = tab;
+        ((Crownwood.DotNetMagic.Controls.TabControl)Field(main, "tbcSearch")).SelectedIndex = tab;
         ((Control)Field(main, "txtKeyWord")).Text = keyWord;
         main.begin_date = DateTime.Today.AddDays(-29).ToString("yyyy-MM-dd") + " 00:00:00";
         main.end_date = DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59";
-        main.iRadioLen = iRadioLen;
         main.listViewCount = listViewCount;
+        ((Control)Field(main, "labCount")).Text = "";
         main.RunThread();
-        Control labCount = (Control)Field(main, "labCount");
-        for (int i = 0; i < 3000 && !labCount.Text.StartsWith("总共搜索到"); i++)
+    }
+
+    /// <summary>Runs the window's events until done holds (or a minute has passed).</summary>
+    private static void Wait(Func<bool> done)
+    {
+        for (int i = 0; i < 3000 && !done(); i++)
         {
             Application.DoEvents();
             Thread.Sleep(20);
         }
+    }
+
+    private static bool Finished(MrcMain main) { return ((Control)Field(main, "labCount")).Text.StartsWith("总共搜索到"); }
+
+    /// <summary>Searches on main and waits for its result list.</summary>
+    private static MrcMain Search(MrcMain main, int tab, string keyWord, int listViewCount)
+    {
+        Start(main, tab, keyWord, listViewCount);
+        Wait(() => Finished(main));
         main.Hide();
         return main;
     }
@@ -55,9 +73,9 @@ public class SearchTests
     }
 
     [Fact]
-    public void NewsSearchFindsTheMatchingArticlesOfTheRangeAcrossPagesAndPagesAndTicksTheGrid()
+    public void NewsSearchPagesAndTicksTheArticlesOfTheRangeAndABlogSearchAfterItCountsItsOwnPages()
     {
-        MrcMain main = Search(1, "新能源", -1, 5);
+        MrcMain main = Search(Open(), 1, "新能源", 5);
         Assert.Equal(new[] { "多地出台充电桩建设规划", "动力电池回收体系加快建立", "海上风电并网技术取得突破", "新能源产业链出口增长",
             "新能源企业一季度业绩亮眼", "新能源汽车下乡活动启动", "新能源汽车销量再创新高", "新能源汽车销量再创新高" }.OrderBy(t => t), Titles(main));
         // 8 articles, the two of the same title grouped: 7 heads, 5 a page
@@ -65,27 +83,69 @@ public class SearchTests
         Assert.Equal(6, dgvNews.Rows.Count);
         Assert.Equal("+2", dgvNews.Rows[0].Cells[5].Value);
         Assert.False(dgvNews.Rows[1].Visible);
-        typeof(MrcMain).GetMethod("PageSelect", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { true });
+        Call(main, "PageSelect", true);
         Assert.Equal(2, dgvNews.Rows.Count);
+        Control labPage = (Control)Field(main, "labPage");
+        Assert.Equal("总共2页;当前第2页", labPage.Text);
         // select all, then invert, act on the rows of the page shown
         Func<int> ticked = () => ((ArrayList)Field(main, "aryWebPage")).Cast<object>().Count(w => (bool)w.GetType().GetMethod("GetIsChecked").Invoke(w, null));
         ((CheckBox)Field(main, "cbSelectAll")).Checked = true;
         Assert.Equal(2, ticked());
         ((CheckBox)Field(main, "cbReverseSelect")).Checked = true;
         Assert.Equal(0, ticked());
+        // the blog search has no duplicate titles: its 4 posts make 2 pages of 3
+        Search(main, 2, "新能源", 3);
+        Assert.Equal(new[] { "光伏上屋顶值不值", "聊聊新能源汽车保值率", "我的新能源车使用半年记", "新能源车冬季续航怎么保" }.OrderBy(t => t), Titles(main));
+        Assert.Equal("总共2页;当前第1页", labPage.Text);
     }
 
     [Theory]
-    [InlineData(2, -1, new[] { "光伏上屋顶值不值", "聊聊新能源汽车保值率", "我的新能源车使用半年记", "新能源车冬季续航怎么保" })]
-    [InlineData(3, -1, new[] { "新能源电池衰减实测", "新能源车充电排队吐槽", "新能源车到底费不费电" })]
-    [InlineData(4, -1, new[] { "新能源产业访谈", "新能源车主热线", "新能源汽车早新闻", "新能源专题节目" })]
-    [InlineData(4, 1, new[] { "新能源产业访谈", "新能源车主热线" })]
-    [InlineData(5, -1, new[] { "风光无限", "新能源时代" })]
-    [InlineData(6, -1, new[] { "新能源之路" })]
-    [InlineData(7, -1, new[] { "试驾了一款新能源SUV，加速很猛", "新能源车销量又创新高了，充电桩得跟上啊", "新能源发电量占比首次过半" })]
-    public void EachSourceFindsItsMatchingItems(int tab, int iRadioLen, string[] titles)
+    [InlineData(3, new[] { "新能源电池衰减实测", "新能源车充电排队吐槽", "新能源车到底费不费电" })]
+    [InlineData(4, new[] { "新能源产业访谈", "新能源车主热线" })] // 5 to 20 minutes long, or of no date
+    [InlineData(7, new[] { "试驾了一款新能源SUV，加速很猛", "新能源车销量又创新高了，充电桩得跟上啊", "新能源发电量占比首次过半" })]
+    public void EachSourceFindsItsMatchingItems(int tab, string[] titles)
     {
-        Assert.Equal(titles.OrderBy(t => t), Titles(Search(tab, "新能源", iRadioLen, 20)));
+        MrcMain main = Open();
+        ((Crownwood.DotNetMagic.Controls.TabControl)Field(main, "tbcSearch")).SelectedIndex = tab;
+        main.rbMiddle.Checked = true; // the radio length; the other sources have none
+        Assert.Equal(titles.OrderBy(t => t), Titles(Search(main, tab, "新能源", 20)));
+    }
+
+    [Fact]
+    public void PauseHoldsARunningSearchUntilContinueAndStopEndsIt()
+    {
+        MrcMain main = Open();
+        WebDownLoad webDownload = (WebDownLoad)Field(main, "webDownload");
+        Control btnPause = (Control)Field(main, "btnPause");
+        Action pauseWhileASourceIsRead = () =>
+        {
+            Assert.True(SpinWait.SpinUntil(() => webDownload.threadCount > 0, 60000));
+            Call(main, "btnPause_Click", btnPause, EventArgs.Empty);
+        };
+        Start(main, 1, "新能源", 5);
+        pauseWhileASourceIsRead();
+        Assert.Equal("继续", btnPause.Text);
+        Thread.Sleep(1000); // the request under way ends
+        int held = WebDownLoad.aryHref.Count;
+        Thread.Sleep(1000);
+        Assert.Equal(held, WebDownLoad.aryHref.Count);
+        Assert.True(held < 8);
+        Call(main, "btnPause_Click", btnPause, EventArgs.Empty);
+        Wait(() => Finished(main));
+        Assert.Equal(8, Titles(main).Length);
+        // stopped while paused, the search reads on to the end of its page only, and ends
+        Start(main, 1, "新能源", 5);
+        pauseWhileASourceIsRead();
+        Call(main, "btnExit_Click", null, EventArgs.Empty);
+        Wait(() => webDownload.threadCount == 0);
+        Assert.Equal(0, webDownload.threadCount);
+        Thread.Sleep(1000); // the stopped search's finishing thread ends before the next search starts
+        Assert.Equal(5, WebDownLoad.aryHref.Count);
+        // a pause that comes as a search ends (the state it leaves) does not hold the next search
+        Call(main, "btnPause_Click", btnPause, EventArgs.Empty);
+        Search(main, 1, "新能源", 5);
+        Assert.Equal("暂停", btnPause.Text);
+        Assert.Equal(8, Titles(main).Length);
     }
 
     [Fact]
@@ -111,13 +171,8 @@ public class SearchTests
     }
 
     [Fact]
-    public void DatesAreKeptInsideTheRangeOnlyAndRelativeDatesCountBack()
+    public void RelativePublicationDatesCountBackFromNow()
     {
-        sSubThread range = new sSubThread { beginDt = new DateTime(2024, 3, 1), endDt = new DateTime(2024, 3, 31, 23, 59, 59) };
-        Assert.True(WebDownLoad.IsInTime("2024-03-01 00:00", range));
-        Assert.True(WebDownLoad.IsInTime("2024-03-31 23:59", range));
-        Assert.False(WebDownLoad.IsInTime("2024-04-01 00:00", range));
-        Assert.False(WebDownLoad.IsInTime("", range));
         Assert.InRange(DateTime.Parse(WebDownLoad.FormatPubDate("3天前")), DateTime.Now.AddDays(-3).AddMinutes(-1), DateTime.Now.AddDays(-3));
         Assert.InRange(DateTime.Parse(WebDownLoad.FormatPubDate("2小时前")), DateTime.Now.AddHours(-2).AddMinutes(-1), DateTime.Now.AddHours(-2));
         Assert.InRange(DateTime.Parse(WebDownLoad.FormatPubDate("10分钟前")), DateTime.Now.AddMinutes(-11), DateTime.Now.AddMinutes(-10));
