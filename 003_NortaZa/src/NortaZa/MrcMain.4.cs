@@ -189,7 +189,7 @@ namespace NortaZa
         }
         private void  dtpNetEndTime_ValueChanged(object sender, System.EventArgs e)
         {
-            end_date = dtpNetEndTime.Text;
+            end_date = dtpNetEndTime.Text + " 23:59:59";
             rbNetDay.Checked = false;
             rbNetWeek.Checked = false;
             rbNetMonth.Checked = false;
@@ -239,6 +239,8 @@ namespace NortaZa
             rbBlogDay.Checked = false;
             rbBlogWeek.Checked = false;
             rbBlogMonth.Checked = false;
+            // Unticking a preset raises its CheckedChanged, which rewrites the range: the picked date comes after.
+            begin_date = dtpBlogStartTime.Text;
         }
 
         private void dtpBlogEndTime_ValueChanged(object sender, System.EventArgs e)
@@ -246,6 +248,7 @@ namespace NortaZa
             rbBlogDay.Checked = false;
             rbBlogWeek.Checked = false;
             rbBlogMonth.Checked = false;
+            end_date = dtpBlogEndTime.Text + " 23:59:59";
         }
 
         private void btBlogSub_Click(object sender, System.EventArgs e)
@@ -278,6 +281,8 @@ namespace NortaZa
             rbBbsDay.Checked = false;
             rbBbsWeek.Checked = false;
             rbBbsMonth.Checked = false;
+            // Unticking a preset raises its CheckedChanged, which rewrites the range: the picked date comes after.
+            begin_date = dtpBbsStartTime.Text;
         }
 
         private void dtpBbsEndTime_ValueChanged(object sender, System.EventArgs e)
@@ -285,6 +290,7 @@ namespace NortaZa
             rbBbsDay.Checked = false;
             rbBbsWeek.Checked = false;
             rbBbsMonth.Checked = false;
+            end_date = dtpBbsEndTime.Text + " 23:59:59";
         }
 
         private void txtBbsKeyWord_TextChanged(object sender, System.EventArgs e)
@@ -470,6 +476,10 @@ namespace NortaZa
                 }
                 tempKeyWord = keyWord;
                 CommonData.isExit = false;
+                if (stopFlag)
+                {
+                    btnPause_Click(btnPause, EventArgs.Empty);//新的检索不暂停
+                }
                 this.panelPause.Visible = true;
                 this.progressBar1.Visible = true;
 
@@ -606,9 +616,6 @@ namespace NortaZa
         private void PageSelect(bool isNext)
         {
            
-            //显示当前的总页数和当前页
-            this.labPage.Text = "总共" + pageCount + "页;当前第" + (pageIndex + 1) + "页";
-
             cbSelectAll.Checked = false;
             cbReverseSelect.Checked = false;
             cbCancelAll.Checked = false;
@@ -783,6 +790,9 @@ namespace NortaZa
                     }
                     break;
             }
+
+            //显示当前的总页数和当前页
+            this.labPage.Text = "总共" + pageCount + "页;当前第" + (pageIndex + 1) + "页";
         }
      
         /// <summary>
@@ -1018,6 +1028,10 @@ namespace NortaZa
         private void btnExit_Click(object sender, System.EventArgs e)
         {
             CommonData.isExit = true;
+            if (stopFlag)
+            {
+                btnPause_Click(sender, e);//暂停中的线程继续，才会见到isExit而结束
+            }
             Times.stopTime = 0;
             Times.setStartTime();
             timer2.Enabled = false;
