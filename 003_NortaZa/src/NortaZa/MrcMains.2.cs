@@ -747,6 +747,10 @@ namespace NortaZa
                             intColumnIndex = tabSelectIndex;//检索的类别
 
                             CommonData.isExit = false;
+                            if (stopFlag)
+                            {
+                                btnPause_Click(btnPause, EventArgs.Empty);//新的检索不暂停
+                            }
 
                             // threadMain runs work in the background. timerSearch is enabled and
                             // Times.setStartTime is called only after the thread has started.

@@ -355,6 +355,10 @@ namespace NortaZa
             // isExit tells the search threads to stop, and the Times reset clears any paused time
             // before the screen is reset.
             CommonData.isExit = true;
+            if (stopFlag)
+            {
+                btnPause_Click(sender, e);//暂停中的线程继续，才会见到isExit而结束
+            }
             Times.stopTime = 0;
             Times.setStartTime();
             this.timerSearch.Enabled = false;
