@@ -534,6 +534,7 @@ namespace NortaZa
             this.txtKeyWord.Text = "请输入关键词/股票代码/股票简称";
             this.txtKeyWord.TextChanged += new System.EventHandler(this.txtKeyWord_TextChanged);
             this.txtKeyWord.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtKeyWord_KeyPress);
+            this.txtKeyWord.PreviewKeyDown += (s, e) => e.IsInputKey = e.KeyCode == System.Windows.Forms.Keys.Enter; // Enter goes to txtKeyWord_KeyPress, not to the form's AcceptButton
             this.txtKeyWord.Enter += new System.EventHandler(this.txtKeyWord_Enter);
             this.txtKeyWord.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtKeyWord_MouseDown);
             this.btnSearch.Location = new System.Drawing.Point(310, 23);
