@@ -469,7 +469,7 @@ namespace NortaZa
             ApplicationExit();
         }
 
-        private void ApplicationExit()
+        internal void ApplicationExit()
         {
             HttpWebData httpData = null;
             httpData = new HttpWebData();

@@ -28,6 +28,7 @@ namespace NortaZa
             main.userID = login.userID;
             main.InitArgs();
             Application.Run(main);
+            main.ApplicationExit(); // under Mono, Application.Exit (in Application.Restart) ends Run without raising FormClosed
         }
     }
 }
