@@ -998,6 +998,7 @@ namespace NortaZa
         {
             SaveExcelPoi seMy = null;
             seMy = new SaveExcelPoi();
+            seMy.btnFinish = btnCancel;
             // The export takes the keyword, target path, date range, full article list, the option
             // chosen in pExcel_Click and the current tab index.
             seMy.CreateExcel(tempKeyWord,filePath, begin_date, end_date,aryWebPage, intExport,tbcSearch.SelectedIndex);

@@ -235,7 +235,7 @@ namespace NortaZa
 			}
 			finally
 			{
-				if (this.btnFinish != null) this.btnFinish.PerformClick(); // MrcMain 不设 btnFinish，由 ExportExcel 自己复位界面
+				this.btnFinish.PerformClick();
 			}
 		}
 	}
