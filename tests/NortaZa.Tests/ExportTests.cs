@@ -72,7 +72,7 @@ public class ExportTests
                 System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Jpeg);
         Assert.Empty(ClosingDialogs(() => Call(main, "ExportWord")));
         string doc = File.ReadAllText(main.filePath);
-        Assert.Contains("2024-03-01至2024-03-31", doc);
+        Assert.DoesNotContain("至", doc); // MrcMain gives no keyword and no dates, so no heading
         Assert.Equal(3, Directory.GetFiles(Path.ChangeExtension(main.filePath, null) + "_files").Length);
         Assert.Equal(4, doc.Split(new[] { "<tr>" }, StringSplitOptions.None).Length); // header + A + C
         Assert.Contains("标题A", doc);

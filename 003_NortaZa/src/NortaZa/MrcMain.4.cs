@@ -1172,7 +1172,7 @@ namespace NortaZa
             try
             {
                 sw = new SaveWordPoi();
-                sw.CreateWord(tempPath, filePath, tempKeyWord, begin_date, end_date, aryWebPage, intExport);
+                sw.CreateWord(tempPath, filePath, "", "", "", aryWebPage, intExport);
             }
             catch (Exception ex)
             {

@@ -146,10 +146,10 @@ namespace NortaZa
                 WordApp.ActiveWindow.Selection.Range.ParagraphFormat.Alignment = WdParagraphAlignment.wdAlignParagraphCenter;
                 WordApp.ActiveWindow.Selection.Font.Size = 16F;
                 WordApp.ActiveWindow.Selection.Font.Bold = 1;
-                WordApp.ActiveWindow.Selection.TypeText(pageHeader + "\r");
+                if (pageHeader != "") WordApp.ActiveWindow.Selection.TypeText(pageHeader + "\r");
                 WordApp.ActiveWindow.Selection.Font.Size = 12F;
                 WordApp.ActiveWindow.Selection.Font.Bold = 0;
-                WordApp.ActiveWindow.Selection.TypeText(time1 + "至" + time2 + "\r");
+                if (time1 + time2 != "") WordApp.ActiveWindow.Selection.TypeText(time1 + "至" + time2 + "\r");
 
                 //图表：MrcMain 存在 picPath 下的三张图
                 aryPic.Add(picPath + "chart1.jpg");
