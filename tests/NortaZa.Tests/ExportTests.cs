@@ -77,6 +77,7 @@ public class ExportTests
         string[] typed = Regex.Matches(File.ReadAllText(path), ">([^<]+)</span>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
         Assert.Equal(new[] { "序号", "新闻标题", "来源", "时间", "1", "标题A", "来源A", "2024-03-01", "2", "标题B", "来源B", "2024-03-02", "3", "标题C", "来源C", "2024-03-03" },
             typed.Skip(typed.Length - 16));
+        Assert.DoesNotContain("至", typed); // MrcMain gives no keyword and no dates, so no heading
     }
 
     [Fact]
