@@ -516,10 +516,15 @@ namespace NortaZa
             cmsOperate.Close();
         }
 
-        /// <summary>
-        /// 把当前列表中勾选的结果添加到收藏夹
-        /// </summary>
         private void 添加到收藏夹ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowAddFavorite(aryWebPage);
+        }
+
+        /// <summary>
+        /// 把当前列表中勾选的结果添加到收藏夹(MrcMains 的同名菜单也用它)
+        /// </summary>
+        internal static void ShowAddFavorite(ArrayList aryWebPage)
         {
             AddFavorite af = new AddFavorite();
             foreach (WebPage wp in aryWebPage)

@@ -887,16 +887,7 @@ namespace NortaZa
         /// </summary>
         private void 添加到收藏夹ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AddFavorite af = new AddFavorite();
-            foreach (WebPage wp in aryWebPage)
-            {
-                if (wp.GetIsChecked())
-                {
-                    af.aryList.Add(wp);
-                }
-            }
-            af.ShowInTaskbar = false;
-            af.ShowDialog();
+            MrcMain.ShowAddFavorite(aryWebPage);
         }
         /// <summary>
         /// 整理收藏夹:新建文件夹
