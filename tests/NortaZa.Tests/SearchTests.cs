@@ -87,7 +87,7 @@ public class SearchTests
         Control labPage = (Control)Field(main, "labPage");
         Assert.Equal("总共2页;当前第2页", labPage.Text);
         // select all, then invert, act on the rows of the page shown
-        Func<int> ticked = () => ((ArrayList)Field(main, "aryWebPage")).Cast<object>().Count(w => (bool)w.GetType().GetMethod("GetIsChecked").Invoke(w, null));
+        Func<int> ticked = () => ((ArrayList)Field(main, "aryWebPage")).Cast<WebPage>().Count(w => w.GetIsChecked());
         ((CheckBox)Field(main, "cbSelectAll")).Checked = true;
         Assert.Equal(2, ticked());
         ((CheckBox)Field(main, "cbReverseSelect")).Checked = true;
