@@ -1186,6 +1186,7 @@ namespace NortaZa
             try
             {
                 sw = new SaveWordPoi();
+                sw.btnFinish = btnCancel;
                 sw.CreateWord(tempPath, filePath, "", "", "", aryWebPage, intExport);
             }
             catch (Exception ex)

@@ -4,8 +4,9 @@
  * indent. It then adds a four-column table at the cursor, with one header row plus one row per
  * ArrayList item, formats and fills each header cell in turn, fills one row per item, and moves the
  * cursor onward. PrintPicture writes the heading and the pictures whose paths it is given.
- * CreateWord writes the heading, date range, chart pictures and the table of the exported items,
- * saves the document to savePath, reports any exception in a message box and returns true.
+ * CreateWord writes the heading and date range it is given, the chart pictures and the table of the
+ * exported items, saves the document to savePath, reports any exception in a message box, clicks
+ * btnFinish and returns true.
  */
 using System;
 using System.Collections;
@@ -185,7 +186,7 @@ namespace NortaZa
                 Exception exception = exception1;
                 MessageBox.Show(exception.Message);
             }
-            if (this.btnFinish != null) this.btnFinish.PerformClick(); // MrcMain 不设 btnFinish，由 ExportWord 自己复位界面
+            this.btnFinish.PerformClick();
             return true;
         }
 
