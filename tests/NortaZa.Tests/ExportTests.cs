@@ -63,14 +63,14 @@ public class ExportTests
         string path = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
         SaveFileDialog save = (SaveFileDialog)Field(main, "saveFileDialog1");
         Control labShowMessage = (Control)Field(main, "labShowMessage");
-        Assert.Empty(ClosingDialogs(() =>
+        Assert.Empty(Answering(f =>
+        {
+            if (f is ExportOption) { ((RadioButton)Field(f, "rbAll")).Checked = true; ((Button)Field(f, "btnSubmit")).PerformClick(); }
+            else { save.FileName = path; f.DialogResult = DialogResult.OK; } // the save dialog
+        }, () =>
         {
             Call(main, "pWord_Click", null, EventArgs.Empty);
             for (int i = 0; i < 250 && labShowMessage.Text != ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-        }, f =>
-        {
-            if (f is ExportOption) { ((RadioButton)Field(f, "rbAll")).Checked = true; ((Button)Field(f, "btnSubmit")).PerformClick(); }
-            else if (f.Visible) { save.FileName = path; f.DialogResult = DialogResult.OK; } // the save dialog
         }));
         // the three charts pWord_Click saved, and the texts typed into the document
         Assert.Equal(3, Directory.GetFiles(Path.ChangeExtension(path, null) + "_files").Length);

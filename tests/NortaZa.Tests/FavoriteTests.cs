@@ -25,36 +25,6 @@ public class FavoriteTests
         public PaidServer() : base(Path.Combine(Root, "tests", "NortaZa.Tests", "paid_server.py")) { }
     }
 
-    /// <summary>
-    /// Runs act while a timer hands each dialog that opens (once) to answer; returns the texts of the
-    /// message boxes, which it answers Yes.
-    /// </summary>
-    internal static List<string> Answering(Action<Form> answer, Action act)
-    {
-        List<string> boxes = new List<string>();
-        Dictionary<Form, int> seen = new Dictionary<Form, int>();
-        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
-        {
-            foreach (Form f in new ArrayList(Application.OpenForms))
-            {
-                // answered the third tick after it is seen, once its modal loop runs
-                if (!f.Visible || !f.Modal) continue;
-                seen[f] = seen.ContainsKey(f) ? seen[f] + 1 : 0;
-                if (seen[f] != 3) continue;
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    boxes.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
-                    f.DialogResult = DialogResult.Yes;
-                }
-                else if (!(f is MrcMain)) f.BeginInvoke(answer, f); // out of the tick, so a box it opens is answered too
-            }
-        };
-        timer.Start();
-        try { act(); } finally { timer.Dispose(); }
-        return boxes;
-    }
-
     private static ToolStripMenuItem Item(ToolStripItemCollection items, string text)
     {
         return items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);

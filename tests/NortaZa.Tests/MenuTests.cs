@@ -34,12 +34,12 @@ public class MenuTests
         ToolStripItem[] items = ((ContextMenuStrip)Field(main, "cmsUser")).Items.Cast<ToolStripItem>().Take(6).ToArray(); // 微博账户 is no page
         List<string> pages = new List<string>();
         foreach (ToolStripItem item in items)
-            ClosingDialogs(item.PerformClick, f =>
+            Answering(f =>
             {
                 ManagerUser m = f as ManagerUser;
                 pages.Add(m == null ? f.Text : m.labTitle.Text + " " + ((sUser)m.user).loginidstring);
                 f.Close();
-            });
+            }, item.PerformClick);
         Assert.Equal(items.Select(i => i.Text + " t"), pages);
     }
 }

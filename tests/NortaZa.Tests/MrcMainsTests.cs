@@ -70,7 +70,7 @@ public class MrcMainsTests
         Call(mains, "pbFavorite_Click", null, EventArgs.Empty); // makes the root
         cmsCollect.Close();
         ((CheckBox)Field(mains, "cbAll")).Checked = true; // the two results of the page shown
-        FavoriteTests.Answering(f => ((Button)Field(f, "btnAddFavorite")).PerformClick(), () => cmsCollect.Items[0].PerformClick());
+        Answering(f => ((Button)Field(f, "btnAddFavorite")).PerformClick(), () => cmsCollect.Items[0].PerformClick());
         Assert.Equal(2, Directory.GetFiles(root).Length);
 
         Call(mains, "pbFavorite_Click", null, EventArgs.Empty);
@@ -84,10 +84,10 @@ public class MrcMainsTests
         cmsOperate.Items[0].PerformClick(); // 打开
         for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(100);
         Assert.Equal(new[] { entry.Name }, File.ReadAllLines(log));
-        Assert.Equal(new[] { "是否删除?" }, FavoriteTests.Answering(null, () => cmsOperate.Items[1].PerformClick()));
+        Assert.Equal(new[] { "是否删除?" }, Answering(null, () => cmsOperate.Items[1].PerformClick()));
         Assert.Equal(1, Directory.GetFiles(root).Length);
         // 整理收藏夹 makes a folder through AddFolder's 添加 button
-        FavoriteTests.Answering(f => { ((TextBox)Field(f, "txtFolder")).Text = "Papers"; ((Button)Field(f, "btnAdd")).PerformClick(); }, () => cmsCollect.Items[1].PerformClick());
+        Answering(f => { ((TextBox)Field(f, "txtFolder")).Text = "Papers"; ((Button)Field(f, "btnAdd")).PerformClick(); }, () => cmsCollect.Items[1].PerformClick());
         Assert.True(Directory.Exists(root + "\\Papers"));
         Directory.Delete(root, true);
     }

@@ -31,8 +31,8 @@ static class TestHelpers
         return Encoding.UTF8.GetString(Convert.FromBase64String(attachment.Substring(attachment.IndexOf("\n\n")).Split('-')[0]));
     }
 
-    /// <summary>Runs action while a timer closes every message box and dialog (or hands the dialogs to answer), and returns the boxes' texts.</summary>
-    public static List<string> ClosingDialogs(Action action, Action<Form> answer = null)
+    /// <summary>Runs action while a timer closes every message box and dialog, and returns the boxes' texts.</summary>
+    public static List<string> ClosingDialogs(Action action)
     {
         List<string> texts = new List<string>();
         Timer timer = new Timer { Interval = 200 };
@@ -43,13 +43,42 @@ static class TestHelpers
                 if (f is NortaZa.MrcMain || f is NortaZa.MrcMains || f is NortaZa.Login) continue; // closing a main window ends the process
                 FieldInfo text = f.GetType().GetField("msgbox_text", All);
                 if (text != null) texts.Add((string)text.GetValue(f));
-                if (text == null && answer != null) answer(f);
-                else f.Close();
+                f.Close();
             }
         };
         timer.Start();
         try { action(); }
         finally { timer.Dispose(); }
         return texts;
+    }
+
+    /// <summary>
+    /// Runs act while a timer hands each dialog that opens (once) to answer; returns the texts of the
+    /// message boxes, which it answers Yes.
+    /// </summary>
+    public static List<string> Answering(Action<Form> answer, Action act)
+    {
+        List<string> boxes = new List<string>();
+        Dictionary<Form, int> seen = new Dictionary<Form, int>();
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in new ArrayList(Application.OpenForms))
+            {
+                // answered the third tick after it is seen, once its modal loop runs
+                if (!f.Visible || !f.Modal) continue;
+                seen[f] = seen.ContainsKey(f) ? seen[f] + 1 : 0;
+                if (seen[f] != 3) continue;
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    boxes.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
+                    f.DialogResult = DialogResult.Yes;
+                }
+                else if (!(f is NortaZa.MrcMain)) f.BeginInvoke(answer, f); // out of the tick, so a box it opens is answered too
+            }
+        };
+        timer.Start();
+        try { act(); } finally { timer.Dispose(); }
+        return boxes;
     }
 }
