@@ -61,13 +61,8 @@ public class ExportTests
     {
         MrcMain main = Main("1", 0);
         string path = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
-        SaveFileDialog save = (SaveFileDialog)Field(main, "saveFileDialog1");
         Control labShowMessage = (Control)Field(main, "labShowMessage");
-        Assert.Empty(Answering(f =>
-        {
-            if (f is ExportOption) { ((RadioButton)Field(f, "rbAll")).Checked = true; ((Button)Field(f, "btnSubmit")).PerformClick(); }
-            else { save.FileName = path; f.DialogResult = DialogResult.OK; } // the save dialog
-        }, () =>
+        Assert.Empty(Answering(ExportingAllTo((SaveFileDialog)Field(main, "saveFileDialog1"), path), () =>
         {
             Call(main, "pWord_Click", null, EventArgs.Empty);
             for (int i = 0; i < 250 && labShowMessage.Text != ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }

@@ -50,11 +50,13 @@ public class MrcMainsTests
         ((Control)Field(mains, "labCountTime")).Text += "0天0小时0分钟3秒"; // as after a search that took 3 s
         Point center = btnExportCanel.Location + new Size(btnExportCanel.Width / 2, btnExportCanel.Height / 2);
         Assert.Same(btnExportCanel, btnExportCanel.Parent.GetChildAtPoint(center)); // over labCountTime's text
-        pbWord.Enabled = false; // as pbWord_Click, which then starts ExportWord
-        mains.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
-        mains.intExport = 1;
-        Call(mains, "ExportWord");
-        Assert.True(File.Exists(mains.filePath));
+        string path = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N") + ".doc");
+        Assert.Empty(Answering(ExportingAllTo((SaveFileDialog)Field(mains, "saveFileDialog1"), path), () =>
+        {
+            Call(mains, "pbWord_Click", null, EventArgs.Empty); // saves the charts, then starts ExportWord
+            for (int i = 0; i < 250 && !pbWord.Enabled; i++) { Application.DoEvents(); Thread.Sleep(20); }
+        }));
+        Assert.True(File.Exists(path));
         Assert.True(pbWord.Enabled);
         Assert.False(((Control)Field(mains, "pBarSearch")).Visible);
         mains.Hide();

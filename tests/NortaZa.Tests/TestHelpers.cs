@@ -81,4 +81,14 @@ static class TestHelpers
         try { act(); } finally { timer.Dispose(); }
         return boxes;
     }
+
+    /// <summary>Answers an export's dialogs: every item in ExportOption, then path in the save dialog.</summary>
+    public static Action<Form> ExportingAllTo(SaveFileDialog save, string path)
+    {
+        return f =>
+        {
+            if (f is NortaZa.ExportOption) { ((RadioButton)Field(f, "rbAll")).Checked = true; ((Button)Field(f, "btnSubmit")).PerformClick(); }
+            else { save.FileName = path; f.DialogResult = DialogResult.OK; } // the save dialog
+        };
+    }
 }
