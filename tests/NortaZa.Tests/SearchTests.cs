@@ -23,22 +23,23 @@ public class SearchTests
         main.user = new sUser { aid = "1", aname = "test", mtype = "1", loginidstring = "t" };
         main.userID = 1;
         CommonData.loginidstring = "t";
+        CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // the labels' images/ lie beside the tests
         main.InitArgs();
         return main;
     }
 
     /// <summary>
-    /// Shows main and starts a search of the last 30 days on one tab, chosen as its header is clicked
-    /// (the film and TV tabs, which InitArgs hides, cannot be chosen). Hidden, the window's finishing
-    /// button would not take the downloader's PerformClick.
+    /// Shows main and starts a search of the last 30 days in one source, chosen as a user does, by
+    /// a click on its label (film and TV have none). Hidden, the window's finishing button would not
+    /// take the downloader's PerformClick.
     /// </summary>
-    private static void Start(MrcMain main, int tab, string keyWord, int listViewCount)
+    private static void Start(MrcMain main, string label, string keyWord, int listViewCount)
     {
         main.Show();
-        ((Crownwood.DotNetMagic.Controls.TabControl)Field(main, "tbcSearch")).SelectedIndex = tab;
-        ((Control)Field(main, "txtKeyWord")).Text = keyWord;
         main.begin_date = DateTime.Today.AddDays(-29).ToString("yyyy-MM-dd") + " 00:00:00";
         main.end_date = DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59";
+        Call(main, label + "_Click", null, EventArgs.Empty); // the blog and forum labels set their date pickers from the range
+        ((Control)Field(main, "txtKeyWord")).Text = keyWord;
         main.listViewCount = listViewCount;
         ((Control)Field(main, "labCount")).Text = "";
         main.RunThread();
@@ -57,9 +58,9 @@ public class SearchTests
     private static bool Finished(MrcMain main) { return ((Control)Field(main, "labCount")).Text.StartsWith("总共搜索到"); }
 
     /// <summary>Searches on main and waits for its result list.</summary>
-    private static MrcMain Search(MrcMain main, int tab, string keyWord, int listViewCount)
+    private static MrcMain Search(MrcMain main, string label, string keyWord, int listViewCount)
     {
-        Start(main, tab, keyWord, listViewCount);
+        Start(main, label, keyWord, listViewCount);
         Wait(() => Finished(main));
         main.Hide();
         return main;
@@ -74,7 +75,7 @@ public class SearchTests
     [Fact]
     public void NewsSearchPagesAndTicksTheArticlesOfTheRangeAndABlogSearchAfterItCountsItsOwnPages()
     {
-        MrcMain main = Search(Open(), 1, "新能源", 5);
+        MrcMain main = Search(Open(), "labNetMedia", "新能源", 5);
         Assert.Equal(new[] { "多地出台充电桩建设规划", "动力电池回收体系加快建立", "海上风电并网技术取得突破", "新能源产业链出口增长",
             "新能源企业一季度业绩亮眼", "新能源汽车下乡活动启动", "新能源汽车销量再创新高", "新能源汽车销量再创新高" }.OrderBy(t => t), Titles(main));
         // 8 articles, the two of the same title grouped: 7 heads, 5 a page
@@ -93,21 +94,25 @@ public class SearchTests
         ((CheckBox)Field(main, "cbReverseSelect")).Checked = true;
         Assert.Equal(0, ticked());
         // the blog search has no duplicate titles: its 4 posts make 2 pages of 3
-        Search(main, 2, "新能源", 3);
+        Search(main, "labBlog", "新能源", 3);
         Assert.Equal(new[] { "光伏上屋顶值不值", "聊聊新能源汽车保值率", "我的新能源车使用半年记", "新能源车冬季续航怎么保" }.OrderBy(t => t), Titles(main));
         Assert.Equal("总共2页;当前第1页", labPage.Text);
     }
 
     [Theory]
-    [InlineData(3, new[] { "新能源电池衰减实测", "新能源车充电排队吐槽", "新能源车到底费不费电" })]
-    [InlineData(4, new[] { "新能源产业访谈", "新能源车主热线" })] // 5 to 20 minutes long, or of no date
-    [InlineData(7, new[] { "试驾了一款新能源SUV，加速很猛", "新能源车销量又创新高了，充电桩得跟上啊", "新能源发电量占比首次过半" })]
-    public void EachSourceFindsItsMatchingItems(int tab, string[] titles)
+    [InlineData("labBbs", new[] { "新能源电池衰减实测", "新能源车充电排队吐槽", "新能源车到底费不费电" })]
+    [InlineData("labRadio", new[] { "新能源产业访谈", "新能源车主热线" })] // 5 to 20 minutes long, or of no date
+    [InlineData("labWeibo", new[] { "试驾了一款新能源SUV，加速很猛", "新能源车销量又创新高了，充电桩得跟上啊", "新能源发电量占比首次过半" })]
+    public void EachSourceFindsItsMatchingItems(string label, string[] titles)
     {
         MrcMain main = Open();
-        ((Crownwood.DotNetMagic.Controls.TabControl)Field(main, "tbcSearch")).SelectedIndex = tab;
-        main.rbMiddle.Checked = true; // the radio length; the other sources have none
-        Assert.Equal(titles.OrderBy(t => t), Titles(Search(main, tab, "新能源", 20)));
+        ClosingDialogs(() => // 微博's label first offers to bind an account: closed
+        {
+            Call(main, label + "_Click", null, EventArgs.Empty);
+            main.rbMiddle.Checked = true; // the radio length, which the radio's tab resets; the other sources have none
+            Search(main, label, "新能源", 20);
+        });
+        Assert.Equal(titles.OrderBy(t => t), Titles(main));
     }
 
     [Fact]
@@ -121,7 +126,7 @@ public class SearchTests
             Assert.True(SpinWait.SpinUntil(() => webDownload.threadCount > 0, 60000));
             Call(main, "btnPause_Click", btnPause, EventArgs.Empty);
         };
-        Start(main, 1, "新能源", 5);
+        Start(main, "labNetMedia", "新能源", 5);
         pauseWhileASourceIsRead();
         Assert.Equal("继续", btnPause.Text);
         Thread.Sleep(1000); // the request under way ends
@@ -133,7 +138,7 @@ public class SearchTests
         Wait(() => Finished(main));
         Assert.Equal(8, Titles(main).Length);
         // stopped while paused, the search reads on to the end of its page only, and ends
-        Start(main, 1, "新能源", 5);
+        Start(main, "labNetMedia", "新能源", 5);
         pauseWhileASourceIsRead();
         Call(main, "btnExit_Click", null, EventArgs.Empty);
         Wait(() => webDownload.threadCount == 0);
@@ -142,7 +147,7 @@ public class SearchTests
         Assert.Equal(5, WebDownLoad.aryHref.Count);
         // a pause that comes as a search ends (the state it leaves) does not hold the next search
         Call(main, "btnPause_Click", btnPause, EventArgs.Empty);
-        Search(main, 1, "新能源", 5);
+        Search(main, "labNetMedia", "新能源", 5);
         Assert.Equal("暂停", btnPause.Text);
         Assert.Equal(8, Titles(main).Length);
     }

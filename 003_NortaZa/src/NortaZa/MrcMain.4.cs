@@ -240,7 +240,7 @@ namespace NortaZa
             rbBlogWeek.Checked = false;
             rbBlogMonth.Checked = false;
             // Unticking a preset raises its CheckedChanged, which rewrites the range: the picked date comes after.
-            begin_date = dtpBlogStartTime.Text;
+            begin_date = dtpBlogStartTime.Value.ToString("yyyy-MM-dd");
         }
 
         private void dtpBlogEndTime_ValueChanged(object sender, System.EventArgs e)
@@ -248,7 +248,7 @@ namespace NortaZa
             rbBlogDay.Checked = false;
             rbBlogWeek.Checked = false;
             rbBlogMonth.Checked = false;
-            end_date = dtpBlogEndTime.Text + " 23:59:59";
+            end_date = dtpBlogEndTime.Value.ToString("yyyy-MM-dd") + " 23:59:59";
         }
 
         private void btBlogSub_Click(object sender, System.EventArgs e)
@@ -282,7 +282,7 @@ namespace NortaZa
             rbBbsWeek.Checked = false;
             rbBbsMonth.Checked = false;
             // Unticking a preset raises its CheckedChanged, which rewrites the range: the picked date comes after.
-            begin_date = dtpBbsStartTime.Text;
+            begin_date = dtpBbsStartTime.Value.ToString("yyyy-MM-dd");
         }
 
         private void dtpBbsEndTime_ValueChanged(object sender, System.EventArgs e)
@@ -290,7 +290,7 @@ namespace NortaZa
             rbBbsDay.Checked = false;
             rbBbsWeek.Checked = false;
             rbBbsMonth.Checked = false;
-            end_date = dtpBbsEndTime.Text + " 23:59:59";
+            end_date = dtpBbsEndTime.Value.ToString("yyyy-MM-dd") + " 23:59:59";
         }
 
         private void txtBbsKeyWord_TextChanged(object sender, System.EventArgs e)
