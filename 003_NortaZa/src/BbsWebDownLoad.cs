@@ -171,7 +171,7 @@ public partial class BbsWebDownLoad
                 {
                     count = count + 1;
                     dt = new ThreadStart(ThreadComplete);
-                    downLoadThread = new Thread(dt);
+                    downLoadThread = CommonData.threadComplete = new Thread(dt);
                     downLoadThread.Start();
                 }
 

@@ -197,7 +197,7 @@ public partial class BlogWebDownLoad
                 {
                     count = count + 1;
                     myThreadStart = new ThreadStart(ThreadComplete);
-                    thread = new Thread(myThreadStart);
+                    thread = CommonData.threadComplete = new Thread(myThreadStart);
                     thread.Start();
                 }
                 break;

@@ -39,6 +39,7 @@ public class CommonData
     public static Stack sDownLoadConfig;//站点配置对象
     public static ManualResetEvent[] mreEvents;//抓取控制线程开始
     public static ArrayList alThread = new ArrayList();//线程数组列表
+    public static Thread threadComplete;//下载完成线程(ThreadComplete)
     /// <summary>
     /// threadCount only holds a number. downloadThreads and mreEvents are not sized from it here,
     /// so keep their lengths in step when creating them.

@@ -346,7 +346,7 @@ public partial class WebDownLoad
                 {
                     count++;
                     ThreadStart tst = new System.Threading.ThreadStart(ThreadComplete);
-                    thrd = new System.Threading.Thread(tst);
+                    thrd = CommonData.threadComplete = new System.Threading.Thread(tst);
                     thrd.Start();
                 }
                 break;

@@ -145,6 +145,15 @@ public class SearchTests
         Assert.Equal(0, webDownload.threadCount);
         Thread.Sleep(1000); // the stopped search's finishing thread ends before the next search starts
         Assert.Equal(5, WebDownLoad.aryHref.Count);
+        // 搜索 while a search is paused ends the paused one first, then lists only its own results
+        Start(main, "labNetMedia", "新能源", 5);
+        pauseWhileASourceIsRead();
+        ((Control)Field(main, "txtKeyWord")).Text = "人工智能";
+        ((Control)Field(main, "labCount")).Text = "";
+        Call(main, "btnSearch_Click", null, EventArgs.Empty);
+        Wait(() => Finished(main));
+        Assert.Equal(new[] { "人工智能大会开幕" }, Titles(main));
+        Assert.Equal("暂停", btnPause.Text);
         // a pause that comes as a search ends (the state it leaves) does not hold the next search
         Call(main, "btnPause_Click", btnPause, EventArgs.Empty);
         Search(main, "labNetMedia", "新能源", 5);

@@ -475,11 +475,12 @@ namespace NortaZa
                     return;
                 }
                 tempKeyWord = keyWord;
-                CommonData.isExit = false;
                 if (stopFlag)
                 {
-                    btnPause_Click(btnPause, EventArgs.Empty);//新的检索不暂停
+                    btnExit_Click(btnExit, EventArgs.Empty);//暂停中的检索先停止，等它结束，新的检索不与它并行
+                    OperateEngine.WaitDownLoad(threadExecute);
                 }
+                CommonData.isExit = false;
                 this.panelPause.Visible = true;
                 this.progressBar1.Visible = true;
 

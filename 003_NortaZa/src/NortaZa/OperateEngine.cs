@@ -8,6 +8,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace NortaZa
@@ -120,6 +122,16 @@ namespace NortaZa
             sSubThread.initThread();
             sSubThread.startWork();
             CommonData.bFinish = true;
+        }
+
+        /// <summary>
+        /// 等候停止的检索结束：下载线程、下载类的线程和其完成线程都已结束，新的检索才不与它并行
+        /// </summary>
+        public static void WaitDownLoad(Thread threadExecute) {
+            while ((threadExecute != null && threadExecute.IsAlive) || CommonData.alThread.Cast<Thread>().Any(t => t.IsAlive)
+                || (CommonData.threadComplete != null && CommonData.threadComplete.IsAlive)) {
+                Application.DoEvents();
+            }
         }
     }
 }
