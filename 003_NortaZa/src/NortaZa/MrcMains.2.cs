@@ -665,11 +665,6 @@ namespace NortaZa
 
                         {
 
-                            if (stopFlag)
-                            {
-                                btnExit_Click(btnExit, EventArgs.Empty);//暂停中的检索先停止，等它结束，新的检索不与它并行
-                                OperateEngine.WaitDownLoad(threadExecute);
-                            }
                             // The favourite, export and mail buttons and the search inputs stay
                             // disabled while the search runs; lab_UnClick re-enables the export
                             // buttons.
@@ -752,6 +747,10 @@ namespace NortaZa
                             intColumnIndex = tabSelectIndex;//检索的类别
 
                             CommonData.isExit = false;
+                            if (stopFlag)
+                            {
+                                btnPause_Click(btnPause, EventArgs.Empty);//新的检索不暂停
+                            }
 
                             // threadMain runs work in the background. timerSearch is enabled and
                             // Times.setStartTime is called only after the thread has started.
