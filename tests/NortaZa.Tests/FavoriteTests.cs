@@ -56,7 +56,8 @@ public class FavoriteTests
         cmsCollect.Close();
         Assert.Equal(5, cmsCollect.Items.Count);
         ToolStripMenuItem papers = Item(cmsCollect.Items, "Papers");
-        Assert.Equal("http://127.0.0.1/b", Item(Item(papers.DropDownItems, "Inner").DropDownItems, "deep").Name);
+        ToolStripMenuItem inner = Item(papers.DropDownItems, "Inner");
+        Assert.Equal("http://127.0.0.1/b", Item(inner.DropDownItems, "deep").Name);
         ToolStripMenuItem bookmark = Item(cmsCollect.Items, "新能源汽车");
 
         // a left click opens the bookmark, a right click picks it for 打开 / 删除
@@ -71,6 +72,14 @@ public class FavoriteTests
         Assert.Equal(new[] { "http://127.0.0.1/a?id=1", "http://127.0.0.1/a?id=1" }, File.ReadAllLines(log));
 
         Assert.Equal(new[] { "是否删除?" }, Answering(null, () => Call(main, "删除DToolStripMenuItem_Click", this, EventArgs.Empty)));
+        // 打开 on a right-clicked folder with its sub-menu open closes the sub-menus, which the next 收藏夹 would orphan
+        cmsCollect.Show();
+        papers.ShowDropDown();
+        inner.ShowDropDown();
+        Call(inner, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+        Call(main, "打开OToolStripMenuItem_Click", this, EventArgs.Empty);
+        Assert.False(papers.DropDown.Visible || inner.DropDown.Visible);
+        for (int i = 0; i < 100 && File.ReadAllLines(log).Length < 3; i++) Thread.Sleep(100); // the folder's path to the browser
         Call(papers, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)); // under Mono a folder raises no MouseUp
         Answering(null, () => Call(main, "删除DToolStripMenuItem_Click", this, EventArgs.Empty));
         Assert.Empty(Directory.GetFileSystemEntries(root));

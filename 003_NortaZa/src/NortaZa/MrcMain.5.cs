@@ -513,6 +513,7 @@ namespace NortaZa
             {
 
             }
+            cmsCollect.Close(); // 连同打开的子菜单
             cmsOperate.Close();
         }
 
