@@ -1061,6 +1061,7 @@ namespace NortaZa
             currentItem = null;
             //删除菜单之后
             cmsCollect.AutoClose = true;
+            cmsCollect.Close(); // with its open sub-menus, whatever the answer
             try
             {
                 DialogResult d = CYMessageBox.Show("是否删除?", "删除", CYMessageBox.CYButtons.YesNo, CYMessageBox.CYIcon.Question);

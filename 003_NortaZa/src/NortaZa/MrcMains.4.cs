@@ -26,7 +26,7 @@ namespace NortaZa
             try
             {
                 menuItemManual(cmsCollect.Items);
-                cmsCollect.Visible = false;
+                cmsCollect.Close(); // unlike Visible = false, Close also closes the open sub-menus
                 // sClickItem is the address recorded for the clicked item; OpenInBrowser silently
                 // ignores it unless it is an absolute http or https URI.
                 OpenInBrowser(sClickItem);
