@@ -80,6 +80,7 @@ public class FavoriteTests
         Call(main, "打开OToolStripMenuItem_Click", this, EventArgs.Empty);
         Assert.False(papers.DropDown.Visible || inner.DropDown.Visible);
         for (int i = 0; i < 100 && File.ReadAllLines(log).Length < 3; i++) Thread.Sleep(100); // the folder's path to the browser
+        cmsCollect.Show();
         Call(papers, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)); // under Mono a folder raises no MouseUp
         Answering(null, () => Call(main, "删除DToolStripMenuItem_Click", this, EventArgs.Empty));
         Assert.Empty(Directory.GetFileSystemEntries(root));
