@@ -174,7 +174,7 @@ public partial class WebDownLoad
 
     #region KeepInTime 去掉时间段外的文章
     /// <summary>
-    /// 从aryHref的intStart起去掉发布时间不在时间段内的文章，其余计入正负面个数
+    /// 从aryHref的intStart起去掉发布时间不在时间段内的文章，其余取正文并计入正负面个数
     /// </summary>
     public static void KeepInTime(ArrayList aryHref, int intStart, sSubThread sSubThreadEc, ref int intWell, ref int intBad)
     {
@@ -185,6 +185,7 @@ public partial class WebDownLoad
                 aryHref.RemoveAt(i);
                 continue;
             }
+            ((WebPage)aryHref[i]).SetHtmlContent(GetHtmlContent(((WebPage)aryHref[i])._href, sSubThreadEc.engineConfig));
             switch (GetWellOrBad((WebPage)aryHref[i]))
             {
                 case 0: intWell++; break;
@@ -262,10 +263,17 @@ public partial class WebDownLoad
         {
             return false;
         }
-        webPage.SetHtmlContent(RegexPat.GetSpecifyContent(new HttpWeb().GetGetSource(webPage._href, String.Join(" ", aryKeyWords), null),
-            sSubThreadEc.engineConfig.GetStrHtmlContentFirst(), sSubThreadEc.engineConfig.GetStrHtmlContentEnd()));
+        webPage.SetHtmlContent(GetHtmlContent(webPage._href, sSubThreadEc.engineConfig));
         aryHref.Add(webPage);
         return true;
+    }
+
+    /// <summary>
+    /// 按引擎的正文标记取文章页的正文
+    /// </summary>
+    public static string GetHtmlContent(string href, EngineConfig engineConfig)
+    {
+        return RegexPat.GetSpecifyContent(new HttpWeb().GetGetSource(href, null, null), engineConfig.GetStrHtmlContentFirst(), engineConfig.GetStrHtmlContentEnd());
     }
     #endregion
 

@@ -97,6 +97,9 @@ public class SearchTests
         Search(main, "labBlog", "新能源", 3);
         Assert.Equal(new[] { "光伏上屋顶值不值", "聊聊新能源汽车保值率", "我的新能源车使用半年记", "新能源车冬季续航怎么保" }.OrderBy(t => t), Titles(main));
         Assert.Equal("总共2页;当前第1页", labPage.Text);
+        // a post carries its article's text, which a click on its row shows
+        Assert.Equal("家里装了屋顶光伏，算一算这笔新能源投资的回本时间。",
+            ((ArrayList)Field(main, "aryWebPage")).Cast<WebPage>().Single(w => w._name == "光伏上屋顶值不值").GetHtmlContent());
     }
 
     [Theory]
