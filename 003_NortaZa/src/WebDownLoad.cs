@@ -180,13 +180,14 @@ public partial class WebDownLoad
     {
         for (int i = aryHref.Count - 1; i >= intStart; i--)
         {
-            if (!IsInTime(((WebPage)aryHref[i])._pubDate, sSubThreadEc))
+            WebPage webPage = (WebPage)aryHref[i];
+            if (!IsInTime(webPage._pubDate, sSubThreadEc))
             {
                 aryHref.RemoveAt(i);
                 continue;
             }
-            ((WebPage)aryHref[i]).SetHtmlContent(GetHtmlContent(((WebPage)aryHref[i])._href, sSubThreadEc.engineConfig));
-            switch (GetWellOrBad((WebPage)aryHref[i]))
+            webPage.SetHtmlContent(GetHtmlContent(webPage._href, sSubThreadEc.engineConfig));
+            switch (GetWellOrBad(webPage))
             {
                 case 0: intWell++; break;
                 case 1: intBad++; break;
