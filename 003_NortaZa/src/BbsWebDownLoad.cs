@@ -36,6 +36,10 @@ public partial class BbsWebDownLoad
     /// recursive calls.
     /// </summary>
     public static ArrayList aryTmpHref = null;
+    /// <summary>
+    /// 本次检索已读过的页面，SetMostHref 不再读第二次
+    /// </summary>
+    public static ArrayList aryReadHref = new ArrayList();
     public string nextUrl;
     public static int intWell;
     public static int intBad;
@@ -70,6 +74,7 @@ public partial class BbsWebDownLoad
         //清空上次检索的结果
         aryHref.Clear();
         aryTmpHref.Clear();
+        aryReadHref.Clear();
         intWell = 0;
         intBad = 0;
         count = 0;
@@ -256,6 +261,10 @@ public partial class BbsWebDownLoad
         string pat = @"(\d{4}|\d{2})-(\d{1}|\d{2})-(\d{1}|\d{2}) (\d{1}|\d{2}):(\d{2})";
         tmpIndex = 0;
         aryReal = new ArrayList();
+        // A page already read in this search is not read again, so links and next pages that
+        // lead back to it end there.
+        if (aryReadHref.Contains(url)) return;
+        aryReadHref.Add(url);
         // Each result block between the configured first and end markers is processed on its own.
         // Source and date are read once per block and shared by all links in that block.
         realContent = httpWeb.GetGetSource(url, keyWords, null);
@@ -329,8 +338,8 @@ public partial class BbsWebDownLoad
         {
 
             // After the blocks, the page's next-page link, if there is one, is followed
-            // recursively, so paging goes on until a page has no 下一页 anchor or an exception is
-            // caught.
+            // recursively, so paging goes on until a page has no 下一页 anchor, leads back to a page
+            // already read or an exception is caught.
             if (RegexPat.GetExitNextPage(realContent))
             {
                 href = RegexPat.GetNextPageHref(realContent);

@@ -28,6 +28,10 @@ public partial class BlogWebDownLoad
     /// </summary>
     public static ArrayList aryTmpHref;
     /// <summary>
+    /// 本次检索已读过的页面，SetMostHref 不再读第二次
+    /// </summary>
+    public static ArrayList aryReadHref = new ArrayList();
+    /// <summary>
     /// 下一页URL
     /// </summary>
     public string nextUrl;
@@ -89,6 +93,7 @@ public partial class BlogWebDownLoad
         //清空上次检索的结果
         aryHref.Clear();
         aryTmpHref.Clear();
+        aryReadHref.Clear();
         intWell = 0;
         intBad = 0;
         count = 0;
@@ -266,6 +271,10 @@ public partial class BlogWebDownLoad
         string str;
         // The page is fetched with the keywords, and the source is then split into the blocks
         // between the engine's start and end markers.
+        // A page already read in this search is not read again, so links and next pages that
+        // lead back to it end there.
+        if (aryReadHref.Contains(url)) return;
+        aryReadHref.Add(url);
         str = httpWeb.GetGetSource(url, keyWords, null);
 
         //取出符合区域内
@@ -333,8 +342,8 @@ public partial class BlogWebDownLoad
         }
         try
         {
-            // Paging works by recursion, so the crawl stops on a page with no next-page link or
-            // when an error is swallowed.
+            // Paging works by recursion, so the crawl stops on a page with no next-page link, at a
+            // page already read or when an error is swallowed.
             if (RegexPat.GetExitNextPage(str))
             {
                 strHref = RegexPat.GetNextPageHref(str);

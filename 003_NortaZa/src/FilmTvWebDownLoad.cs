@@ -31,6 +31,10 @@ public class FilmTvWebDownLoad
     /// </summary>
     private ArrayList aryTmpHref;
     /// <summary>
+    /// 本次检索已读过的页面，SetMostHref 不再读第二次
+    /// </summary>
+    private ArrayList aryReadHref = new ArrayList();
+    /// <summary>
     /// 保单单个页面下一页的url
     /// </summary>
     public String nextUrl;
@@ -219,6 +223,10 @@ public class FilmTvWebDownLoad
         v_strImg = "";
         v_strSource = "";
         v_strPubDate = "";
+        // A page already read in this search is not read again, so links and next pages that
+        // lead back to it end there.
+        if (aryReadHref.Contains(url)) return;
+        aryReadHref.Add(url);
         //获取请求url中的源码值
         string v_strGetSource = httpWeb.GetGetSource(url, keyWords, null);
         //日期复制文本
@@ -344,6 +352,7 @@ public class FilmTvWebDownLoad
     public void InitThread() {
         aryHref.Clear();
         aryTmpHref.Clear();
+        aryReadHref.Clear();
     }
     /// <summary>
     /// 逐个下载排队的搜索引擎，完成后点击btnFinish

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NortaZa;
@@ -172,6 +174,52 @@ public class SearchTests
         Assert.Equal("search/news/s?wd=", engineConfig.GetUrlFirst());
         Assert.Equal("<li class=\"result\">", engineConfig.GetStrFirst());
         Assert.Equal("&t=month", engineConfig.GetMonth());
+    }
+
+    /// <summary>
+    /// A results page whose second link and next-page link lead back to itself is read once by the
+    /// blog, forum and film/TV crawlers (the listener serves it 20 times, then a page with no links).
+    /// </summary>
+    [Fact]
+    public void PagesThatLeadBackAreReadOnce()
+    {
+        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        string host = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+        free.Stop();
+        int reads = 0;
+        HttpListener listener = new HttpListener();
+        listener.Prefixes.Add(host);
+        listener.Start();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext c;
+                try { c = listener.GetContext(); } catch (Exception) { return; }
+                byte[] page = Encoding.UTF8.GetBytes(Interlocked.Increment(ref reads) <= 20
+                    ? "<li><a href=\"x\">一</a><a href=\"p\">二</a></li><a href=\"p\">下一页</a>" : "<p>end</p>");
+                c.Response.ContentType = "text/html; charset=utf-8";
+                c.Response.OutputStream.Write(page, 0, page.Length);
+                c.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        EngineConfig engineConfig = new EngineConfig();
+        engineConfig.SetStrFirst("<li>");
+        engineConfig.SetStrEnd("</li>");
+        try
+        {
+            foreach (Action<string> read in new Action<string>[] {
+                u => new BlogWebDownLoad().SetMostHref(u, engineConfig, "k"),
+                u => new BbsWebDownLoad().SetMostHref(u, engineConfig, "k"),
+                u => new FilmTvWebDownLoad().SetMostHref(u, engineConfig, "k") })
+            {
+                reads = 0;
+                read(host + "p");
+                Assert.Equal(1, reads);
+            }
+        }
+        finally { listener.Close(); }
     }
 
     [Fact]
