@@ -88,7 +88,7 @@ public class ReadWriteTxt
         try
 		{
             st = new MemoryStream(System.Text.Encoding.GetEncoding("GBK").GetBytes(content));
-            sr = new StreamReader(st);
+            sr = new StreamReader(st, System.Text.Encoding.GetEncoding("GBK"));
 			while ((strLine = sr.ReadLine()) != null)
 			{
 				// Applies the same matching rule as ReadTxtKey to a string in memory instead of a
