@@ -54,15 +54,15 @@ public class Messages
 
             str.Append("<td style=\"width:50px;color:#000;font-size:12px;height:24px;line-height:24px;text-align:center\">" + (i + 1) + "</td>\r\n");
             str.Append("<td style=\"width:250px;height:24px;line-height:24px;color:#000;font-size:12px;text-align:left\"><a "+
-                       "href=\"" + wp.href + "\" style=\"color:#000;\" target=\"_blank\">"+wp.name+"</a></td>\r\n");
-            str.Append("<td style=\"width:150px;height:24px;line-height:24px;color:#000;font-size:12px;text-align:center\">" + wp.source + "</td>\r\n");
+                       "href=\"" + Html(wp.href) + "\" style=\"color:#000;\" target=\"_blank\">"+Html(wp.name)+"</a></td>\r\n");
+            str.Append("<td style=\"width:150px;height:24px;line-height:24px;color:#000;font-size:12px;text-align:center\">" + Html(wp.source) + "</td>\r\n");
             str.Append("<td style=\"width:140px;height:24px;line-height:24px;color:#000;font-size:12px;text-align:left\">" + wp.pubDate + "</td>\r\n");
             str.Append("</tr></table>\r\n");
 
         }
         str.Append(ary1);
 
-        string strEmail = HttpUtility.HtmlDecode(str.ToString());
+        string strEmail = str.ToString();
         return strEmail;
 
         
@@ -109,8 +109,8 @@ public class Messages
 
             str.Append("<tr>");
             str.Append("\t   <td style=\"width:50px;text-align:center;\">" + (i + 1) + "</td>");
-            str.Append("<td style=\"width:300px;text-align:left;\"><a href=\"" + wp.href + "\">"+wp.name+"</a></td>");
-            str.Append("<td style=\"width:150px;text-align:center;\">" + wp.source + "</td>");
+            str.Append("<td style=\"width:300px;text-align:left;\"><a href=\"" + Html(wp.href) + "\">"+Html(wp.name)+"</a></td>");
+            str.Append("<td style=\"width:150px;text-align:center;\">" + Html(wp.source) + "</td>");
             str.Append("<td style=\"width:140px;text-align:center;\">" + wp.pubDate + "</td>");
             str.Append("</tr>");
         }
@@ -123,5 +123,11 @@ public class Messages
     }
     #endregion
 
-
+    /// <summary>
+    /// 网页上取来的文字：先读出其中的实体，再转义其中的标记，使之只作文字显示在邮件中
+    /// </summary>
+    private static string Html(string s)
+    {
+        return HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(s));
+    }
 }

@@ -57,6 +57,14 @@ public class ExportTests
     }
 
     [Fact]
+    public void ExcelThatCannotBeWrittenSaysWhy()
+    {
+        MrcMain main = Main("1", 1);
+        main.filePath = Path.Combine(Path.GetTempPath(), "nortaza-" + Guid.NewGuid().ToString("N"), "no-such-folder.xls");
+        Assert.Single(ClosingDialogs(() => Call(main, "ExportExcel")));
+    }
+
+    [Fact]
     public void WordHoldsTheChartsAndTheRowsOfTheChosenScope()
     {
         MrcMain main = Main("1", 0);
@@ -82,6 +90,7 @@ public class ExportTests
         CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // the templet folder beside the tests
         ((Control)Field(main, "txtEmail")).Text = "reader@example.com";
         ArrayList ary = (ArrayList)typeof(MrcMain).GetField("aryWebPage", All).GetValue(null);
+        ((WebPage)ary[2])._name = "标题C<br>";
         string eml = server.Mail(() => Assert.Equal(new[] { "邮件已发送!" }, ClosingDialogs(() => Call(main, "SendMail", ary))));
         Assert.Contains("Cc: reader@example.com", eml);
         Assert.Contains("<a href=3D\"http://127.0.0.1/C\"", eml.Replace("=\n", "")); // the GBK body, quoted-printable
@@ -90,6 +99,8 @@ public class ExportTests
         Assert.Contains("新能源  2024-03-01至2024-03-31", attachment); // the searched range, not the hidden pickers'
         Assert.Contains("<td>序号</td><td>标题</td>", attachment); // templet/listBodyExcel.html
         Assert.Contains("<a href=\"http://127.0.0.1/B\">标题B</a></td><td style=\"width:150px;text-align:center;\">来源B</td>", attachment);
+        Assert.Contains("标题C&lt;br&gt;</a>", attachment); // a page's text is shown as text, in the body too
+        Assert.Contains("&lt;br&gt;</a>", eml.Replace("=\n", ""));
         Assert.EndsWith("</table></body></html>", attachment.TrimEnd()); // templet/listFootExcel.html
     }
 

@@ -231,6 +231,12 @@ namespace NortaZa
 				}
 				catch (Exception exception1)
 				{
+					// A failed write is told; a sheet written but opened by no program (Process.Start's
+					// Win32Exception) is still exported.
+					if (!(exception1 is System.ComponentModel.Win32Exception))
+					{
+						MessageBox.Show(exception1.Message);
+					}
 				}
 			}
 			finally
