@@ -119,6 +119,9 @@ public partial class BbsWebDownLoad
         Thread downLoadThread;
         ThreadStart dt = null;
         downLoadThread = null;
+        // Each worker keeps the job it popped in its own local, so another worker's pop cannot
+        // replace it before it is worked.
+        Object objects = null;
 
         while (true)
         {
@@ -148,9 +151,9 @@ public partial class BbsWebDownLoad
                     Monitor.Enter(this);
                     try
                     {
-                        while (CommonData.sDownLoadConfig.Count < 1)
+                        while (CommonData.sDownLoadConfig.Count < 1 && !CommonData.isExit)
                         {
-                            Monitor.Wait(this);
+                            Monitor.Wait(this, CommonData.sleep);
                         }
                         Interlocked.Increment(ref threadCount);
                         objects = CommonData.sDownLoadConfig.Pop();

@@ -143,6 +143,9 @@ public partial class BlogWebDownLoad
 
         ThreadStart myThreadStart = null;
         thread = null;
+        // Each worker keeps the job it popped in its own local, so another worker's pop cannot
+        // replace it before it is worked.
+        object objects = null;
         //获取队列值
         while (true)
         {
@@ -168,13 +171,14 @@ public partial class BlogWebDownLoad
                     Monitor.Enter(this);
 
                     // The count was tested before the lock was taken, so the worker waits on the
-                    // monitor until an item is actually present. The lock is released in finally,
+                    // monitor until an item is actually present or the search is stopped (the pop
+                    // then throws and the loop sees isExit). The lock is released in finally,
                     // so a worker ended while it waits (see ThreadComplete) does not keep it.
                     try
                     {
-                        while (CommonData.sDownLoadConfig.Count < 1)
+                        while (CommonData.sDownLoadConfig.Count < 1 && !CommonData.isExit)
                         {
-                            Monitor.Wait(this);
+                            Monitor.Wait(this, CommonData.sleep);
                         }
                         Interlocked.Increment(ref threadCount);
                         objects = CommonData.sDownLoadConfig.Pop();

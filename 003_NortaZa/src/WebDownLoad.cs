@@ -324,9 +324,9 @@ public partial class WebDownLoad
                 try
                 {
                     Monitor.Enter(this);
-                    while (CommonData.sDownLoadConfig.Count < 1)
+                    while (CommonData.sDownLoadConfig.Count < 1 && !CommonData.isExit)
                     {
-                        Monitor.Wait(this);
+                        Monitor.Wait(this, CommonData.sleep);
                     }
 
                   

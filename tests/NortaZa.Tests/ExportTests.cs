@@ -22,7 +22,7 @@ public class ExportTests
     private static MrcMain Main(string mtype, int intExport)
     {
         MrcMain main = new MrcMain();
-        main.user = new sUser { aid = "1", aname = "test", mtype = mtype, loginidstring = "t" };
+        main.user = new sUser { aid = "1", aname = "test", mtype = mtype, accountstate = "1", loginidstring = "t" };
         main.userID = 1;
         main.tempKeyWord = "新能源";
         main.begin_date = "2024-03-01";

@@ -26,6 +26,7 @@ public class MrcMainTests
     {
         MrcMain main = new MrcMain();
         main.user = new sUser { aid = "1", aname = "test", mtype = "0", accountstate = "1", loginidstring = "t" };
+        CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // the labels' images/ lie beside the tests
         main.InitArgs(); // page 1 of tbcSearch makes the hidden btNetSearch the AcceptButton
         main.Show();
         TextBox box = (TextBox)Field(main, "txtKeyWord");

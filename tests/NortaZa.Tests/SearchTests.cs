@@ -22,7 +22,7 @@ public class SearchTests
     private static MrcMain Open()
     {
         MrcMain main = new MrcMain();
-        main.user = new sUser { aid = "1", aname = "test", mtype = "1", loginidstring = "t" };
+        main.user = new sUser { aid = "1", aname = "test", mtype = "1", accountstate = "1", loginidstring = "t" };
         main.userID = 1;
         CommonData.loginidstring = "t";
         CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // the labels' images/ lie beside the tests

@@ -180,7 +180,7 @@ namespace NortaZa
                 WellOrBadLoad();
 
                 // aid must be a decimal integer. If it is not, int.Parse throws and the catch
-                // below skips the menu handling and the load flag.
+                // below shows why and skips the menu handling and the load flag.
                 userID = int.Parse(((sUser)user).aid);
                 // For account states "2" and "3", both the card change and renewal menu items are
                 // hidden.
@@ -196,7 +196,7 @@ namespace NortaZa
             }
             catch (Exception ec)
             {
-
+                MessageBox.Show(ec.Message);
             }
         }
 

@@ -221,7 +221,15 @@ namespace NortaZa
         #region webBrowser1_Navigating 导航
         private void webBrowser1_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
-            userName = this.webBrowser1.Document.Window.Frames["MainFrame"].Document.GetElementById("$mname").GetAttribute("value");
+            // The first navigation has no page yet, and other pages have no name field: userName
+            // then keeps what it holds.
+            try
+            {
+                userName = this.webBrowser1.Document.Window.Frames["MainFrame"].Document.GetElementById("$mname").GetAttribute("value");
+            }
+            catch (Exception)
+            {
+            }
         }
         #endregion
 

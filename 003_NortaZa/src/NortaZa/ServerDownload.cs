@@ -110,7 +110,6 @@ namespace NortaZa
 		{
 			ConnData connData = null;
 			HttpServerDownload rd = null;
-			MessageBox.Show("");
 			connData = new ConnData();
             rd = new HttpServerDownload();
    			rd.DownLoad(connData.GetSmustoms());
