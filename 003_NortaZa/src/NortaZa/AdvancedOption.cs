@@ -128,11 +128,15 @@ namespace NortaZa
         private DateTime beginDt;
         private DateTime endDt;
         /// <summary>
-        /// Last accepted start and end text, shared by the web, blog and forum tabs; a rejected
-        /// change puts this text back into the picker.
+        /// Last accepted start and end text of the web tab (sBeginDt, sEndDt), the blog tab and the
+        /// forum tab; a rejected change puts its own tab's text back into the picker.
         /// </summary>
         private string sBeginDt;
         private string sEndDt;
+        private string sBlogBeginDt;
+        private string sBlogEndDt;
+        private string sBbsBeginDt;
+        private string sBbsEndDt;
         /// <summary>
         /// Public list, created empty in Load, so it is null until the form has loaded.
         /// </summary>
@@ -1536,10 +1540,13 @@ namespace NortaZa
                 DateTime end = Convert.ToDateTime(dtpBbsEndTime.Text);
                 endDt = end;
             }
-            // Seeded from the web pickers whatever tab is selected, so the first rejected blog or
-            // forum change restores web-tab text.
+            // Each tab's pickers seed its own last accepted text.
             sBeginDt = dtpNetStartTime.Text;
             sEndDt = dtpNetEndTime.Text;
+            sBlogBeginDt = dtpBlogStartTime.Text;
+            sBlogEndDt = dtpBlogEndTime.Text;
+            sBbsBeginDt = dtpBbsStartTime.Text;
+            sBbsEndDt = dtpBbsEndTime.Text;
 
 
             InitTreeView("netMedia.xml", tvNetMedia);
@@ -1677,8 +1684,8 @@ namespace NortaZa
         }
 
         /// <summary>
-        /// Same check-and-restore pattern as the web tab, applied to the blog pickers and sharing
-        /// sBeginDt with them.
+        /// Same check-and-restore pattern as the web tab, applied to the blog pickers with the
+        /// blog's own sBlogBeginDt.
         /// </summary>
         private void dtpBlogStartTime_ValueChanged(object sender, System.EventArgs e)
         {
@@ -1688,17 +1695,16 @@ namespace NortaZa
             endDt = end;
             if (StartEndTime())
             {
-                sBeginDt = dtpBlogStartTime.Text;
+                sBlogBeginDt = dtpBlogStartTime.Text;
             }
             else
             {
-                dtpBlogStartTime.Text = sBeginDt;
+                dtpBlogStartTime.Text = sBlogBeginDt;
             }
         }
 
         /// <summary>
-        /// Blog end-date counterpart; a rejected end date reverts to sEndDt, which the web or forum
-        /// tab may have set last.
+        /// Blog end-date counterpart; a rejected end date reverts to sBlogEndDt.
         /// </summary>
         private void dtpBlogEndTime_ValueChanged(object sender, System.EventArgs e)
         {
@@ -1708,11 +1714,11 @@ namespace NortaZa
             endDt = end;
             if (StartEndTime())
             {
-                sEndDt = dtpBlogEndTime.Text;
+                sBlogEndDt = dtpBlogEndTime.Text;
             }
             else
             {
-                dtpBlogEndTime.Text = sEndDt;
+                dtpBlogEndTime.Text = sBlogEndDt;
             }
         }
 
@@ -1728,16 +1734,16 @@ namespace NortaZa
             endDt = end;
             if (StartEndTime())
             {
-                sBeginDt = dtpBbsStartTime.Text;
+                sBbsBeginDt = dtpBbsStartTime.Text;
             }
             else
             {
-                dtpBbsStartTime.Text = sBeginDt;
+                dtpBbsStartTime.Text = sBbsBeginDt;
             }
         }
 
         /// <summary>
-        /// Forum end-date version; accepted text becomes the shared sEndDt for all three tabs.
+        /// Forum end-date version; accepted text becomes sBbsEndDt.
         /// </summary>
         private void dtpBbsEndTime_ValueChanged(object sender, System.EventArgs e)
         {
@@ -1747,11 +1753,11 @@ namespace NortaZa
             endDt = end;
             if (StartEndTime())
             {
-                sEndDt = dtpBbsEndTime.Text;
+                sBbsEndDt = dtpBbsEndTime.Text;
             }
             else
             {
-                dtpBbsEndTime.Text = sEndDt;
+                dtpBbsEndTime.Text = sBbsEndDt;
             }
         }
         /// <summary>
