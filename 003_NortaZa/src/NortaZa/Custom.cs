@@ -118,7 +118,7 @@ namespace NortaZa
             // 
             // dtpStartTime
             // 
-            this.dtpStartTime.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpStartTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpStartTime.Location = new System.Drawing.Point(139, 139);
             this.dtpStartTime.Name = "dtpStartTime";
             this.dtpStartTime.Size = new System.Drawing.Size(118, 21);
@@ -128,7 +128,7 @@ namespace NortaZa
             // 
             // dtpEndTime
             // 
-            this.dtpEndTime.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpEndTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtpEndTime.Location = new System.Drawing.Point(293, 138);
             this.dtpEndTime.Name = "dtpEndTime";
             this.dtpEndTime.Size = new System.Drawing.Size(118, 21);
