@@ -61,7 +61,7 @@ public class RadioDisplay
 			{
 				current = (WebPage)enumerator.Current;
 				empty = current.GetHtmlContent();
-				str5 = RegexPat.GetRegexStr(empty, "(?<=[^.]src\\s*=s*['\"\"]?)(?<url>[http://]?[^'\"\"]+)");
+				str5 = RegexPat.GetRegexStr(empty, "(?<=[^.]src\\s*=\\s*['\"\"]?)(?<url>(http://)?[^'\"\"\\s]+)");
 				str6 = current.href;
 				empty = current.name;
 				str3 = string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat("<li><a href=\"", WebUtility.HtmlEncode(str6)), "\" target=\"blank\"><img src=\""), WebUtility.HtmlEncode(str5)), "\" width=\"135\" height=\"75\" alt=\""), WebUtility.HtmlEncode(empty)), "\" border=\"0\"/></a></li>\n");

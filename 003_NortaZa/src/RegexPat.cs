@@ -38,8 +38,8 @@ public class RegexPat
         // The markers go into the pattern as regex text, not escaped, and the lookbehind and
         // lookahead keep them out of the result. The lazy middle stops at the nearest end marker.
         // Example: "<b>x</b><b>y</b>" with markers <b> and </b> gives "xy", because all matches
-        // are joined with no separator.
-        pattern = "(?<=" + strFirst.Trim() + @")[.\s\S]*?(?=" + strEnd.Trim() + ")";
+        // are joined with no separator. A null marker reaches the check below, which gives "".
+        pattern = "(?<=" + strFirst?.Trim() + @")[.\s\S]*?(?=" + strEnd?.Trim() + ")";
 
         re = new Regex(pattern, RegexOptions.Multiline | RegexOptions.Singleline);
 
