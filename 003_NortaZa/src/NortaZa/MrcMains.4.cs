@@ -309,18 +309,21 @@ namespace NortaZa
             {
                 if (bool.Parse(bAll.ToString()))
                 {
-                    // Sending all uses the shared aryWebPage list itself, not a copy, as does
-                    // sending the selection with arySelect.
-                    aryMsg = this.aryWebPage;
+                    // Sending all copies the shared aryWebPage list on the UI thread, as does
+                    // sending the selection with arySelect, so rows ticked meanwhile change no list
+                    // this thread reads.
+                    aryMsg = (ArrayList)this.Invoke(new Func<ArrayList>(() => new ArrayList(this.aryWebPage)));
                 }
                 else
                 {
-                    aryMsg = this.arySelect;
+                    aryMsg = (ArrayList)this.Invoke(new Func<ArrayList>(() => new ArrayList(this.arySelect)));
                 }
+                // The address box is read on the UI thread too.
+                string address = (string)this.Invoke(new Func<string>(() => this.txtEmail.Text.Trim()));
                 // Both Messages builders receive the same list, keyword and date range, and their
                 // results are passed with the address to email.SendMail, whose bool result decides
                 // which box is shown.
-                if (email.SendMail(tempKeyWord, this.begin_date, this.end_date, this.txtEmail.Text.Trim(), msg.GetEamilMessage(aryMsg, tempKeyWord, begin_date, end_date), msg.GetEamilExcelMessage(aryMsg, tempKeyWord, begin_date, end_date)))
+                if (email.SendMail(tempKeyWord, this.begin_date, this.end_date, address, msg.GetEamilMessage(aryMsg, tempKeyWord, begin_date, end_date), msg.GetEamilExcelMessage(aryMsg, tempKeyWord, begin_date, end_date)))
                 {
                     CYMessageBox.Show("邮件已发送!", "提示", CYMessageBox.CYButtons.OK, CYMessageBox.CYIcon.Warning);
                 }
