@@ -222,6 +222,7 @@ namespace NortaZa
             // ShowDialog blocks until the folder dialog closes; this form's tree shows the new
             // folder only when Init next runs.
             af.ShowDialog();
+            af.Dispose();
         }
 
         /// <summary>

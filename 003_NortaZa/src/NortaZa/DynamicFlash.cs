@@ -131,7 +131,11 @@ namespace NortaZa
             System.Drawing.Drawing2D.GraphicsPath gp=null;
             gp = new System.Drawing.Drawing2D.GraphicsPath();
             gp.AddEllipse(0, 0, this.Width, this.Height);
+            // The path and the region this one replaces are freed, so each paint keeps no handle.
+            System.Drawing.Region old = this.Region;
             this.Region = new System.Drawing.Region(gp);
+            gp.Dispose();
+            if (old != null) old.Dispose();
         }
     }
 }

@@ -487,12 +487,13 @@ namespace NortaZa
         private void pQuit_MouseEnter(object sender, EventArgs e)
         {
             // Each hover loads the highlight image from disk again. On leave, the background is
-            // cleared and the normal icon is set through ImageLocation.
+            // disposed and cleared and the normal icon is set through ImageLocation.
             this.pQuit.BackgroundImage =LoadImage(CommonData.filePathName + "\\images\\bjpicture.gif");
         }
 
         private void pQuit_MouseLeave(object sender, EventArgs e)
         {
+            this.pQuit.BackgroundImage?.Dispose();
             this.pQuit.BackgroundImage = null;
             pQuit.ImageLocation = CommonData.filePathName + "\\images\\quit.gif";
         }
@@ -504,6 +505,7 @@ namespace NortaZa
 
         private void pCustom_MouseLeave(object sender, EventArgs e)
         {
+            this.pCustom.BackgroundImage?.Dispose();
             this.pCustom.BackgroundImage = null;
             pCustom.ImageLocation = CommonData.filePathName + "\\images\\custom.gif";
         }
@@ -516,6 +518,7 @@ namespace NortaZa
 
         private void pWord_MouseLeave(object sender, EventArgs e)
         {
+            this.pWord.BackgroundImage?.Dispose();
             this.pWord.BackgroundImage = null;
             pWord.ImageLocation = CommonData.filePathName + "\\images\\word.gif";
         }
@@ -527,6 +530,7 @@ namespace NortaZa
 
         private void pExcel_MouseLeave(object sender, EventArgs e)
         {
+            this.pExcel.BackgroundImage?.Dispose();
             this.pExcel.BackgroundImage = null;
             pExcel.ImageLocation = CommonData.filePathName + "\\images\\excel.gif";
         }
@@ -538,6 +542,7 @@ namespace NortaZa
 
         private void pbAccount_MouseLeave(object sender, EventArgs e)
         {
+            this.pbAccount.BackgroundImage?.Dispose();
             this.pbAccount.BackgroundImage = null;
             pbAccount.ImageLocation = CommonData.filePathName + "\\images\\managerUser.gif";
         }

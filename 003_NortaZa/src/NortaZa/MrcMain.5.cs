@@ -364,6 +364,7 @@ namespace NortaZa
 
         private void pFavorites_MouseLeave(object sender, EventArgs e)
         {
+            pFavorites.BackgroundImage?.Dispose();
             pFavorites.BackgroundImage = null;
             pFavorites.ImageLocation = CommonData.filePathName + "\\images\\Favorites.gif";
         }

@@ -36,8 +36,10 @@ namespace NortaZa
                 // aid, mname (taken from aname) and loginidstring.
                 fm.webBrowser1.Navigate(CommonData.sHttp + "pay/payTypeChose.jsp?aid=" + ((sUser)user).aid + "&mname=" + ((sUser)user).aname + "&loginidstring=" + ((sUser)user).loginidstring);
                 fm.ShowInTaskbar = false;
-                // ShowDialog keeps the main window blocked until the page dialog is closed.
+                // ShowDialog keeps the main window blocked until the page dialog is closed, which is
+                // then disposed with its browser.
                 fm.ShowDialog();
+                fm.Dispose();
             }
             else
             {
@@ -59,6 +61,7 @@ namespace NortaZa
                 fm.webBrowser1.Navigate(CommonData.sHttp + "productuse/NumProcessingAction.do?actionType=change&aid=" + ((sUser)user).aid + "&mname=" + ((sUser)user).aname + "&loginidstring=" + ((sUser)user).loginidstring);
                 fm.ShowInTaskbar = false;
                 fm.ShowDialog();
+                fm.Dispose();
             }
             else
             {
@@ -78,6 +81,7 @@ namespace NortaZa
                 fm.webBrowser1.Navigate(CommonData.sHttp + "productuse/NumProcessingAction.do?actionType=continue&aid=" + ((sUser)user).aid + "&mname=" + ((sUser)user).aname + "&loginidstring=" + ((sUser)user).loginidstring);
                 fm.ShowInTaskbar = false;
                 fm.ShowDialog();
+                fm.Dispose();
             }
             else
             {
@@ -101,6 +105,7 @@ namespace NortaZa
                 fm.webBrowser1.Navigate(CommonData.sHttp + "/jsp/accountUpdateKey/accountUpdateKey.jsp?uid=" + ((sUser)user).aid + "&designation=" + ((sUser)user).loginidstring);
                 fm.ShowInTaskbar = false;
                 fm.ShowDialog();
+                fm.Dispose();
             }
             else
             {
@@ -122,6 +127,7 @@ namespace NortaZa
                 fm.webBrowser1.Navigate(CommonData.sHttp + "/member/login/login.jsp");
                 fm.ShowInTaskbar = false;
                 fm.ShowDialog();
+                fm.Dispose();
             }
             else
             {
@@ -169,6 +175,7 @@ namespace NortaZa
         //鼠标离开帮助图标，恢复原图
         private void pHelp_MouseLeave(object sender, EventArgs e)
         {
+            pHelp.BackgroundImage?.Dispose(); // frees the hover image and its open file
             pHelp.BackgroundImage = null;
             // Clearing BackgroundImage removes the hover picture, and ImageLocation makes the
             // PictureBox load the normal icon, so the two images live in different properties.
@@ -193,6 +200,7 @@ namespace NortaZa
                 fm.webBrowser1.Navigate(CommonData.sHttp + "/account/AccountUpdateAction.do?actionType=query&aid=" + ((sUser)user).aid + "&designation=" + ((sUser)user).loginidstring);
                 fm.ShowInTaskbar = false;
                 fm.ShowDialog();
+                fm.Dispose();
             }
             else
             {

@@ -827,6 +827,7 @@ namespace NortaZa
             managerUser.webBrowser1.Navigate(CommonData.sHttp + "/jsp/accountUpdateKey/accountUpdateKey.jsp?uid=" + ((sUser)this.user).aid + "&designation=" + ((sUser)this.user).loginidstring);
             managerUser.ShowInTaskbar = false;
             managerUser.ShowDialog();
+            managerUser.Dispose();
         }
         /// <summary>
         /// Same as the password dialog but for the account-edit page; the window's Text is left
@@ -840,6 +841,7 @@ namespace NortaZa
             managerUser.webBrowser1.Navigate(CommonData.sHttp + "/account/AccountUpdateAction.do?actionType=query&aid=" + ((sUser)this.user).aid + "&designation=" + ((sUser)this.user).loginidstring);
             managerUser.ShowInTaskbar = false;
             managerUser.ShowDialog();
+            managerUser.Dispose();
         }
         private void pbUser_Click(object sender, System.EventArgs e)
         {
