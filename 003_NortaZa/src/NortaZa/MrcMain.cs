@@ -316,9 +316,9 @@ namespace NortaZa
             {
                 if (flag == false)
                 {
-                    // Calling base.Dispose directly skips this class's Dispose override, so the
-                    // components container is not disposed on this path.
-                    base.Dispose(true);
+                    // Goes through this class's Dispose override, so the components container
+                    // with its timers, tooltip and worker is disposed on this path too.
+                    this.Dispose(true);
                 }
             }
         }

@@ -477,9 +477,9 @@ namespace NortaZa
                 {
                     // Runs only when InitializeComponent threw: it releases the handles and
                     // controls already created, and the exception still propagates, so the caller
-                    // never receives a half-built form. Calling base.Dispose bypasses virtual
-                    // dispatch, so any Dispose(bool) override in this class is skipped.
-                    base.Dispose(true);
+                    // never receives a half-built form. The call goes through this class's
+                    // Dispose(bool) override, so the components container is released too.
+                    this.Dispose(true);
                 }
             }
         }
