@@ -77,6 +77,7 @@ namespace NortaZa
                             urlShortcut1 = (IWshRuntimeLibrary.IWshURLShortcut)(shell1.CreateShortcut(filePath + "\\" + fileName + ".url"));
                             urlShortcut1.TargetPath = url;
                             urlShortcut1.Save();
+                            isCreate = true;
                         }
                     }
                     else
@@ -85,10 +86,9 @@ namespace NortaZa
                         urlShortcut = null;
                         urlShortcut = (IWshRuntimeLibrary.IWshURLShortcut)(shell.CreateShortcut(filePath + "\\" + fileName + ".url"));
                         urlShortcut.TargetPath = url;
-                        // isCreate is only set in the folder branch, so saving a shortcut returns
-                        // false even when Save succeeds; callers cannot use the result to detect a
-                        // saved favourite.
+                        // A saved shortcut gives true, as a created folder does below.
                         urlShortcut.Save();
+                        isCreate = true;
                     }
                 }
                 else
@@ -189,8 +189,8 @@ namespace NortaZa
             int intTmp = -1;
 
             // This call sits outside the try, so a missing or inaccessible folder at the top level
-            // throws to the caller. The same failure deeper down is caught by the parent call,
-            // which then stops adding further siblings.
+            // throws to the caller. The same failure deeper down is caught by the parent call
+            // around that one subfolder, which then goes on with the next sibling.
             string[] directories = Directory.GetDirectories(@filePath);
 
             try
@@ -211,7 +211,15 @@ namespace NortaZa
                     }
                     node.ImageIndex = 1;
                     parentNode.Nodes.Add(node);
-                    GetFolder(path, node);
+                    try
+                    {
+                        GetFolder(path, node);
+                    }
+                    catch (Exception)
+                    {
+                        // A subfolder that cannot be read keeps its node, without children, and
+                        // its siblings are still added.
+                    }
                 }
             }
             catch (Exception)
