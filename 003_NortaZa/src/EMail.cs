@@ -80,6 +80,10 @@ public class EMail
         }
         finally
         {
+            // Sent or not, the attachment's stream, the message and the SMTP connection are freed.
+            if (attach != null) attach.Dispose();
+            if (msg != null) msg.Dispose();
+            if (sc != null) sc.Dispose();
         }
     }
 
@@ -125,6 +129,8 @@ public class EMail
 		}
 		finally
 		{
+			if (msg != null) msg.Dispose();
+			if (sc != null) sc.Dispose();
 		}
 	}
 

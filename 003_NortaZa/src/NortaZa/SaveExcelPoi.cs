@@ -221,9 +221,11 @@ namespace NortaZa
 						{
 						}
 					}
-					fileStream = new FileStream(pathName, FileMode.Create);
-					hSSFWorkbook.Write(fileStream);
-					fileStream.Close();
+					// The stream is closed even when Write throws, so the file is not left locked.
+					using (fileStream = new FileStream(pathName, FileMode.Create))
+					{
+						hSSFWorkbook.Write(fileStream);
+					}
 					if (!SaveExcelPoi.isExit)
 					{
 						System.Diagnostics.Process.Start(pathName);
