@@ -1,7 +1,7 @@
 /*
  * Fetches the server's added-site list in a background loop: the confirm button starts a
- * BackgroundWorker whose DoWork calls Work, then sleeps 20 seconds, repeating with no exit
- * condition. Each Work pass builds a new ConnData and HttpServerDownload and passes GetSmustoms's
+ * BackgroundWorker whose DoWork calls Work, then sleeps 20 seconds, repeating until the form
+ * is disposed. Each Work pass builds a new ConnData and HttpServerDownload and passes GetSmustoms's
  * result to DownLoad. Load records Application.StartupPath in CommonData.filePathName, and the 配置
  * link opens an OptionServers window.
  */
@@ -99,7 +99,7 @@ namespace NortaZa
 
 		private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
-			while (true)
+			while (!this.IsDisposed)
 			{
 				Work();
 				// 20 * 1000 ms gives a 20-second pause between passes.
