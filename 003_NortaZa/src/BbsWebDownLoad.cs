@@ -175,9 +175,9 @@ public partial class BbsWebDownLoad
             {
                 //完成后需要做的工作
 
-                if (count == 0)
+                // count is tested and set in one step, so of workers arriving together only one starts it.
+                if (Interlocked.CompareExchange(ref count, 1, 0) == 0)
                 {
-                    count = count + 1;
                     dt = new ThreadStart(ThreadComplete);
                     downLoadThread = CommonData.threadComplete = new Thread(dt);
                     downLoadThread.Start();

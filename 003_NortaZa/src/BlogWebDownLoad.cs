@@ -202,9 +202,9 @@ public partial class BlogWebDownLoad
             // three exit.
             if (CommonData.sDownLoadConfig.Count == 0 && CommonData.bFinish == true && this.threadCount == 0)
             {
-                if (count == 0)
+                // count is tested and set in one step, so of workers arriving together only one starts it.
+                if (Interlocked.CompareExchange(ref count, 1, 0) == 0)
                 {
-                    count = count + 1;
                     myThreadStart = new ThreadStart(ThreadComplete);
                     thread = CommonData.threadComplete = new Thread(myThreadStart);
                     thread.Start();

@@ -351,9 +351,9 @@ public partial class WebDownLoad
             ////////线程执行完毕
             if (CommonData.sDownLoadConfig.Count == 0 && CommonData.bFinish == true && this.threadCount == 0 && this.threadMostCount==0)
             {
-                if (count == 0)
+                // count is tested and set in one step, so of workers arriving together only one starts it.
+                if (Interlocked.CompareExchange(ref count, 1, 0) == 0)
                 {
-                    count++;
                     ThreadStart tst = new System.Threading.ThreadStart(ThreadComplete);
                     thrd = CommonData.threadComplete = new System.Threading.Thread(tst);
                     thrd.Start();
