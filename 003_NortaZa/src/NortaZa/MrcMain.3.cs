@@ -634,8 +634,9 @@ namespace NortaZa
             // past endDt.
             while (endDt.CompareTo(this.beginDt) >= 0)
             {
-                // Single-digit months and days get a leading zero, so every key has the MM-dd form
-                // and matches the keys built for articles below.
+                // Single-digit months and days get a leading zero, so every key has the yyyy-MM-dd
+                // form, sorts December before the January after it, and matches the keys built
+                // for articles below.
                 if (beginDt.Month < 10)
                     temp_month = "0" + beginDt.Month;
                 else
@@ -646,9 +647,9 @@ namespace NortaZa
                     temp_day = beginDt.Day.ToString();
                 // Existing keys are left alone, so a day already present in sl keeps the count it
                 // already holds.
-                if (!sl.ContainsKey(temp_month + "-" + temp_day))
+                if (!sl.ContainsKey(beginDt.Year + "-" + temp_month + "-" + temp_day))
                 {
-                    sl.Add(temp_month + "-" + temp_day, 0);
+                    sl.Add(beginDt.Year + "-" + temp_month + "-" + temp_day, 0);
                 }
                 beginDt = beginDt.AddDays(1);
             }
@@ -683,7 +684,7 @@ namespace NortaZa
                                 {
                                     temp_day = dt.Day.ToString();
                                 }
-                                date = temp_month + "-" + temp_day;
+                                date = dt.Year + "-" + temp_month + "-" + temp_day;
                                 if (sl.ContainsKey(date))
                                 {
                                     // The stored count is boxed, so it is read back through
@@ -716,11 +717,12 @@ namespace NortaZa
 
             try
             {
-                // One column per key of sl, in the order sl returns them by index.
+                // One column per key of sl, in the order sl returns them by index, labelled with
+                // the key's MM-dd.
                 chart1.Series["Series1"].Points.Clear();
                 for (i = 0; i < sl.Count; i++)
                 {
-                    chart1.Series["Series1"].Points.AddXY(sl.GetKey(i), new object[] { sl.GetByIndex(i) });
+                    chart1.Series["Series1"].Points.AddXY(sl.GetKey(i).ToString().Substring(5), new object[] { sl.GetByIndex(i) });
                 }
                 chart1.Series["Series1"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Column;
                 chart1.Series["Series1"]["PointWidth"] = "0.8";

@@ -480,8 +480,9 @@ namespace NortaZa
             while (endDt.CompareTo(beginDt) >= 0)
             {
 
-                // Month and day are zero-padded to two digits, so the fifth of March becomes the
-                // key "03-05". This matches the keys built for the items below.
+                // Month and day are zero-padded to two digits and the year leads, so the fifth of
+                // March 2024 becomes the key "2024-03-05" and December sorts before the January
+                // after it. This matches the keys built for the items below.
                 if (beginDt.Month < 10)
                 {
                     strM = "0" + beginDt.Month;
@@ -499,9 +500,9 @@ namespace NortaZa
                     strD = "" + beginDt.Day;
                 }
                 // The ContainsKey check keeps a duplicate key from throwing.
-                if (!sl.ContainsKey(strM + "-" + strD))
+                if (!sl.ContainsKey(beginDt.Year + "-" + strM + "-" + strD))
                 {
-                    sl.Add(strM + "-" + strD, 0);
+                    sl.Add(beginDt.Year + "-" + strM + "-" + strD, 0);
                 }
                 beginDt = beginDt.AddDays(1);
             }
@@ -537,7 +538,7 @@ namespace NortaZa
                             {
                                 strD = "" + dt.Day;
                             }
-                            strKey = strM + "-" + strD;
+                            strKey = dt.Year + "-" + strM + "-" + strD;
                             if (sl.ContainsKey(strKey))
                             {
 
@@ -572,11 +573,11 @@ namespace NortaZa
             {
                 this.chart1.Series["Series1"].Points.Clear();
                 // Points are added in the list's key order, so the chart's x axis follows the
-                // order of the "MM-dd" keys in sl.
+                // order of the "yyyy-MM-dd" keys in sl; each label is the key's "MM-dd".
                 for (i = 0; i < sl.Count; i++)
                 {
                     content = new Object[] { sl.GetByIndex(i) };
-                    this.chart1.Series["Series1"].Points.AddXY(sl.GetKey(i), content);
+                    this.chart1.Series["Series1"].Points.AddXY(sl.GetKey(i).ToString().Substring(5), content);
                 }
                 this.chart1.Series["Series1"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Column;
                 this.chart1.Series["Series1"]["PointWidth"] = "0.8";
