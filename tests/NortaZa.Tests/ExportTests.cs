@@ -87,6 +87,7 @@ public class ExportTests
     public void MailCarriesTheItemsAndTheAttachment()
     {
         MrcMain main = Main("1", 1);
+        main.Show(); // the mail thread reads the address box through the shown window
         CommonData.filePathName = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'); // the templet folder beside the tests
         ((Control)Field(main, "txtEmail")).Text = "reader@example.com";
         ArrayList ary = (ArrayList)typeof(MrcMain).GetField("aryWebPage", All).GetValue(null);
@@ -102,6 +103,7 @@ public class ExportTests
         Assert.Contains("标题C&lt;br&gt;</a>", attachment); // a page's text is shown as text, in the body too
         Assert.Contains("&lt;br&gt;</a>", eml.Replace("=\n", ""));
         Assert.EndsWith("</table></body></html>", attachment.TrimEnd()); // templet/listFootExcel.html
+        main.Hide();
     }
 
     [Fact]

@@ -296,8 +296,9 @@ namespace NortaZa
 
             try
             {
+                // The address is read, and the status reset in finally, on the window's thread.
                 if (email.SendMail(tempKeyWord, begin_date, end_date,
-                    txtEmail.Text.Trim(),
+                    (string)Invoke(new Func<string>(() => txtEmail.Text.Trim())),
                     mes.GetEamilMessage(aryTmpWebPage, tempKeyWord, begin_date, end_date),
                     mes.GetEamilExcelMessage(aryTmpWebPage, tempKeyWord, begin_date, end_date)))
                 {
@@ -316,8 +317,7 @@ namespace NortaZa
             }
             finally
             {
-                labShowMessage.Text = "";
-                progressBar1.Visible = false;
+                Invoke(new MethodInvoker(() => { labShowMessage.Text = ""; progressBar1.Visible = false; }));
             }
         }
 
