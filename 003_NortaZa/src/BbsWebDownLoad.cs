@@ -197,7 +197,8 @@ public partial class BbsWebDownLoad
         {
             thrd.Abort();
         }
-        btnFinish.PerformClick();
+        // The finishing click runs on the window's thread, where its handler may use the controls.
+        btnFinish.Invoke(new MethodInvoker(btnFinish.PerformClick));
     }
 
     /// <summary>

@@ -218,13 +218,13 @@ public partial class BlogWebDownLoad
     public void ThreadComplete()
     {
         // Workers still waiting for a job on the monitor are ended, as in WebDownLoad. Then
-        // btnFinish's Click event is raised from the helper thread, so the button's handler runs
-        // once the crawl ends.
+        // btnFinish's Click event is raised on the window's thread, so the button's handler runs
+        // once the crawl ends, where it may use the controls.
         foreach (Thread thrd in CommonData.alThread)
         {
             thrd.Abort();
         }
-        this.btnFinish.PerformClick();
+        this.btnFinish.Invoke(new MethodInvoker(this.btnFinish.PerformClick));
     }
 
     /// <summary>

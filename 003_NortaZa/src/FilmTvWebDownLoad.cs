@@ -363,7 +363,8 @@ public class FilmTvWebDownLoad
                 work(CommonData.sDownLoadConfig.Pop());
             } catch (Exception) { }
         }
-        btnFinish.PerformClick();
+        // The finishing click runs on the window's thread, where its handler may use the controls.
+        btnFinish.Invoke(new MethodInvoker(btnFinish.PerformClick));
     }
     /// <summary>
     /// 下载一个搜索引擎的结果：SetWebPageList取一页，nextUrl给出的下一页接着取

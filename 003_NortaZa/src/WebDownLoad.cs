@@ -370,8 +370,8 @@ public partial class WebDownLoad
         {
             thrd.Abort();
         }
-     
-        this.btnFinish.PerformClick();
+        // The finishing click runs on the window's thread, where its handler may use the controls.
+        this.btnFinish.Invoke(new MethodInvoker(this.btnFinish.PerformClick));
     }
 
 
