@@ -34,6 +34,11 @@ public class MainWindowTests
         Assert.True(CommonData.bLoadComplete);
         Assert.Equal(0, main.intLimit); // config.txt: limit=0
         Assert.False(((Crownwood.DotNetMagic.Controls.TabControl)Field(main, "tbcSearch")).TabPages[5].Visible);
+        CommonData.bLoadComplete = false;
+        MrcMain other = new MrcMain();
+        other.user = new sUser { aid = "x", aname = "test", mtype = "0", accountstate = "1", loginidstring = "t" };
+        Assert.Single(ClosingDialogs(other.InitArgs)); // an account id that does not parse stops the start, which says why
+        Assert.False(CommonData.bLoadComplete);
     }
 
     [Theory]
