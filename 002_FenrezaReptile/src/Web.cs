@@ -205,7 +205,7 @@ namespace Fenreza.Reptile
                     {
                         try
                         {
-                            html = getSource(url);
+                            html = getSource(url, cookies);
                         }
                         catch
                         {
@@ -412,9 +412,9 @@ namespace Fenreza.Reptile
 
                 // Normalizes to one of two names. "gb" is matched case-sensitively, but "GB2312"
                 // still matches through "2312", and "GBK" matches through the case-insensitive
-                // "gbk". Anything else containing an 8, such as "UTF-8", becomes "utf-8"; other
-                // names are passed on as they stand.
-                if (WebCharacterSet.IndexOf("gb") >= 0 || WebCharacterSet.IndexOf("2312") >= 0 || WebCharacterSet.IndexOf("gbk", StringComparison.CurrentCultureIgnoreCase) >= 0) WebCharacterSet = "gb2312"; else if (WebCharacterSet.IndexOf("8") >= 0) WebCharacterSet = "utf-8";
+                // "gbk". A name holding "utf", such as "UTF-8", becomes "utf-8"; other names, such
+                // as "GB18030" or "ISO-8859-1", are passed on as they stand.
+                if (WebCharacterSet.IndexOf("gb") >= 0 || WebCharacterSet.IndexOf("2312") >= 0 || WebCharacterSet.IndexOf("gbk", StringComparison.CurrentCultureIgnoreCase) >= 0) WebCharacterSet = "gb2312"; else if (WebCharacterSet.IndexOf("utf", StringComparison.CurrentCultureIgnoreCase) >= 0) WebCharacterSet = "utf-8";
                 if (WebCharacterSet == "" || WebCharacterSet == "") WebCharacterSet = "gb2312";
 
                 try

@@ -1,7 +1,11 @@
+using System;
+using System.Net;
+using System.Text;
+using System.Threading;
 using Xunit;
 
 /// <summary>
-/// The rules of the program's own helper classes: key=value reading.
+/// The rules of the program's own helper classes: key=value reading, and the crawlers' page client.
 /// </summary>
 public class OwnClassesTests
 {
@@ -15,5 +19,37 @@ public class OwnClassesTests
         Assert.Equal("http://s.example/?q=a=b", txt.GetPropertiesText(text, "url"));
         Assert.Equal("", txt.GetPropertiesText(text, "sleep"));
         Assert.Equal("下一页", txt.GetPropertiesText(text, "下页"));
+    }
+
+    /// <summary>A page is read in the charset its reply names or the page names (GB18030 and ISO-8859-1 hold an 8, and neither is UTF-8).</summary>
+    [Fact]
+    public void PagesAreReadInTheCharsetTheyDeclare()
+    {
+        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        string host = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+        free.Stop();
+        HttpListener listener = new HttpListener();
+        listener.Prefixes.Add(host);
+        listener.Start();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext c;
+                try { c = listener.GetContext(); } catch (Exception) { return; }
+                string charset = c.Request.Url.AbsolutePath.Trim('/');
+                byte[] page = Encoding.GetEncoding(charset).GetBytes("<meta content=\"text/html; charset=" + charset + "\"><p>新能源 café</p>");
+                c.Response.ContentType = "text/html; charset=" + charset;
+                c.Response.OutputStream.Write(page, 0, page.Length);
+                c.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        try
+        {
+            Assert.EndsWith("<p>新能源 café</p>", new Fenreza.Reptile.Web().getSource(host + "GB18030"));
+            Assert.EndsWith("<p>??? café</p>", new Fenreza.Reptile.Web().getSource(host + "ISO-8859-1")); // named by the page, not the reply
+        }
+        finally { listener.Close(); }
     }
 }
