@@ -433,7 +433,7 @@ namespace ControlLib
 
         private void Draw_IconText(Graphics g)
         {
-            g.DrawImage(_MenuIcon, (this.Width - _MenuIcon.Width) / 2, 4, _MenuIcon.Width, _MenuIcon.Height);
+            if (_MenuIcon != null) g.DrawImage(_MenuIcon, (this.Width - _MenuIcon.Width) / 2, 4, _MenuIcon.Width, _MenuIcon.Height);
             // Text x is the centre minus six pixels per character: a four-character caption on a
             // 61-wide button starts at 30 - 24 = 6.
             g.DrawString(this._MenuText, new Font("宋体", 9f, FontStyle.Regular), new SolidBrush(MenuButton_FontColor), this.Width / 2 - this._MenuText.Length * 6, 37f);
@@ -520,8 +520,8 @@ namespace ControlLib
                     break;
             }
             // Icon and caption are drawn after the switch for every style, so styles other than
-            // None draw them twice.
-            g.DrawImage(_MenuIcon, (this.Width - _MenuIcon.Width) / 2, 4, _MenuIcon.Width, _MenuIcon.Height);
+            // None draw them twice. A button whose MenuIcon is cleared draws its caption alone.
+            if (_MenuIcon != null) g.DrawImage(_MenuIcon, (this.Width - _MenuIcon.Width) / 2, 4, _MenuIcon.Width, _MenuIcon.Height);
             g.DrawString(this._MenuText, new Font("宋体", 9f, FontStyle.Regular), new SolidBrush(MenuButton_FontColor), this.Width / 2 - this._MenuText.Length * 6, 37f);
         }
         private void MenuButton_Click(object sender, EventArgs e)
@@ -532,6 +532,7 @@ namespace ControlLib
             this.MenuButtonCk = true;
             Draw_BGC(g);
             Draw_IconText(g);
+            g.Dispose();
             // LClick is raised after the selected look is drawn and only if a handler is attached.
             if (this.LClick != null)
                 this.LClick(this, e);
@@ -544,6 +545,7 @@ namespace ControlLib
                 Graphics g = this.CreateGraphics();
                 Draw_BGA(g);
                 Draw_IconText(g);
+                g.Dispose();
                 this.MenuButtonM = true;
             }
 
@@ -553,6 +555,7 @@ namespace ControlLib
             Graphics g = this.CreateGraphics();
             Draw_BGB(g);
             Draw_IconText(g);
+            g.Dispose();
         }
         protected override void OnMouseLeave(EventArgs e)
         {
@@ -568,6 +571,7 @@ namespace ControlLib
                 Graphics g = this.CreateGraphics();
                 Draw_BGC(g);
                 Draw_IconText(g);
+                g.Dispose();
             }
         }
         protected override void OnMouseUp(MouseEventArgs e)
@@ -580,12 +584,14 @@ namespace ControlLib
                 Graphics g = this.CreateGraphics();
                 Draw_BGC(g);
                 Draw_IconText(g);
+                g.Dispose();
             }
             else
             {
                 Graphics g = this.CreateGraphics();
                 Draw_BGA(g);
                 Draw_IconText(g);
+                g.Dispose();
             }
 
         }

@@ -84,10 +84,11 @@ namespace ControlLib
         //========================================================颜色转换=开始
         public Color ToColor(string color)
         {
-            // Accepts "#RGB" or "#RRGGBB". Characters g–z are stripped first, so a colour name
-            // with letters a–f left over falls through to Color.FromName.
+            // Accepts "#RGB" or "#RRGGBB". Characters g–z are stripped first; any other length
+            // is looked up by the name as given, as MenuButton.ToColor does.
             int red, green, blue = 0;
             char[] rgb;
+            string name = color;
             color = color.TrimStart('#');
             // ToLower runs before the regex, so the uppercase range in the pattern never matches
             // anything.
@@ -111,7 +112,7 @@ namespace ControlLib
                 default:
                     // Any length other than 3 or 6 is looked up as a known colour name. An unknown
                     // name yields a colour with all components zero, not an exception.
-                    return Color.FromName(color);
+                    return Color.FromName(name);
             }
         }
         //========================================================颜色转换=结束
@@ -366,6 +367,8 @@ namespace ControlLib
             g.FillRectangle(brush, 0, 0, Width, (Height / 2 +1));
             LinearGradientBrush brush2 = new LinearGradientBrush(Rectangle.FromLTRB(0, (this.Height / 2 - 1), this.Width, this.Height), Button_BGColorNC, Button_BGColorND, LinearGradientMode.Vertical);
             g.FillRectangle(brush2, 0, this.Height / 2, this.Width, (Height / 2));
+            brush.Dispose();
+            brush2.Dispose();
 
             rect = this.ClientRectangle;
             // Shrinking by one pixel keeps the right and bottom border strokes inside the client

@@ -55,9 +55,10 @@ namespace ControlLib
         public cTextbox()
         {
             InitializeComponent();
-            // UserPaint and the double-buffering styles are set only in this constructor; the
-            // IContainer constructor leaves them at their defaults.
-            this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint |
+            // The resize and double-buffering styles are set only in this constructor; the
+            // IContainer constructor leaves them at their defaults. UserPaint stays off, so the
+            // native edit draws the text and WndProc draws the border over it.
+            this.SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint |
             ControlStyles.OptimizedDoubleBuffer, true);
         }
         public cTextbox(IContainer container)
@@ -86,7 +87,7 @@ namespace ControlLib
         /// </summary>
         [Category("自定义属性")]
         [Description("获得或设置控件的边框颜色")]
-        [DefaultValue(typeof(Color), ("#6E90BD"))]
+        [DefaultValue(typeof(Color), ("#688AB9"))]
         public Color BorderColor
         {
             get { return _BorderColor; }
@@ -98,7 +99,7 @@ namespace ControlLib
         /// </summary>
         [Category("自定义属性")]
         [Description("获得或设置控件的外边框颜色")]
-        [DefaultValue(typeof(Color), ("#A7A6AA"))]
+        [DefaultValue(typeof(Color), ("#9DC9E8"))]
         public Color outerBorderColor
         {
             get { return _outerBorderColor; }
@@ -110,7 +111,7 @@ namespace ControlLib
         /// </summary>
         [Category("自定义属性")]
         [Description("获得或设置当鼠标经过控件时控件的边框颜色。只在控件的BorderStyle为FixedSingle时有效")]
-        [DefaultValue(typeof(Color), ("#335EA8"))]
+        [DefaultValue(typeof(Color), ("#688AB9"))]
         public Color HotColor
         {
             get { return _HotColor; }

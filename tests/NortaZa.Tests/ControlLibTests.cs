@@ -11,6 +11,17 @@ public class ControlLibTests
         Assert.Equal(Color.FromArgb(0x21, 0x5F, 0xA4).ToArgb(), new cButton().ToColor("215FA4").ToArgb());
     }
 
+    /// <summary>A MenuButton whose icon is cleared paints its caption alone.</summary>
+    [Fact]
+    public void MenuButtonWithoutIconPaints()
+    {
+        using (MenuButton button = new MenuButton { MenuIcon = null, BgStyle = MenuButtonBgStyle.MouseMove, MenuText = "菜单" })
+        using (Bitmap bitmap = new Bitmap(button.Width, button.Height))
+        {
+            button.DrawToBitmap(bitmap, button.ClientRectangle);
+        }
+    }
+
     [Fact]
     public void PathHelperRoundsOnlyTheCornersOfItsStyle()
     {
