@@ -1,8 +1,7 @@
-using System;
 using System.Net;
 using System.Text;
-using System.Threading;
 using Xunit;
+using static TestHelpers;
 
 /// <summary>
 /// The rules of the program's own helper classes: key=value reading, and the crawlers' page client.
@@ -25,26 +24,14 @@ public class OwnClassesTests
     [Fact]
     public void PagesAreReadInTheCharsetTheyDeclare()
     {
-        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        string host = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-        free.Stop();
-        HttpListener listener = new HttpListener();
-        listener.Prefixes.Add(host);
-        listener.Start();
-        new Thread(() =>
+        string host;
+        HttpListener listener = Serve(c =>
         {
-            while (true)
-            {
-                HttpListenerContext c;
-                try { c = listener.GetContext(); } catch (Exception) { return; }
-                string charset = c.Request.Url.AbsolutePath.Trim('/');
-                byte[] page = Encoding.GetEncoding(charset).GetBytes("<meta content=\"text/html; charset=" + charset + "\"><p>新能源 café</p>");
-                c.Response.ContentType = "text/html; charset=" + charset;
-                c.Response.OutputStream.Write(page, 0, page.Length);
-                c.Response.Close();
-            }
-        }) { IsBackground = true }.Start();
+            string charset = c.Request.Url.AbsolutePath.Trim('/');
+            byte[] page = Encoding.GetEncoding(charset).GetBytes("<meta content=\"text/html; charset=" + charset + "\"><p>新能源 café</p>");
+            c.Response.ContentType = "text/html; charset=" + charset;
+            c.Response.OutputStream.Write(page, 0, page.Length);
+        }, out host);
         try
         {
             Assert.EndsWith("<p>新能源 café</p>", new Fenreza.Reptile.Web().getSource(host + "GB18030"));

@@ -183,27 +183,15 @@ public class SearchTests
     [Fact]
     public void PagesThatLeadBackAreReadOnce()
     {
-        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        string host = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-        free.Stop();
+        string host;
         int reads = 0;
-        HttpListener listener = new HttpListener();
-        listener.Prefixes.Add(host);
-        listener.Start();
-        new Thread(() =>
+        HttpListener listener = Serve(c =>
         {
-            while (true)
-            {
-                HttpListenerContext c;
-                try { c = listener.GetContext(); } catch (Exception) { return; }
-                byte[] page = Encoding.UTF8.GetBytes(Interlocked.Increment(ref reads) <= 20
-                    ? "<li><a href=\"x\">一</a><a href=\"p\">二</a></li><a href=\"p\">下一页</a>" : "<p>end</p>");
-                c.Response.ContentType = "text/html; charset=utf-8";
-                c.Response.OutputStream.Write(page, 0, page.Length);
-                c.Response.Close();
-            }
-        }) { IsBackground = true }.Start();
+            byte[] page = Encoding.UTF8.GetBytes(Interlocked.Increment(ref reads) <= 20
+                ? "<li><a href=\"x\">一</a><a href=\"p\">二</a></li><a href=\"p\">下一页</a>" : "<p>end</p>");
+            c.Response.ContentType = "text/html; charset=utf-8";
+            c.Response.OutputStream.Write(page, 0, page.Length);
+        }, out host);
         EngineConfig engineConfig = new EngineConfig();
         engineConfig.SetStrFirst("<li>");
         engineConfig.SetStrEnd("</li>");

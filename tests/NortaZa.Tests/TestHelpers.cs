@@ -7,8 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 
 /// <summary>
-/// What the tests share: the forms' private members by reflection, and the message boxes and
-/// dialogs a job shows, closed by a timer so the job runs on.
+/// What the tests share: the forms' private members by reflection, a local page server, and the
+/// message boxes and dialogs a job shows, closed by a timer so the job runs on.
 /// </summary>
 static class TestHelpers
 {
@@ -22,6 +22,29 @@ static class TestHelpers
     public static NPOI.SS.UserModel.ISheet Sheet(string path)
     {
         using (FileStream fs = File.OpenRead(path)) return new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+    }
+
+    /// <summary>Serves each request with page on a free local port (host is its address) until the listener is closed.</summary>
+    public static System.Net.HttpListener Serve(Action<System.Net.HttpListenerContext> page, out string host)
+    {
+        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        free.Start();
+        host = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
+        free.Stop();
+        System.Net.HttpListener listener = new System.Net.HttpListener();
+        listener.Prefixes.Add(host);
+        listener.Start();
+        new System.Threading.Thread(() =>
+        {
+            while (true)
+            {
+                System.Net.HttpListenerContext c;
+                try { c = listener.GetContext(); } catch (Exception) { return; }
+                page(c);
+                c.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        return listener;
     }
 
     /// <summary>A mail's attachment: the base64 part after its content-disposition header, as UTF-8 text.</summary>
