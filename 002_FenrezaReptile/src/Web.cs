@@ -612,7 +612,7 @@ namespace Fenreza.Reptile
                     }
                 }
 
-                if (WebCharacterSet.IndexOf("gb") >= 0 || WebCharacterSet.IndexOf("2312") >= 0 || WebCharacterSet.IndexOf("gbk", StringComparison.CurrentCultureIgnoreCase) >= 0) WebCharacterSet = "gb2312"; else if (WebCharacterSet.IndexOf("8") >= 0) WebCharacterSet = "utf-8";
+                if (WebCharacterSet.IndexOf("gb") >= 0 || WebCharacterSet.IndexOf("2312") >= 0 || WebCharacterSet.IndexOf("gbk", StringComparison.CurrentCultureIgnoreCase) >= 0) WebCharacterSet = "gb2312"; else if (WebCharacterSet.IndexOf("utf", StringComparison.CurrentCultureIgnoreCase) >= 0) WebCharacterSet = "utf-8";
                 // An empty charset from failed sniffing ends up as gb2312.
                 if (WebCharacterSet == "" || WebCharacterSet == "") WebCharacterSet = "gb2312";
 
