@@ -47,7 +47,6 @@ public partial class BbsWebDownLoad
     public static string[] aryKeyWords = null;
     public System.Windows.Forms.Button btnFinish;
     public int count;
-    public Object objects;
 
     public BbsWebDownLoad()
 	{

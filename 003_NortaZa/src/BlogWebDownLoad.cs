@@ -48,7 +48,6 @@ public partial class BlogWebDownLoad
     /// </summary>
     public int threadCount;
 
-    public object objects;
     public Button btnFinish;
     /// <summary>
     /// Guards the completion step in DoWork so that only one ThreadComplete thread is started;
