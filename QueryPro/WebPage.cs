@@ -27,8 +27,7 @@ public class WebPage
 	{
 		get
 		{
-			string result = _href;
-			return result;
+			return _href;
 		}
 		set
 		{
@@ -41,8 +40,7 @@ public class WebPage
 	{
 		get
 		{
-			string result = _name;
-			return result;
+			return _name;
 		}
 		set
 		{
@@ -55,8 +53,7 @@ public class WebPage
 	{
 		get
 		{
-			string result = _source;
-			return result;
+			return _source;
 		}
 		set
 		{
@@ -69,8 +66,7 @@ public class WebPage
 	{
 		get
 		{
-			string result = _pubDate;
-			return result;
+			return _pubDate;
 		}
 		set
 		{
@@ -85,8 +81,7 @@ public class WebPage
 
 	public string GetAuthor()
 	{
-		string result = _author;
-		return result;
+		return _author;
 	}
 
 	public void SetHtmlContent(string htmlContent)
@@ -96,7 +91,6 @@ public class WebPage
 
 	public string GetHtmlContent()
 	{
-		string result = _htmlContent;
-		return result;
+		return _htmlContent;
 	}
 }
