@@ -166,9 +166,9 @@ namespace ControlLib
                 // With no DC there is nothing to draw on, and no pen or Graphics has been created
                 // yet, so returning here leaks nothing.
                 if (hDC == IntPtr.Zero) { return; }
-                Pen mPen = new Pen(_BorderColor, (float)(1));
+                Pen mPen = new Pen(_BorderColor, 1);
                 // The outer ring is white unless the mouse is over the control with HotTrack on.
-                Pen mPen1 = new Pen(Color.FromArgb(255, 255, 255), (float)(1));
+                Pen mOuterPen = new Pen(Color.FromArgb(255, 255, 255), 1);
                 // With HotTrack off, the pens keep BorderColor and white, so hovering changes
                 // nothing.
                 if (_HotTrack)
@@ -176,7 +176,7 @@ namespace ControlLib
                     if (_IsMouseOver)
                     {
                         mPen.Color = _HotColor;
-                        mPen1.Color = _outerBorderColor;
+                        mOuterPen.Color = _outerBorderColor;
                     }
                     else
                     {
@@ -191,8 +191,8 @@ namespace ControlLib
                 // The outer rectangle covers the outermost pixel ring; DrawRectangle's width and
                 // height are one less than the control size so the right and bottom edges stay
                 // inside.
-                gg.DrawRectangle(mPen1, 0, 0, this.Width - 1, this.Height - 1);
-                mPen1.Dispose();
+                gg.DrawRectangle(mOuterPen, 0, 0, this.Width - 1, this.Height - 1);
+                mOuterPen.Dispose();
                 mPen.Dispose();
                 // The Graphics is disposed before ReleaseDC so it no longer holds the DC when the
                 // handle is handed back.
