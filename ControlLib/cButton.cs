@@ -363,12 +363,12 @@ namespace ControlLib
         {            
             // The top half fills rows 0 to Height/2. The bottom half starts at Height/2 and
             // overlaps by one row, so odd heights leave no gap between the two gradients.
-            LinearGradientBrush brush = new LinearGradientBrush(Rectangle.FromLTRB(0, 0, this.Width, (this.Height / 2+1)), Button_BGColorNA, Button_BGColorNB, LinearGradientMode.Vertical);
-            g.FillRectangle(brush, 0, 0, Width, (Height / 2 +1));
-            LinearGradientBrush brush2 = new LinearGradientBrush(Rectangle.FromLTRB(0, (this.Height / 2 - 1), this.Width, this.Height), Button_BGColorNC, Button_BGColorND, LinearGradientMode.Vertical);
-            g.FillRectangle(brush2, 0, this.Height / 2, this.Width, (Height / 2));
-            brush.Dispose();
-            brush2.Dispose();
+            LinearGradientBrush topBrush = new LinearGradientBrush(Rectangle.FromLTRB(0, 0, this.Width, (this.Height / 2+1)), Button_BGColorNA, Button_BGColorNB, LinearGradientMode.Vertical);
+            g.FillRectangle(topBrush, 0, 0, Width, (Height / 2 +1));
+            LinearGradientBrush bottomBrush = new LinearGradientBrush(Rectangle.FromLTRB(0, (this.Height / 2 - 1), this.Width, this.Height), Button_BGColorNC, Button_BGColorND, LinearGradientMode.Vertical);
+            g.FillRectangle(bottomBrush, 0, this.Height / 2, this.Width, (Height / 2));
+            topBrush.Dispose();
+            bottomBrush.Dispose();
 
             rect = this.ClientRectangle;
             // Shrinking by one pixel keeps the right and bottom border strokes inside the client
@@ -377,27 +377,27 @@ namespace ControlLib
             rect.Height -= 1;     
             // This brush fades from transparent to transparent, so filling the path leaves the
             // gradient halves unchanged.
-            using (LinearGradientBrush brush4 = new LinearGradientBrush(rect, Color.Transparent, Color.Transparent, mode))
+            using (LinearGradientBrush clearBrush = new LinearGradientBrush(rect, Color.Transparent, Color.Transparent, mode))
             {
-                using (GraphicsPath path = cComboBoxGraphicsPathHelper.CreatePath(rect, roundWidth, Rstyle, false))
+                using (GraphicsPath fillPath = cComboBoxGraphicsPathHelper.CreatePath(rect, roundWidth, Rstyle, false))
                 {
-                    g.FillPath(brush4, path);
+                    g.FillPath(clearBrush, fillPath);
                 }
-                using (GraphicsPath path2 = cComboBoxGraphicsPathHelper.CreatePath(rect, roundWidth, Rstyle, false))
+                using (GraphicsPath borderPath = cComboBoxGraphicsPathHelper.CreatePath(rect, roundWidth, Rstyle, false))
                 {
-                    using (Pen pen2 = new Pen(borderColor))
+                    using (Pen borderPen = new Pen(borderColor))
                     {
-                        g.DrawPath(pen2, path2);
+                        g.DrawPath(borderPen, borderPath);
                     }
                 }
                 // The inner border sits one pixel inside the outer one. Its radius is reduced by 1
                 // to follow the same curve.
                 rect.Inflate(-1, -1);
-                using (GraphicsPath path2 = cComboBoxGraphicsPathHelper.CreatePath(rect, (roundWidth - 1), Rstyle, false))
+                using (GraphicsPath innerPath = cComboBoxGraphicsPathHelper.CreatePath(rect, (roundWidth - 1), Rstyle, false))
                 {
-                    using (Pen pen2 = new Pen(innerBorderColor))
+                    using (Pen innerPen = new Pen(innerBorderColor))
                     {
-                        g.DrawPath(pen2, path2);
+                        g.DrawPath(innerPen, innerPath);
                     }
                 }
             }
