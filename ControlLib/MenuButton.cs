@@ -154,8 +154,7 @@ namespace ControlLib
         {
             // Each channel is padded to two hex digits; for example R 10, G 200, B 5 gives
             // "#0AC805".
-            string str = "#" + (RGBColor.R < Convert.ToInt32(16) ? "0" : "") + RGBColor.R.ToString("X") + (RGBColor.G < Convert.ToInt32(16) ? "0" : "") + RGBColor.G.ToString("X") + (RGBColor.B < Convert.ToInt32(16) ? "0" : "") + RGBColor.B.ToString("X");
-            return str;
+            return "#" + (RGBColor.R < 16 ? "0" : "") + RGBColor.R.ToString("X") + (RGBColor.G < 16 ? "0" : "") + RGBColor.G.ToString("X") + (RGBColor.B < 16 ? "0" : "") + RGBColor.B.ToString("X");
         }
         /// <summary>
         /// 将 "#FFFFFF"、"#FFF" 形式的颜色字符串或颜色名称转换为 Color 结构。
@@ -163,7 +162,6 @@ namespace ControlLib
         public Color ToColor(string color)
         {
             int r, g, b;
-            int a = 0;
             //初始化一个暂时变量用于存放颜色字符串，避免颜色字符串被参数变更
             string strcolor = color;
             //去掉字符串前方的'#'号
@@ -179,16 +177,16 @@ namespace ControlLib
                         char[] chrlist = strcolor.ToCharArray();
                         r = Convert.ToInt32(chrlist[0].ToString() + chrlist[0].ToString(), 16);
                         g = Convert.ToInt32(chrlist[1].ToString() + chrlist[1].ToString(), 16);
-                        a = Convert.ToInt32(chrlist[2].ToString() + chrlist[2].ToString(), 16);
-                        return Color.FromArgb(r, g, a);
+                        b = Convert.ToInt32(chrlist[2].ToString() + chrlist[2].ToString(), 16);
+                        return Color.FromArgb(r, g, b);
                     }
                 case 6:  //"#558AC8"
                     {
                         char[] chrlist = strcolor.ToCharArray();
                         r = Convert.ToInt32(chrlist[0].ToString() + chrlist[1].ToString(), 16);
                         g = Convert.ToInt32(chrlist[2].ToString() + chrlist[3].ToString(), 16);
-                        a = Convert.ToInt32(chrlist[4].ToString() + chrlist[5].ToString(), 16);
-                        return Color.FromArgb(r, g, a);
+                        b = Convert.ToInt32(chrlist[4].ToString() + chrlist[5].ToString(), 16);
+                        return Color.FromArgb(r, g, b);
                     }
                 // Any length other than 3 or 6, empty included, falls back to the original
                 // unmodified string as a colour name.
