@@ -72,8 +72,7 @@ namespace Fenreza.Reptile
         /// <returns></returns>
         private string getEncoding()
         {
-            String encoding = "";
-            return encoding;
+            return "";
         }
 
 
@@ -257,10 +256,10 @@ namespace Fenreza.Reptile
         {
             // A null container is replaced by a private one; the request still works, but cookies
             // it receives are lost to the caller.
-            CookieContainer cookieCookieContainer = cookies;
+            CookieContainer cookieContainer = cookies;
             if (cookies == null)
             {
-                cookieCookieContainer = new CookieContainer();
+                cookieContainer = new CookieContainer();
             }
             // Default charset, overwritten from the response header before any decoding.
             string WebCharacterSet = "gb2312";/*get the page Encoding type */
@@ -268,7 +267,6 @@ namespace Fenreza.Reptile
             Stream responseStream = null;
             StreamReader sr = null;
             HttpWebResponse webResponse = null;
-            string http_Status = "-1";
             try
             {
                 ASCIIEncoding encoding = new ASCIIEncoding();
@@ -278,7 +276,7 @@ namespace Fenreza.Reptile
                 try
                 {
                     webRequest = (HttpWebRequest)WebRequest.Create(url);
-                    webRequest.CookieContainer = cookieCookieContainer;
+                    webRequest.CookieContainer = cookieContainer;
                 }
                 catch (Exception ex)
                 {
@@ -297,7 +295,7 @@ namespace Fenreza.Reptile
                 // contributes.
                 webRequest.Headers.Add("Cookie", "SS=<SESSION_COOKIE>; PREF=<PREF_COOKIE>; NID=<NID_COOKIE>");
                 webRequest.Timeout = (this.timeOut == 0 ? 4000 : this.timeOut * 1000);
-                webRequest.CookieContainer = cookieCookieContainer;
+                webRequest.CookieContainer = cookieContainer;
                 webRequest.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; Trident/4.0; CNCDialer; GTB6; Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1) ; baiduds; .NET CLR 2.0.50727; .NET CLR 3.0.04506.648; .NET CLR 3.5.21022; .NET CLR 3.0.4506.2152; .NET CLR 3.5.30729; InfoPath.2)";
                 try
                 {
@@ -465,7 +463,6 @@ namespace Fenreza.Reptile
             Stream responseStream = null;
             StreamReader sr = null;
             HttpWebResponse webResponse = null;
-            string http_Status = "-1";
 
             if (actionType.ToLower() == "get")
             {
@@ -650,7 +647,6 @@ namespace Fenreza.Reptile
 
             int count = 1;
             int total = 0;
-            int temp = 0;
             byte[] b = new byte[1024];
             byte[] end = new byte[1024];
             MemoryStream ms = new MemoryStream();
