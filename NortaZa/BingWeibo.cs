@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace NortaZa
@@ -60,27 +59,27 @@ namespace NortaZa
 
 		private void btnSubmit_Click(object sender, EventArgs e)
 		{
-			string text = null;
-			string str = null;
-			string text1 = null;
-			string str1 = null;
-			text = null;
-			text1 = null;
-			text = this.txtSinaUser.Text;
-			text1 = this.txtSinaPwd.Text;
-			str = this.txtSohuUser.Text;
-			str1 = this.txtSohuPwd.Text;
-			StrUtils.setPropertiesReg(CommonData.strReg, "userSinaName", text);
-			StrUtils.setPropertiesReg(CommonData.strReg, "sinaPwd", text1);
-			StrUtils.setPropertiesReg(CommonData.strReg, "userSohuName", str);
-			StrUtils.setPropertiesReg(CommonData.strReg, "sohuPwd", str1);
-			if (string.IsNullOrEmpty(text))
+			string sinaUser = null;
+			string sohuUser = null;
+			string sinaPwd = null;
+			string sohuPwd = null;
+			sinaUser = null;
+			sinaPwd = null;
+			sinaUser = this.txtSinaUser.Text;
+			sinaPwd = this.txtSinaPwd.Text;
+			sohuUser = this.txtSohuUser.Text;
+			sohuPwd = this.txtSohuPwd.Text;
+			StrUtils.setPropertiesReg(CommonData.strReg, "userSinaName", sinaUser);
+			StrUtils.setPropertiesReg(CommonData.strReg, "sinaPwd", sinaPwd);
+			StrUtils.setPropertiesReg(CommonData.strReg, "userSohuName", sohuUser);
+			StrUtils.setPropertiesReg(CommonData.strReg, "sohuPwd", sohuPwd);
+			if (string.IsNullOrEmpty(sinaUser))
 			{
 				MessageBox.Show("请输入新浪用户名!");
 				this.txtSinaUser.Focus();
 				return;
 			}
-			if (string.IsNullOrEmpty(str))
+			if (string.IsNullOrEmpty(sohuUser))
 			{
 				MessageBox.Show("请输入搜狐用户名!");
 				this.txtSohuUser.Focus();
@@ -98,7 +97,7 @@ namespace NortaZa
 			this.txtSohuPwd.Text = StrUtils.getPropertiesReg(CommonData.strReg, "sohuPwd");
 		}
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -273,8 +272,7 @@ namespace NortaZa
 			size = new Size(587, 1);
 			this.label4.Size = size;
 			this.label4.TabIndex = 7;
-			SizeF sizeF = new SizeF(6f, 12f);
-			base.AutoScaleDimensions = sizeF;
+			base.AutoScaleDimensions = new SizeF(6f, 12f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			size = new Size(595, 215);
 			base.ClientSize = size;
