@@ -1447,10 +1447,8 @@ namespace NortaZa
         /// </summary>
         private void dtpNetStartTime_ValueChanged(object sender, System.EventArgs e)
         {
-            DateTime bg = Convert.ToDateTime(dtpNetStartTime.Text);
-            beginDt = bg;
-            DateTime end = Convert.ToDateTime(dtpNetEndTime.Text);
-            endDt = end;
+            beginDt = Convert.ToDateTime(dtpNetStartTime.Text);
+            endDt = Convert.ToDateTime(dtpNetEndTime.Text);
             if (StartEndTime())
             {
                 sBeginDt = dtpNetStartTime.Text;
@@ -1468,10 +1466,8 @@ namespace NortaZa
         /// </summary>
         private void dtpNetEndTime_ValueChanged(object sender, System.EventArgs e)
         {
-            DateTime bg = Convert.ToDateTime(dtpNetStartTime.Text);
-            beginDt = bg;
-            DateTime end = Convert.ToDateTime(dtpNetEndTime.Text);
-            endDt = end;
+            beginDt = Convert.ToDateTime(dtpNetStartTime.Text);
+            endDt = Convert.ToDateTime(dtpNetEndTime.Text);
             if (StartEndTime())
             {
                 sEndDt = dtpNetEndTime.Text;
@@ -1488,16 +1484,16 @@ namespace NortaZa
         /// </summary>
         private bool StartEndTime()
         {
-            bool tag = false;
+            bool inOrder = false;
             if (beginDt.CompareTo(endDt) > 0)
             {
                 MessageBox.Show("开始时间不能大于结束时间!");
             }
             else
             {
-                tag = true;
+                inOrder = true;
             }
-            return tag;
+            return inOrder;
         }
 
         /// <summary>
@@ -1521,24 +1517,18 @@ namespace NortaZa
             // beginDt and endDt at their default DateTime.
             if (index == 1)
             {
-                DateTime bg = Convert.ToDateTime(dtpNetStartTime.Text);
-                beginDt = bg;
-                DateTime end = Convert.ToDateTime(dtpNetEndTime.Text);
-                endDt = end;
+                beginDt = Convert.ToDateTime(dtpNetStartTime.Text);
+                endDt = Convert.ToDateTime(dtpNetEndTime.Text);
             }
             else if (index == 2)
             {
-                DateTime bg = Convert.ToDateTime(dtpBlogStartTime.Text);
-                beginDt = bg;
-                DateTime end = Convert.ToDateTime(dtpBlogEndTime.Text);
-                endDt = end;
+                beginDt = Convert.ToDateTime(dtpBlogStartTime.Text);
+                endDt = Convert.ToDateTime(dtpBlogEndTime.Text);
             }
             else if (index == 3)
             {
-                DateTime bg = Convert.ToDateTime(dtpBbsStartTime.Text);
-                beginDt = bg;
-                DateTime end = Convert.ToDateTime(dtpBbsEndTime.Text);
-                endDt = end;
+                beginDt = Convert.ToDateTime(dtpBbsStartTime.Text);
+                endDt = Convert.ToDateTime(dtpBbsEndTime.Text);
             }
             // Each tab's pickers seed its own last accepted text.
             sBeginDt = dtpNetStartTime.Text;
@@ -1557,7 +1547,6 @@ namespace NortaZa
         /// </summary>
         private void InitTreeView(string fileName, TreeView theTreeView)
         {
-            Exception excep = null;
             ReadWriteXml myReadXml = null;
 
             theTreeView.Nodes.Clear();
@@ -1573,8 +1562,7 @@ namespace NortaZa
             {
                 // Any failure while loading shows its message and then ends the message loop and
                 // the application, so the form never runs with a half-built tree.
-                excep = e;
-                MessageBox.Show(excep.Message + ";请稍候再试!");
+                MessageBox.Show(e.Message + ";请稍候再试!");
                 Application.ExitThread();
                 Application.Exit();
                 return;
@@ -1609,22 +1597,22 @@ namespace NortaZa
                     // For a leaf, the parent is checked only if every sibling is checked. The loop
                     // stops at the first unchecked sibling, so one unchecked leaf among five
                     // unchecks the parent.
-                    bool m_tag = false;
+                    bool allChecked = false;
                     // A top-level leaf has no Parent; the exception this raises is caught below
                     // and the click changes nothing else.
                     foreach (TreeNode tn in e.Node.Parent.Nodes)
                     {
                         if (tn.Checked)
                         {
-                            m_tag = true;
+                            allChecked = true;
                         }
                         else
                         {
-                            m_tag = false;
+                            allChecked = false;
                             break;
                         }
                     }
-                    e.Node.Parent.Checked = m_tag;
+                    e.Node.Parent.Checked = allChecked;
                 }
             }
             catch (Exception)
@@ -1689,10 +1677,8 @@ namespace NortaZa
         /// </summary>
         private void dtpBlogStartTime_ValueChanged(object sender, System.EventArgs e)
         {
-            DateTime bg = Convert.ToDateTime(dtpBlogStartTime.Text);
-            beginDt = bg;
-            DateTime end = Convert.ToDateTime(dtpBlogEndTime.Text);
-            endDt = end;
+            beginDt = Convert.ToDateTime(dtpBlogStartTime.Text);
+            endDt = Convert.ToDateTime(dtpBlogEndTime.Text);
             if (StartEndTime())
             {
                 sBlogBeginDt = dtpBlogStartTime.Text;
@@ -1708,10 +1694,8 @@ namespace NortaZa
         /// </summary>
         private void dtpBlogEndTime_ValueChanged(object sender, System.EventArgs e)
         {
-            DateTime bg = Convert.ToDateTime(dtpBlogStartTime.Text);
-            beginDt = bg;
-            DateTime end = Convert.ToDateTime(dtpBlogEndTime.Text);
-            endDt = end;
+            beginDt = Convert.ToDateTime(dtpBlogStartTime.Text);
+            endDt = Convert.ToDateTime(dtpBlogEndTime.Text);
             if (StartEndTime())
             {
                 sBlogEndDt = dtpBlogEndTime.Text;
@@ -1728,10 +1712,8 @@ namespace NortaZa
         /// </summary>
         private void dtpBbsStartTime_ValueChanged(object sender, System.EventArgs e)
         {
-            DateTime bg = Convert.ToDateTime(dtpBbsStartTime.Text);
-            beginDt = bg;
-            DateTime end = Convert.ToDateTime(dtpBbsEndTime.Text);
-            endDt = end;
+            beginDt = Convert.ToDateTime(dtpBbsStartTime.Text);
+            endDt = Convert.ToDateTime(dtpBbsEndTime.Text);
             if (StartEndTime())
             {
                 sBbsBeginDt = dtpBbsStartTime.Text;
@@ -1747,10 +1729,8 @@ namespace NortaZa
         /// </summary>
         private void dtpBbsEndTime_ValueChanged(object sender, System.EventArgs e)
         {
-            DateTime bg = Convert.ToDateTime(dtpBbsStartTime.Text);
-            beginDt = bg;
-            DateTime end = Convert.ToDateTime(dtpBbsEndTime.Text);
-            endDt = end;
+            beginDt = Convert.ToDateTime(dtpBbsStartTime.Text);
+            endDt = Convert.ToDateTime(dtpBbsEndTime.Text);
             if (StartEndTime())
             {
                 sBbsEndDt = dtpBbsEndTime.Text;
