@@ -416,7 +416,6 @@ namespace NortaZa
         public int LiveUpdata()
         {
             int result = -1;
-            System.Exception exce = null;
             Process proc = null;
             CheckUpData cUpdata = null;
             cUpdata = new CheckUpData();
@@ -426,8 +425,8 @@ namespace NortaZa
                 result = cUpdata.CheckLiveUpdata();
                 if (result == 1)
                 {
-                    DialogResult _result = MessageBox.Show("有最新版本,是否更新?", "提示", MessageBoxButtons.OKCancel);
-                    if (_result == DialogResult.OK)
+                    DialogResult answer = MessageBox.Show("有最新版本,是否更新?", "提示", MessageBoxButtons.OKCancel);
+                    if (answer == DialogResult.OK)
                     {
                         proc = Process.Start(System.Windows.Forms.Application.StartupPath + "\\LiveUpdate.exe", "/s/v/qn");
                         proc.WaitForExit();
@@ -441,8 +440,7 @@ namespace NortaZa
             }
             catch (System.Exception ex)
             {
-                exce = ex;
-                throw exce;
+                throw ex;
             }
             finally
             {
