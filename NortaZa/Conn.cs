@@ -15,8 +15,6 @@ public class Conn
 
         szconn = null;
         szconn = "server=" + server.getServer() + ";database=" + server.getDatabaseName() + ";uid=" + server.getUserName() + ";pwd=" + server.getPassword() + ";Connect Timeout=10";
-        SqlConnection conn = new SqlConnection(szconn);
-
-        return conn;
+        return new SqlConnection(szconn);
     }
 }

@@ -35,8 +35,8 @@ namespace NortaZa
             SqlCommand myCommand;
             SqlConnection conn;
 
-            SqlParameter par1;
-            SqlParameter par2;
+            SqlParameter idParam;
+            SqlParameter isEnableParam;
 
 
             String proName;
@@ -44,14 +44,14 @@ namespace NortaZa
             ArrayList alPara;
             myCommand = null;
             string strReg;
-            Conn conn1;
+            Conn connFactory;
 
             proName = null;
-            conn1 = null;
+            connFactory = null;
             conn = null;
             registrys = new Registrys();
             myCommand = new SqlCommand();
-            conn1 = new Conn();
+            connFactory = new Conn();
             proName = "pUpdateFenrezaCustoms";
             alPara = new ArrayList();
             strReg = "software\\fenreza\\NRC\\";
@@ -60,17 +60,17 @@ namespace NortaZa
             {
                 // A null ServerConn from Registrys makes getConn throw, which is caught below like
                 // any other error, so the method returns without telling the caller.
-                conn = conn1.getConn(registrys.getSourceServer(strReg));
+                conn = connFactory.getConn(registrys.getSourceServer(strReg));
                 conn.Open();
 
-                par1 = new SqlParameter("@id", SqlDbType.Int);
-                par2 = new SqlParameter("@isEnable", SqlDbType.Int);
+                idParam = new SqlParameter("@id", SqlDbType.Int);
+                isEnableParam = new SqlParameter("@isEnable", SqlDbType.Int);
 
-                par1.Value = id;
-                par2.Value = isEnable;
+                idParam.Value = id;
+                isEnableParam.Value = isEnable;
 
-                myCommand.Parameters.Add(par1);
-                myCommand.Parameters.Add(par2);
+                myCommand.Parameters.Add(idParam);
+                myCommand.Parameters.Add(isEnableParam);
                 //设置连接
                 myCommand.Connection = conn;
 
