@@ -164,8 +164,6 @@ namespace NortaZa
         private void btnAdd_Click(object sender, EventArgs e)
         {
             string sfolder = null;
-            sfolder = null;
-            Exception ex = null;
             string sCreatePath = null;
             sCreatePath = "";
             // A name made only of spaces trims to empty and is refused like a blank one.
@@ -190,9 +188,8 @@ namespace NortaZa
                     }
                 }
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                ex = exception1;
                 MessageBox.Show(ex.Message);
             }
         }

@@ -49,10 +49,9 @@ namespace NortaZa
             // an empty replacement before the name is used in the shortcut path.
             String[] illegalString = new String[10] { "\\", "/", ":", "*", "?", "\"", "<", ">", "|", " " };
             IWshRuntimeLibrary.IWshURLShortcut urlShortcut = null;
-            IWshRuntimeLibrary.IWshURLShortcut urlShortcut1 = null;
+            IWshRuntimeLibrary.IWshURLShortcut overwriteShortcut = null;
             IWshRuntimeLibrary.IWshShell_Class shell = null;
-            IWshRuntimeLibrary.IWshShell_Class shell1 = null;
-            Exception exce = null;
+            IWshRuntimeLibrary.IWshShell_Class overwriteShell = null;
 
             //取消非法字符
             fileName = StrUtils.replaceAll(fileName, illegalString, "");
@@ -72,11 +71,11 @@ namespace NortaZa
                         // an existing .url file ends up pointing at the new url.
                         if (theDialog == DialogResult.Yes)
                         {
-                            shell1 = new IWshRuntimeLibrary.IWshShell_ClassClass();
-                            urlShortcut1 = null;
-                            urlShortcut1 = (IWshRuntimeLibrary.IWshURLShortcut)(shell1.CreateShortcut(filePath + "\\" + fileName + ".url"));
-                            urlShortcut1.TargetPath = url;
-                            urlShortcut1.Save();
+                            overwriteShell = new IWshRuntimeLibrary.IWshShell_ClassClass();
+                            overwriteShortcut = null;
+                            overwriteShortcut = (IWshRuntimeLibrary.IWshURLShortcut)(overwriteShell.CreateShortcut(filePath + "\\" + fileName + ".url"));
+                            overwriteShortcut.TargetPath = url;
+                            overwriteShortcut.Save();
                             isCreate = true;
                         }
                     }
@@ -113,8 +112,7 @@ namespace NortaZa
             {
                 // Any failure, such as an invalid path or a COM error from the shell, is shown to
                 // the user and the method falls through to return false.
-                exce = ex;
-                MessageBox.Show(exce.Message);
+                MessageBox.Show(ex.Message);
             }
             return isCreate;
         }
@@ -186,7 +184,7 @@ namespace NortaZa
         {
             TreeNode node;
 
-            int intTmp = -1;
+            int separatorIndex = -1;
 
             // This call sits outside the try, so a missing or inaccessible folder at the top level
             // throws to the caller. The same failure deeper down is caught by the parent call
@@ -203,11 +201,11 @@ namespace NortaZa
                     // Nodes are created with the full path and trimmed to the last segment, so
                     // C:\Fav\News becomes News. The node's FullPath is later rebuilt from node
                     // texts, not from the disk path.
-                    intTmp = node.Text.LastIndexOf(Path.DirectorySeparatorChar);
+                    separatorIndex = node.Text.LastIndexOf(Path.DirectorySeparatorChar);
                     // 截取文字
-                    if (intTmp >= 0)
+                    if (separatorIndex >= 0)
                     {
-                        node.Text = node.Text.Substring(intTmp + 1, node.Text.Length - intTmp - 1);
+                        node.Text = node.Text.Substring(separatorIndex + 1, node.Text.Length - separatorIndex - 1);
                     }
                     node.ImageIndex = 1;
                     parentNode.Nodes.Add(node);
@@ -236,7 +234,6 @@ namespace NortaZa
         public bool CreateFolder(String filePath)
         {
             bool isCreate = false;
-            Exception exce = null;
             try
             {
                 // An existing folder is reported to the user and gives false without touching it;
@@ -252,8 +249,7 @@ namespace NortaZa
             }
             catch (Exception ex)
             {
-                exce = ex;
-                MessageBox.Show(exce.Message);
+                MessageBox.Show(ex.Message);
                 return isCreate;
             }
         }
