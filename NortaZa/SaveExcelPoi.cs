@@ -24,96 +24,90 @@ namespace NortaZa
 		{
 			int i;
 			WebPage webPage;
-			NPOI.SS.UserModel.IRow hSSFRow;
-			NPOI.SS.UserModel.ICell hSSFCell;
-			string[] strArrays;
-			int num1;
-			NPOI.HSSF.UserModel.HSSFWorkbook hSSFWorkbook = null;
-			int[] numArray;
-			NPOI.SS.UserModel.ISheet hSSFSheet;
+			NPOI.SS.UserModel.IRow row;
+			NPOI.SS.UserModel.ICell cell;
+			string[] headers;
+			int exportedCount;
+			NPOI.HSSF.UserModel.HSSFWorkbook workbook = null;
+			int[] columnWidths;
+			NPOI.SS.UserModel.ISheet sheet;
 			int count;
-			int num2;
-			string str;
-			NPOI.SS.UserModel.ICellStyle hSSFCellStyle;
-			NPOI.SS.UserModel.ICellStyle hSSFCellStyle1;
+			int itemIndex;
+			string cellText;
+			NPOI.SS.UserModel.ICellStyle headerStyle;
+			NPOI.SS.UserModel.ICellStyle titleStyle;
 			FileStream fileStream;
-			NPOI.HSSF.UserModel.HSSFHyperlink hSSFHyperlink;
-			NPOI.SS.UserModel.IFont hSSFFont;
-			NPOI.SS.UserModel.IFont hSSFFont1;
+			NPOI.HSSF.UserModel.HSSFHyperlink hyperlink;
+			NPOI.SS.UserModel.IFont headerFont;
+			NPOI.SS.UserModel.IFont titleFont;
 			NPOI.HPSF.DocumentSummaryInformation documentSummaryInformation = null;
-			hSSFSheet = null;
-			hSSFFont1 = null;
-			hSSFFont = null;
-			hSSFCellStyle1 = null;
-			hSSFCellStyle = null;
-			strArrays = null;
-			numArray = null;
-			str = null;
-			hSSFRow = null;
-			hSSFCell = null;
+			sheet = null;
+			titleFont = null;
+			headerFont = null;
+			titleStyle = null;
+			headerStyle = null;
+			headers = null;
+			columnWidths = null;
+			cellText = null;
+			row = null;
+			cell = null;
 			webPage = null;
-			hSSFHyperlink = null;
+			hyperlink = null;
 			fileStream = null;
-			hSSFWorkbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
+			workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
 			documentSummaryInformation = NPOI.HPSF.PropertySetFactory.CreateDocumentSummaryInformation();
 			documentSummaryInformation.Company = "NPOI Team";
-			hSSFWorkbook.DocumentSummaryInformation = documentSummaryInformation;
-			hSSFWorkbook.CreateSheet("Sheet1");
-			hSSFSheet = hSSFWorkbook.GetSheet("Sheet1");
-			hSSFFont1 = hSSFWorkbook.CreateFont();
-			hSSFFont = hSSFWorkbook.CreateFont();
-			hSSFCellStyle1 = hSSFWorkbook.CreateCellStyle();
-			hSSFCellStyle = hSSFWorkbook.CreateCellStyle();
-			strArrays = new string[] { "序号", "标题/链接", "来源", "日期", "正负面" };
-			if (iFlagColumn != 7)
+			workbook.DocumentSummaryInformation = documentSummaryInformation;
+			workbook.CreateSheet("Sheet1");
+			sheet = workbook.GetSheet("Sheet1");
+			titleFont = workbook.CreateFont();
+			headerFont = workbook.CreateFont();
+			titleStyle = workbook.CreateCellStyle();
+			headerStyle = workbook.CreateCellStyle();
+			headers = new string[] { "序号", "标题/链接", "来源", "日期", "正负面" };
+			if (iFlagColumn != (int)enumSearchTabpage.weibo)
 			{
-				strArrays[1] = "标题/链接";
+				headers[1] = "标题/链接";
 			}
 			else
 			{
-				strArrays[1] = "内容/链接";
+				headers[1] = "内容/链接";
 			}
-			numArray = new int[] { 6, 50, 15, 20, 10 };
+			columnWidths = new int[] { 6, 50, 15, 20, 10 };
 			i = 1;
-			num1 = 0;
+			exportedCount = 0;
 			count = 0;
 			int num3 = -1;
 			string tendency = "";
-			str = "";
+			cellText = "";
 			try
 			{
 				try
 				{
-					hSSFFont.Boldweight = 700;
-					hSSFFont1.FontHeightInPoints = 14;
-					hSSFCellStyle1.SetFont(hSSFFont1);
-					hSSFCellStyle1.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-					hSSFCellStyle.SetFont(hSSFFont);
-					hSSFCellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-					hSSFRow = hSSFSheet.CreateRow(i);
-					hSSFCell = hSSFRow.CreateCell(1);
-					hSSFSheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(1, 1, 1, 5));
-					hSSFCell.SetCellValue(string.Concat(string.Concat(string.Concat(string.Concat(keyWord, "  "), time1), "至"), time2));
-					hSSFCell.CellStyle = hSSFCellStyle1;
-					int num4 = i + 1;
-					i = num4;
-					int num5 = num4;
-					num4 = i + 1;
-					i = num4;
-					hSSFRow = hSSFSheet.CreateRow(num5);
-					hSSFRow.CreateCell(1).SetCellValue("");
-					num4 = i;
-					i = num4 + 1;
-					hSSFRow = hSSFSheet.CreateRow(num4);
-					for (int j = 0; j < (int)strArrays.Length; j++)
+					headerFont.Boldweight = 700;
+					titleFont.FontHeightInPoints = 14;
+					titleStyle.SetFont(titleFont);
+					titleStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+					headerStyle.SetFont(headerFont);
+					headerStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+					row = sheet.CreateRow(i);
+					cell = row.CreateCell(1);
+					sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(1, 1, 1, 5));
+					cell.SetCellValue(keyWord + "  " + time1 + "至" + time2);
+					cell.CellStyle = titleStyle;
+					i += 2;
+					row = sheet.CreateRow(i - 1);
+					row.CreateCell(1).SetCellValue("");
+					row = sheet.CreateRow(i++);
+					for (int j = 0; j < headers.Length; j++)
 					{
-						hSSFCell = hSSFRow.CreateCell(j + 1);
-						hSSFCell.SetCellValue(strArrays[j]);
-						hSSFCell.CellStyle = hSSFCellStyle;
-						hSSFSheet.SetColumnWidth(j + 1, numArray[j] * 256);
+						cell = row.CreateCell(j + 1);
+						cell.SetCellValue(headers[j]);
+						cell.CellStyle = headerStyle;
+						sheet.SetColumnWidth(j + 1, columnWidths[j] * 256);
 					}
 					webPage = new WebPage();
-					for (num2 = 0; num2 < ary.Count; num2++)
+					for (itemIndex = 0; itemIndex < ary.Count; itemIndex++)
 					{
 						Application.DoEvents();
 						if (SaveExcelPoi.isExit)
@@ -122,7 +116,7 @@ namespace NortaZa
 						}
 						try
 						{
-							webPage = (WebPage)ary[num2];
+							webPage = (WebPage)ary[itemIndex];
 							switch (intExport)
 							{
 								case 0:
@@ -131,13 +125,13 @@ namespace NortaZa
 									{
 										continue;
 									}
-									count = num1;
-									num1++;
+									count = exportedCount;
+									exportedCount++;
 									break;
 								}
 								case 1:
 								{
-									count = num2;
+									count = itemIndex;
 									break;
 								}
 								case 2:
@@ -146,8 +140,8 @@ namespace NortaZa
 									{
 										continue;
 									}
-									count = num1;
-									num1++;
+									count = exportedCount;
+									exportedCount++;
 									break;
 								}
 								case 3:
@@ -156,52 +150,51 @@ namespace NortaZa
 									{
 										continue;
 									}
-									count = num1;
-									num1++;
+									count = exportedCount;
+									exportedCount++;
 									break;
 								}
 							}
-							hSSFRow = hSSFSheet.CreateRow(count + i);
-							int num6 = count + 1;
-							hSSFRow.CreateCell(1).SetCellValue(num6.ToString());
-							hSSFHyperlink = new NPOI.HSSF.UserModel.HSSFHyperlink(NPOI.SS.UserModel.HyperlinkType.Url);
+							row = sheet.CreateRow(count + i);
+							row.CreateCell(1).SetCellValue((count + 1).ToString());
+							hyperlink = new NPOI.HSSF.UserModel.HSSFHyperlink(NPOI.SS.UserModel.HyperlinkType.Url);
 							if (webPage.href != null)
 							{
-								str = webPage.href;
+								cellText = webPage.href;
 							}
 							else
 							{
-								str = "";
+								cellText = "";
 							}
-							hSSFHyperlink.Address = str;
-							hSSFCell = hSSFRow.CreateCell(2);
-							hSSFCell.Hyperlink = hSSFHyperlink;
-							if (iFlagColumn != 7)
+							hyperlink.Address = cellText;
+							cell = row.CreateCell(2);
+							cell.Hyperlink = hyperlink;
+							if (iFlagColumn != (int)enumSearchTabpage.weibo)
 							{
-								hSSFCell.SetCellValue(webPage.name);
+								cell.SetCellValue(webPage.name);
 							}
 							else
 							{
-								hSSFCell.SetCellValue(RegexPat.ClearTag(webPage.GetHtmlContent()));
+								cell.SetCellValue(RegexPat.ClearTag(webPage.GetHtmlContent()));
 							}
 							if (webPage.source != null)
 							{
-								str = webPage.source;
+								cellText = webPage.source;
 							}
 							else
 							{
-								str = "";
+								cellText = "";
 							}
-							hSSFRow.CreateCell(3).SetCellValue(str);
+							row.CreateCell(3).SetCellValue(cellText);
 							if (webPage.pubDate != null)
 							{
-								str = webPage.pubDate;
+								cellText = webPage.pubDate;
 							}
 							else
 							{
-								str = "";
+								cellText = "";
 							}
-							hSSFRow.CreateCell(4).SetCellValue(str);
+							row.CreateCell(4).SetCellValue(cellText);
 							num3 = webPage.GetWellOrBad();
 							switch (num3)
 							{
@@ -215,29 +208,29 @@ namespace NortaZa
 									tendency = "负面";
 									break;
 							}
-							hSSFRow.CreateCell(5).SetCellValue(tendency);
+							row.CreateCell(5).SetCellValue(tendency);
 						}
-						catch (Exception exception)
+						catch (Exception)
 						{
 						}
 					}
 					// The stream is closed even when Write throws, so the file is not left locked.
 					using (fileStream = new FileStream(pathName, FileMode.Create))
 					{
-						hSSFWorkbook.Write(fileStream);
+						workbook.Write(fileStream);
 					}
 					if (!SaveExcelPoi.isExit)
 					{
 						System.Diagnostics.Process.Start(pathName);
 					}
 				}
-				catch (Exception exception1)
+				catch (Exception ex)
 				{
 					// A failed write is told; a sheet written but opened by no program (Process.Start's
 					// Win32Exception) is still exported.
-					if (!(exception1 is System.ComponentModel.Win32Exception))
+					if (!(ex is System.ComponentModel.Win32Exception))
 					{
-						MessageBox.Show(exception1.Message);
+						MessageBox.Show(ex.Message);
 					}
 				}
 			}
