@@ -40,7 +40,7 @@ namespace NortaZa
         private void PrintTable(int columnFlag, string column, ref Microsoft.Office.Interop.Word._Application WordApp, ref Microsoft.Office.Interop.Word._Document WordDoc,ArrayList ary)
         {
             Microsoft.Office.Interop.Word.Table newTable = null;
-            object range = null;
+            object characterUnit = null;
             object defaultTableBehavior = null;
             object missing = Missing.Value;
 
@@ -106,16 +106,16 @@ namespace NortaZa
                 newTable.Cell(i + 2, 4).Select();
                 WordApp.ActiveWindow.Selection.TypeText(wp.pubDate + "");
             }
-            range = WdUnits.wdCharacter;
-            object Count = ary.Count + 1;
-            object Extend = System.Reflection.Missing.Value;
-            object Unit = System.Reflection.Missing.Value;
+            characterUnit = WdUnits.wdCharacter;
+            object characterCount = ary.Count + 1;
+            object extend = System.Reflection.Missing.Value;
+            object lineCount = System.Reflection.Missing.Value;
             // From the last cell, the cursor moves right ary.Count + 1 characters and then
             // down one line; with 3 items that is 4 characters right.
-            WordApp.ActiveWindow.Selection.MoveRight(ref range,ref Count,ref Extend);
-            Unit = 1;
-            object arg = WdUnits.wdLine;
-            WordApp.ActiveWindow.Selection.MoveDown(ref arg,ref Unit,ref missing);
+            WordApp.ActiveWindow.Selection.MoveRight(ref characterUnit,ref characterCount,ref extend);
+            lineCount = 1;
+            object lineUnit = WdUnits.wdLine;
+            WordApp.ActiveWindow.Selection.MoveDown(ref lineUnit,ref lineCount,ref missing);
             #endregion
         }
 
@@ -181,10 +181,9 @@ namespace NortaZa
                 WordDoc.Close();
                 WordApp.Quit();
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                Exception exception = exception1;
-                MessageBox.Show(exception.Message);
+                MessageBox.Show(ex.Message);
             }
             this.btnFinish.PerformClick();
             return true;
