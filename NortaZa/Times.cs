@@ -30,8 +30,7 @@ namespace NortaZa
 		public static float getAllSecondes()
 		{
 			Times.setEndTime();
-			float single = (float)(Times.span.Days * 3600 * 24 + Times.span.Hours * 3600 + Times.span.Minutes * 60 + Times.span.Seconds + Times.span.Milliseconds / 1000f);
-			return single;
+			return Times.span.Days * 3600 * 24 + Times.span.Hours * 3600 + Times.span.Minutes * 60 + Times.span.Seconds + Times.span.Milliseconds / 1000f;
 		}
 
 		public static int getMilliseconds()
@@ -62,28 +61,14 @@ namespace NortaZa
 		public static void setEndTime()
 		{
 			Times.endTime = DateTime.Now;
-			TimeSpan timeSpan = new TimeSpan(Times.startTime.Ticks);
-			TimeSpan timeSpan1 = new TimeSpan(Times.endTime.Ticks + (long)Times.stopTime);
-			TimeSpan timeSpan2 = timeSpan.Subtract(timeSpan1);
-			Times.span = timeSpan2.Duration();
+			TimeSpan start = new TimeSpan(Times.startTime.Ticks);
+			TimeSpan end = new TimeSpan(Times.endTime.Ticks + Times.stopTime);
+			Times.span = start.Subtract(end).Duration();
 			int seconds = Times.span.Seconds;
 			int minutes = Times.span.Minutes;
 			int hours = Times.span.Hours;
 			int days = Times.span.Days;
-			string days1 = days.ToString();
-			string str = string.Concat(days1, "天");
-			days = hours;
-			days1 = days.ToString();
-			str = string.Concat(str, days1);
-			str = string.Concat(str, "小时");
-			days = minutes;
-			days1 = days.ToString();
-			str = string.Concat(str, days1);
-			str = string.Concat(str, "分钟");
-			days = seconds;
-			days1 = days.ToString();
-			Times.timesCount = string.Concat(str, days1);
-			Times.timesCount = string.Concat(Times.timesCount, "秒");
+			Times.timesCount = days + "天" + hours + "小时" + minutes + "分钟" + seconds + "秒";
 		}
 
 		public static void setStartTime()
@@ -93,7 +78,7 @@ namespace NortaZa
 
 		public static void showMessage(string msg)
 		{
-			CYMessageBox.Show(string.Concat(msg, Times.timesCount), "提示", CYMessageBox.CYButtons.OK, CYMessageBox.CYIcon.Information);
+			CYMessageBox.Show(msg + Times.timesCount, "提示", CYMessageBox.CYButtons.OK, CYMessageBox.CYIcon.Information);
 		}
 	}
 }
