@@ -5,22 +5,20 @@ internal class ReverserClass : IComparer
 {
 	int System.Collections.IComparer.Compare(object x, object y)
 	{
-		int num;
-		TimeSpan timeSpan1;
-		TimeSpan timeSpan3 = new TimeSpan();
-		timeSpan1 = new TimeSpan();
-		num = 0;
+		int result;
+		TimeSpan yTime;
+		TimeSpan xTime = new TimeSpan();
+		yTime = new TimeSpan();
+		result = 0;
 		try
 		{
-			TimeSpan timeSpan4 = new TimeSpan(DateTime.Parse(((WebPage)x).pubDate).Ticks);
-			timeSpan3 = timeSpan4;
-			TimeSpan timeSpan5 = new TimeSpan(DateTime.Parse(((WebPage)y).pubDate).Ticks);
-			timeSpan1 = timeSpan5;
-			num = TimeSpan.Compare(timeSpan1, timeSpan3);
+			xTime = new TimeSpan(DateTime.Parse(((WebPage)x).pubDate).Ticks);
+			yTime = new TimeSpan(DateTime.Parse(((WebPage)y).pubDate).Ticks);
+			result = TimeSpan.Compare(yTime, xTime);
 		}
-		catch (Exception exception)
+		catch (Exception)
 		{
 		}
-		return num;
+		return result;
 	}
 }
