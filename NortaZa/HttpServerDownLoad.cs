@@ -41,8 +41,7 @@ namespace NortaZa
             DateTime dt1 = System.DateTime.Parse(asStartDate);
             DateTime dt2 = System.DateTime.Parse(asEndDate);
             TimeSpan ts = dt2 - dt1;
-            int iMinSecond = (int)(ts.TotalMilliseconds / 1000);
-            return iMinSecond;
+            return (int)(ts.TotalMilliseconds / 1000);
         }
 
         #endregion

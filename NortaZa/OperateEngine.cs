@@ -53,7 +53,7 @@ namespace NortaZa
             v_strEnginePath = CommonData.sEngineHttp + @"fenreza/engine";
             // engineName is passed to ReadXmlLst and also names the folder the files are fetched
             // from below.
-            lstEngineMsg = (IList)readWriteXml.ReadXmlLst(engineName, "engine", "engine");
+            lstEngineMsg = readWriteXml.ReadXmlLst(engineName, "engine", "engine");
             
             httpWeb = new HttpWeb();
             v_strEngine = "";

@@ -18,10 +18,8 @@ namespace NortaZa
             // The separator list is replaced with an empty string, so titles differing only in
             // punctuation or spacing produce the same hash.
             title=StrUtils.replaceAll(title,tmpSameChar,"");
-            String tmpMd5;
             // The result is lowercased hex, so callers compare lowercase strings.
-            tmpMd5 = FormsAuthentication.HashPasswordForStoringInConfigFile(title, "MD5").ToString().ToLower();
-            return tmpMd5;//返回标题MD5
+            return FormsAuthentication.HashPasswordForStoringInConfigFile(title, "MD5").ToString().ToLower();//返回标题MD5
         }
 
 

@@ -109,10 +109,10 @@ namespace NortaZa
 		void Work()
 		{
 			ConnData connData = null;
-			HttpServerDownload rd = null;
+			HttpServerDownload downloader = null;
 			connData = new ConnData();
-            rd = new HttpServerDownload();
-   			rd.DownLoad(connData.GetSmustoms());
+            downloader = new HttpServerDownload();
+   			downloader.DownLoad(connData.GetSmustoms());
 		}
 
 		private void ServerDownload_Load(object sender, EventArgs e)
