@@ -57,8 +57,8 @@ namespace NortaZa
             
             httpWeb = new HttpWeb();
             v_strEngine = "";
-            foreach (String aStr in lstEngineMsg) {
-                v_strFileName = aStr;
+            foreach (String listedName in lstEngineMsg) {
+                v_strFileName = listedName;
                 // For example, with engineName 1 and a listed name a, the text is fetched from
                 // sEngineHttp followed by fenreza/engine\engine1\a.txt.
                 v_strEngine = httpWeb.GetPostStr(v_strEnginePath + @"\engine" + engineName+@"\" +v_strFileName+".txt","");
