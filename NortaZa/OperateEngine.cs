@@ -53,12 +53,12 @@ namespace NortaZa
             v_strEnginePath = CommonData.sEngineHttp + @"fenreza/engine";
             // engineName is passed to ReadXmlLst and also names the folder the files are fetched
             // from below.
-            lstEngineMsg = (IList)readWriteXml.ReadXmlLst(engineName, "engine", "engine");
+            lstEngineMsg = readWriteXml.ReadXmlLst(engineName, "engine", "engine");
             
             httpWeb = new HttpWeb();
             v_strEngine = "";
-            foreach (String aStr in lstEngineMsg) {
-                v_strFileName = aStr;
+            foreach (String listedName in lstEngineMsg) {
+                v_strFileName = listedName;
                 // For example, with engineName 1 and a listed name a, the text is fetched from
                 // sEngineHttp followed by fenreza/engine\engine1\a.txt.
                 v_strEngine = httpWeb.GetPostStr(v_strEnginePath + @"\engine" + engineName+@"\" +v_strFileName+".txt","");
