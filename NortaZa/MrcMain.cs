@@ -294,7 +294,7 @@ namespace NortaZa
         {
             // Set to true only after every setup step has finished, so the finally block can tell
             // a completed setup from one that threw.
-            bool flag = false;
+            bool setupDone = false;
             try
             {
                 // Set before InitializeComponent, so the form starts hidden while its controls are
@@ -310,11 +310,11 @@ namespace NortaZa
                 maxForm();
 
                 // Reached only if both calls above returned normally.
-                flag = true;
+                setupDone = true;
             }
             finally
             {
-                if (flag == false)
+                if (setupDone == false)
                 {
                     // Goes through this class's Dispose override, so the components container
                     // with its timers, tooltip and worker is disposed on this path too.
