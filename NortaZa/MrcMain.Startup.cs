@@ -134,15 +134,14 @@ namespace NortaZa
                 end_date = DateTime.Now.ToShortDateString() + " 23:59:59";
                 int styleStart = 0;
                 //GWL_STYLE 窗口样式
-                styleStart = GetWindowLong(this.Handle, -16);
+                styleStart = GetWindowLong(this.Handle, GWL_STYLE);
                 //WS_SYSMENU 显示系统菜单
-                styleStart = styleStart | 0x80000;
+                styleStart = styleStart | WS_SYSMENU;
                 if (Environment.OSVersion.Platform == PlatformID.Win32NT) //Mono 的 user32 没有 SetWindowLong
-                SetWindowLong(this.Handle, -16, styleStart);
+                SetWindowLong(this.Handle, GWL_STYLE, styleStart);
                 dgvNews.AllowUserToAddRows = false;
-                Color cl = Color.BlueViolet;
                 // Column 5 of the news grid is shown in blue-violet.
-                dgvNews.Columns[5].DefaultCellStyle.ForeColor = cl;
+                dgvNews.Columns[5].DefaultCellStyle.ForeColor = Color.BlueViolet;
                 // Screen size is sent as W and H query values, so the portal pages can lay out for
                 // this display.
                 wbRight.Navigate("http://www.portal.example/ccinfo/publicr/index.jsp?W="+screenWidth+"&H="+screenHeight);
@@ -286,19 +285,19 @@ namespace NortaZa
         /// </summary>
         public void LiveUpdata()
         {
-            int r;
-            Process myp;
+            int updateState;
+            Process updater;
             CheckUpData checkUpData=null;
-            myp=null;
-            r = -1;
+            updater=null;
+            updateState = -1;
             checkUpData = new CheckUpData();
 
             try
             {
                 // Only a result of 1 means a newer version exists. Any other result, including the
                 // initial -1, shows the up-to-date message.
-                r = checkUpData.CheckLiveUpdata();
-                if (r == 1)
+                updateState = checkUpData.CheckLiveUpdata();
+                if (updateState == 1)
                 {
                     DialogResult dr = MessageBox.Show("有最新版本,是否更新?", "提示",
                     MessageBoxButtons.OKCancel);
@@ -307,8 +306,8 @@ namespace NortaZa
                         // Runs the updater from the program folder. WaitForExit blocks this thread
                         // until the updater ends. Any exception, such as a missing updater, is
                         // caught and ignored.
-                        myp = Process.Start(Application.StartupPath + "\\LiveUpdate.exe", "/s/v/qn");//执行自动升级
-                        myp.WaitForExit();
+                        updater = Process.Start(Application.StartupPath + "\\LiveUpdate.exe", "/s/v/qn");//执行自动升级
+                        updater.WaitForExit();
                     }
 
                 }
@@ -325,15 +324,15 @@ namespace NortaZa
 
         public void InitMost()
         {
-            string strMost = null;
+            string mostUrl = null;
             ReadWriteXml readWriteXml = null;
-            strMost = null;
+            mostUrl = null;
             readWriteXml = new ReadWriteXml();
-            strMost = CommonData.sEngineHttp + "fenreza/config/mostHref.xml";
+            mostUrl = CommonData.sEngineHttp + "fenreza/config/mostHref.xml";
 
             // Reads the "most" entries from the XML file on the engine host into a shared list.
             // The result is cast to ArrayList, so another return type would throw.
-            CommonData.aryMost = (ArrayList)readWriteXml.ReadXmlLst(strMost, "most");
+            CommonData.aryMost = (ArrayList)readWriteXml.ReadXmlLst(mostUrl, "most");
 
         }
 
@@ -413,9 +412,9 @@ namespace NortaZa
         {
             int totalWidth;
             ////设置窗体最大化显示
-            Rectangle ScreenRect = Screen.PrimaryScreen.WorkingArea;
+            Rectangle screenRect = Screen.PrimaryScreen.WorkingArea;
             //最大化时窗体大小不超过显示器的宽和高 
-            this.MaximumSize = new Size(Screen.PrimaryScreen.WorkingArea.Width, ScreenRect.Height);
+            this.MaximumSize = new Size(Screen.PrimaryScreen.WorkingArea.Width, screenRect.Height);
             this.WindowState = FormWindowState.Maximized;//窗口最大化，保证任务栏不会覆盖之
 
             totalWidth = splitContainer6.Width;
@@ -703,15 +702,15 @@ namespace NortaZa
         /* <summary>
          * 功能 ： 小型分线程执行
          * </summary> */
-        private void ThreadSubs(ValueType sSubThreadEc)
+        private void ThreadSubs(ValueType job)
         {
             //分线程执行下载任务
-            ParameterizedThreadStart dt = null;
-            dt = new ParameterizedThreadStart(DownloadThread);
-            threadExecute = new Thread(dt);
+            ParameterizedThreadStart threadStart = null;
+            threadStart = new ParameterizedThreadStart(DownloadThread);
+            threadExecute = new Thread(threadStart);
             // The new thread receives the value as DownloadThread's argument. threadExecute always
             // points at the most recently started thread.
-            threadExecute.Start(sSubThreadEc);
+            threadExecute.Start(job);
         }
             
 
