@@ -444,17 +444,15 @@ namespace NortaZa
         /// <returns>间隔整(秒)</returns>
         private   int   Date_Compare(String   asStartDate,String   asEndDate)
         { 
-            int     iRetVal;
             // DateTime.Parse uses the current culture and throws FormatException on text it cannot
             // read; nothing here catches that.
-            DateTime     StartDate   =  DateTime.Parse(asStartDate);
-            DateTime EndDate = DateTime.Parse(asEndDate);
-            TimeSpan ts   = EndDate   -   StartDate; 
+            DateTime     startDate   =  DateTime.Parse(asStartDate);
+            DateTime endDate = DateTime.Parse(asEndDate);
+            TimeSpan ts   = endDate   -   startDate; 
             // Whole seconds from start to end: an end 90.7 seconds after the start returns 90,
             // because the cast truncates toward zero, and an end before the start gives a negative
             // value.
-            iRetVal=(int)(ts.TotalMilliseconds/1000); 
-            return     iRetVal; 
+            return (int)(ts.TotalMilliseconds/1000); 
         }
         
         /// <summary>
@@ -544,18 +542,18 @@ namespace NortaZa
                 // Each share is a fraction rounded to four places: with 10 articles, 3 positive
                 // and 2 negative, the shares are 0.3, 0.2 and 0.5, shown as 30.00%, 20.00% and
                 // 50.00% by the label format below.
-                double wb = Math.Round((double)intWell / (double)aryWebPage.Count, 4);
-                double bb = Math.Round((double)intBad / (double)aryWebPage.Count, 4);
-                double cb = Math.Round((double)(aryWebPage.Count - intWell - intBad) / (double)aryWebPage.Count, 4);
+                double positiveShare = Math.Round((double)intWell / aryWebPage.Count, 4);
+                double negativeShare = Math.Round((double)intBad / aryWebPage.Count, 4);
+                double neutralShare = Math.Round((double)(aryWebPage.Count - intWell - intBad) / aryWebPage.Count, 4);
                 // Zero shares are left out so the pie has no empty slices; with an empty list and
                 // both counts at zero every ratio is 0/0, which is NaN for doubles, fails each > 0
                 // test and adds nothing.
-                if (wb > 0)
-                    lWellOrBad.Add("正面", wb);
-                if (bb > 0)
-                    lWellOrBad.Add("负面", bb);
-                if (cb > 0)
-                    lWellOrBad.Add("中性", cb);
+                if (positiveShare > 0)
+                    lWellOrBad.Add("正面", positiveShare);
+                if (negativeShare > 0)
+                    lWellOrBad.Add("负面", negativeShare);
+                if (neutralShare > 0)
+                    lWellOrBad.Add("中性", neutralShare);
 
                 chart2.Series["Series1"].Points.Clear();
                 // "0.00%" multiplies the fraction by 100 for display, so 0.3 is labelled 30.00%.
@@ -794,17 +792,17 @@ namespace NortaZa
 		/// </summary>
 		private void UpdateLvFilm()
 		{
-			string[] tmpStr;
+			string[] columns;
 			WebPage wp;
 			
 			int i;
-			System.Windows.Forms.ListViewItem[] arrItem;
-            System.Windows.Forms.ListViewItem CurentItem;
+			System.Windows.Forms.ListViewItem[] items;
+            System.Windows.Forms.ListViewItem item;
 
 			string updateDate=null;
-			tmpStr=null;
+			columns=null;
 			updateDate="";
-			CurentItem=null;
+			item=null;
 
             // Adds at most listViewCount rows to lvFilm and clears nothing first, so the caller
             // must empty the list if it wants only the new page.
@@ -823,16 +821,16 @@ namespace NortaZa
 				updateDate=wp.pubDate;
 				// Column order in each row: name, source, author, HTML content, then publication
 				// date.
-				tmpStr=new string[5];
-				tmpStr[0]=wp.name;
-				tmpStr[1]=wp.source;
-				tmpStr[2]=wp.GetAuthor();
-				tmpStr[3]=wp.GetHtmlContent();
-				tmpStr[4]=updateDate;
-				CurentItem=new System.Windows.Forms.ListViewItem(tmpStr,-1);
-				arrItem= new System.Windows.Forms.ListViewItem[]{CurentItem};
+				columns=new string[5];
+				columns[0]=wp.name;
+				columns[1]=wp.source;
+				columns[2]=wp.GetAuthor();
+				columns[3]=wp.GetHtmlContent();
+				columns[4]=updateDate;
+				item=new System.Windows.Forms.ListViewItem(columns,-1);
+				items= new System.Windows.Forms.ListViewItem[]{item};
 				
-				this.lvFilm.Items.AddRange(arrItem);
+				this.lvFilm.Items.AddRange(items);
 			} 
 			
 			this.lvFilm.Update();
@@ -910,17 +908,17 @@ namespace NortaZa
             }
         }
         /// <summary>
-        /// intFlag 0 clears, 1 selects all and 2 inverts the check marks on the current page,
+        /// action 0 clears, 1 selects all and 2 inverts the check marks on the current page,
         /// updating both the on-screen control and each WebPage's own checked flag.
         /// </summary>
-        private void optionSelect(int intFlag)
+        private void optionSelect(int action)
         {
             int i;
             ListView lv=null;
-            int intIndex = tbcSearch.SelectedIndex;
+            int tabIndex = tbcSearch.SelectedIndex;
             // Shifting by 2 maps tabs 2 and 3 to lvNews, 4 to lvRadio, 5 and 6 to lvFilm and 7 to
             // lvWeibo; tabs 0 and 1 match no case and use the grid below.
-            switch (intIndex-2)
+            switch (tabIndex-2)
             {
                 case 0: //博客
                 case 1: //论坛
@@ -943,7 +941,7 @@ namespace NortaZa
             {
                 for (i = 0; i < dgvNews.RowCount; i++)
                 {
-                    switch (intFlag)
+                    switch (action)
                     {
                          case 0: //取消
                             dgvNews.Rows[i].Cells[0].Value = false;
@@ -959,9 +957,9 @@ namespace NortaZa
                             // taken from what the user sees.
                             dgvNews.Rows[i].Cells[0].Value = !(bool)dgvNews.Rows[i].Cells[0].EditedFormattedValue;
                             if (((WebPage)aryWebPage[int.Parse(dgvNews.Rows[i].Tag.ToString())]).GetIsChecked())
-                                ((WebPage)aryWebPage[int.Parse(dgvNews.Rows[i].Tag.ToString())]).SetIsChecked(!true);
+                                ((WebPage)aryWebPage[int.Parse(dgvNews.Rows[i].Tag.ToString())]).SetIsChecked(false);
                             else
-                                ((WebPage)aryWebPage[int.Parse(dgvNews.Rows[i].Tag.ToString())]).SetIsChecked(!false);
+                                ((WebPage)aryWebPage[int.Parse(dgvNews.Rows[i].Tag.ToString())]).SetIsChecked(true);
                             break;   
                     }
                 }
@@ -971,7 +969,7 @@ namespace NortaZa
                 // For list views, item i is matched to the WebPage at index pageIndex * listViewCount + i.
                 for (i = 0; i < lv.Items.Count; i++)
                 {
-                    switch (intFlag)
+                    switch (action)
                     {
                         case 0: //取消
                             lv.Items[i].Checked = false;
@@ -984,9 +982,9 @@ namespace NortaZa
                         case 2://反选
                             lv.Items[i].Checked = !lv.Items[i].Checked;
                             if (((WebPage)aryWebPage[pageIndex * listViewCount + i]).GetIsChecked())
-                                ((WebPage)aryWebPage[pageIndex * listViewCount + i]).SetIsChecked(!true);
+                                ((WebPage)aryWebPage[pageIndex * listViewCount + i]).SetIsChecked(false);
                             else
-                                ((WebPage)aryWebPage[pageIndex * listViewCount + i]).SetIsChecked(!false);
+                                ((WebPage)aryWebPage[pageIndex * listViewCount + i]).SetIsChecked(true);
                             
                             break;
                     }
@@ -998,12 +996,12 @@ namespace NortaZa
         #region 新建合并
         private void ExportExcel()
         {
-            SaveExcelPoi seMy = null;
-            seMy = new SaveExcelPoi();
-            seMy.btnFinish = btnCancel;
+            SaveExcelPoi excel = null;
+            excel = new SaveExcelPoi();
+            excel.btnFinish = btnCancel;
             // The export takes the keyword, target path, date range, full article list, the option
             // chosen in pExcel_Click and the current tab index.
-            seMy.CreateExcel(tempKeyWord,filePath, begin_date, end_date,aryWebPage, intExport,tbcSearch.SelectedIndex);
+            excel.CreateExcel(tempKeyWord,filePath, begin_date, end_date,aryWebPage, intExport,tbcSearch.SelectedIndex);
             progressBar1.Visible = false;
             // The export buttons that DoWork disabled are turned back on once the file is written.
             pExcel.Enabled = true;
