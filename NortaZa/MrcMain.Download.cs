@@ -82,7 +82,7 @@ namespace NortaZa
         internal static void UpdateNewsView(DataGridView dgvNews, System.Collections.ArrayList aryWebPage, int intPage, int listViewCount, Func<int, string> GetWellOrBad)
         {
             WebPage wp = null;
-            string[] aryId = null;
+            string[] sameIds = null;
             int i, j, intRow, intHead = 0;
             dgvNews.Rows.Clear();
             for (i = 0; i < aryWebPage.Count; i++)
@@ -101,16 +101,16 @@ namespace NortaZa
                 {
                     break;
                 }
-                aryId = (wp.GetStrId() ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                sameIds = (wp.GetStrId() ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 //列：选择、标题、来源、日期、正负面、同质（+篇数）、所属首篇
                 intRow = dgvNews.Rows.Add(wp.GetIsChecked(), wp.name, wp.source, wp.pubDate, GetWellOrBad(wp.GetWellOrBad()),
-                    aryId.Length > 0 ? "+" + (aryId.Length + 1) : "", i);
+                    sameIds.Length > 0 ? "+" + (sameIds.Length + 1) : "", i);
                 dgvNews.Rows[intRow].Tag = i;
-                for (j = 0; j < aryId.Length; j++)
+                for (j = 0; j < sameIds.Length; j++)
                 {
-                    wp = (WebPage)aryWebPage[int.Parse(aryId[j])];
+                    wp = (WebPage)aryWebPage[int.Parse(sameIds[j])];
                     intRow = dgvNews.Rows.Add(wp.GetIsChecked(), wp.name, wp.source, wp.pubDate, GetWellOrBad(wp.GetWellOrBad()), " ", i);
-                    dgvNews.Rows[intRow].Tag = int.Parse(aryId[j]);
+                    dgvNews.Rows[intRow].Tag = int.Parse(sameIds[j]);
                     dgvNews.Rows[intRow].Visible = false;
                 }
             }
