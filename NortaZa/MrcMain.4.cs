@@ -531,7 +531,6 @@ namespace NortaZa
             int selIndex; //选择的行索引
             WebPage wp = null; 
             string sHtml = null;
-            Exception eError = null;
             try
             {
                 wp = new WebPage();
@@ -545,15 +544,14 @@ namespace NortaZa
                     sHtml = wp.GetHtmlContent();
                     this.wbDis.DocumentText = "<div style=\"width:500px;margin-left:20%;overflow:hidden;line-height:24px;color:#656565;font-size:12px;text-indent: 24px;\">" + sHtml + "</div>";
                 }
-                if (radNetContents.Checked || tbcSearch.SelectedIndex!=1)
+                if (radNetContents.Checked || tbcSearch.SelectedIndex!=(int)enumSearchTabpage.news)
                 {
                    tbcDis.SelectedIndex = 2;	
                 }
             }
             catch (Exception ex)
             {
-                eError = ex;
-                EMail.SendEMail(keyWord, eError.Message + eError.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
         }
 
@@ -588,7 +586,6 @@ namespace NortaZa
        
         private void lvRadio_SelectedIndexChanged(object sender, System.EventArgs e)
         { 
-            Exception eError = null;
             try
             {
                 if (isDisRadio == false)
@@ -600,8 +597,7 @@ namespace NortaZa
             }
             catch (Exception ex)
             {
-                eError = ex;
-                EMail.SendEMail(keyWord, eError.Message + eError.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
         }
 
@@ -834,7 +830,6 @@ namespace NortaZa
         {
             int selIndex;//选择的行索引
             WebPage wp = null;
-            Exception ex = null;
             try
             {
                 selIndex = -1;
@@ -893,9 +888,8 @@ namespace NortaZa
                 }
                 System.Diagnostics.Process.Start("iexplore.exe", wp.href);
             }
-            catch (Exception eError)
+            catch (Exception ex)
             {
-                ex = eError;
                 EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
         }
@@ -904,7 +898,6 @@ namespace NortaZa
         {
             int selIndex;//选择的行索引
             WebPage wp = null;
-            System.Exception ex = null;
             try
             {
                 selIndex = -1;
@@ -963,9 +956,8 @@ namespace NortaZa
                 }
                 System.Windows.Forms.Clipboard.SetDataObject(wp.href, true);
             }
-            catch (Exception eError)
+            catch (Exception ex)
             {
-                ex = eError;
                 EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
         }
@@ -1178,11 +1170,9 @@ namespace NortaZa
         private void ExportWord()
         {
             string tempPath;
-            Exception eError;
             SaveWordPoi sw;
             tempPath = null;
             sw = null;
-            eError = null;
             tempPath = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
             try
             {
@@ -1193,8 +1183,7 @@ namespace NortaZa
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message + ex.StackTrace);
-                eError = ex;
-                EMail.SendEMail(keyWord, eError.Message + eError.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
             progressBar1.Visible = false;
             pExcel.Enabled = true;
