@@ -279,7 +279,7 @@ namespace NortaZa
         /// <summary>
         /// 线程发送邮件方法
         /// </summary>
-        private void SendMail(Object obj)
+        private void SendMail(Object webPages)
         {
 
             
@@ -289,7 +289,7 @@ namespace NortaZa
 
             EMail email = null;
 
-            aryTmpWebPage = (ArrayList)obj; //数据
+            aryTmpWebPage = (ArrayList)webPages; //数据
 
             mes = new Messages();
             email = new EMail();
@@ -455,11 +455,7 @@ namespace NortaZa
         /// </summary>
         private void pbAccount_Click(object sender, EventArgs e)
         {
-            int height = 0;
-
-            height = pbAccount.Height;
-
-            cmsUser.Show(pbAccount, 0, height);
+            cmsUser.Show(pbAccount, 0, pbAccount.Height);
         }
 
 
@@ -592,10 +588,7 @@ namespace NortaZa
             {
                 cmsOperate.Visible = true;
 
-                Point p = new Point(intMouseX + cmsCollect.Left, intMouseY + cmsCollect.Top);
-
-
-                cmsOperate.Location = p;
+                cmsOperate.Location = new Point(intMouseX + cmsCollect.Left, intMouseY + cmsCollect.Top);
             }
         }
 
@@ -990,19 +983,19 @@ namespace NortaZa
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            string tmp = null;
+            string keyword = null;
 
             splitContainer6.Visible = true;
 
-            tmp = txtKeyWord.Text.Trim();
+            keyword = txtKeyWord.Text.Trim();
 
-            if (tmp == "")
+            if (keyword == "")
             {
                 MessageBox.Show("关键词不能为空!");
                 txtKeyWord.Focus();
                 return;
             }
-            else if (StrUtils.GetStringLength(tmp) > 30)
+            else if (StrUtils.GetStringLength(keyword) > 30)
             {
                 MessageBox.Show("关键词长度不能超过30个字!");
                 txtKeyWord.Focus();
@@ -1059,36 +1052,31 @@ namespace NortaZa
         private void pbGreen_Click(object sender, EventArgs e)
         {
             splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\绿色.jpg");
-            Color tmpColor = Color.FromArgb(8, 114, 0);
-            this.kGroup.StateCommon.Border.Color1 = tmpColor;
+            this.kGroup.StateCommon.Border.Color1 = Color.FromArgb(8, 114, 0);
         }
 
         private void pbOrange_Click(object sender, EventArgs e)
         {
             splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\橙色.jpg");
-            Color tmpColor = Color.FromArgb(255, 102, 0);
-            this.kGroup.StateCommon.Border.Color1 = tmpColor;
+            this.kGroup.StateCommon.Border.Color1 = Color.FromArgb(255, 102, 0);
         }
 
         private void pbBlue_Click(object sender, EventArgs e)
         {
             splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\蓝色.jpg");
-            Color tmpColor = Color.FromArgb(0, 50, 120);
-            this.kGroup.StateCommon.Border.Color1 = tmpColor;
+            this.kGroup.StateCommon.Border.Color1 = Color.FromArgb(0, 50, 120);
         }
 
         private void pbMls_Click(object sender, EventArgs e)
         {
             splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\墨绿色.jpg");
-            Color tmpColor = Color.FromArgb(0, 147, 187);
-            this.kGroup.StateCommon.Border.Color1 = tmpColor;
+            this.kGroup.StateCommon.Border.Color1 = Color.FromArgb(0, 147, 187);
         }
 
         private void pbRed_Click(object sender, EventArgs e)
         {
             splitContainer1.Panel1.BackgroundImage = LoadImage(CommonData.filePathName + "\\images\\红色.jpg");
-            Color tmpColor = Color.FromArgb(203, 2, 2);
-            this.kGroup.StateCommon.Border.Color1 = tmpColor;
+            this.kGroup.StateCommon.Border.Color1 = Color.FromArgb(203, 2, 2);
 
         }
 
@@ -1102,8 +1090,7 @@ namespace NortaZa
         private void txtKeyWord_Enter(object sender, EventArgs e)
         {
             ClsIme.ChangeControlIme(txtKeyWord);
-            string st = txtKeyWord.Text.Trim();
-            if (st.Equals("请输入关键词/股票代码/股票简称"))
+            if (txtKeyWord.Text.Trim().Equals("请输入关键词/股票代码/股票简称"))
             {
                 txtKeyWord.Text = "";
             }
@@ -1161,7 +1148,7 @@ namespace NortaZa
 
         private void lvWeibo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int focusedItem = 0;
+            int focusedIndex = 0;
 
             WebPage page = null;
 
@@ -1171,13 +1158,13 @@ namespace NortaZa
             {
                 page = new WebPage();
 
-                focusedItem = 0;
-                focusedItem = lvWeibo.FocusedItem.Index;
+                focusedIndex = 0;
+                focusedIndex = lvWeibo.FocusedItem.Index;
                 content = "";
 
-                if (focusedItem >= 0)
+                if (focusedIndex >= 0)
                 {
-                    page = (WebPage)aryWebPage[(pageIndex * listViewCount) + focusedItem];
+                    page = (WebPage)aryWebPage[(pageIndex * listViewCount) + focusedIndex];
 
                     content = page.GetHtmlContent().Trim();
 
