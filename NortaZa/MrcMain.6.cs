@@ -255,8 +255,8 @@ namespace NortaZa
         private void dgvNews_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             int index,i;
-            String str = null;
-            String strDis = null;        
+            String collapsedMarker = null;
+            String expandedMarker = null;        
            
           // Any exception, such as a null cell value or a row index past the end, ends the handler
           // silently, and a marker already swapped stays swapped.
@@ -270,12 +270,12 @@ namespace NortaZa
                         
                         if (dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString().IndexOf("+") >= 0)
                         {
-                            str = dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString();
-                            dgvNews.Rows[e.RowIndex].Cells[5].Value = str.Replace("+", "-");
+                            collapsedMarker = dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString();
+                            dgvNews.Rows[e.RowIndex].Cells[5].Value = collapsedMarker.Replace("+", "-");
                             // The span is the negated number that StrUtils.getNumber takes from
                             // the marker: if it parses as -3, the loop visits RowIndex+1 to
                             // RowIndex+2, and a positive value runs no iterations.
-                            for (i = e.RowIndex + 1; i <= e.RowIndex + -int.Parse(StrUtils.getNumber(str).ToString()) - 1; i++)
+                            for (i = e.RowIndex + 1; i <= e.RowIndex + -int.Parse(StrUtils.getNumber(collapsedMarker).ToString()) - 1; i++)
                             {
                                 if (dgvNews.Rows[i].Cells[6].Value.ToString().Equals(dgvNews.Rows[e.RowIndex].Cells[6].Value.ToString()))
                                 {
@@ -285,9 +285,9 @@ namespace NortaZa
                         }
                         else if (dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString().IndexOf("-") >= 0)
                         {
-                            strDis = dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString();
-                            dgvNews.Rows[e.RowIndex].Cells[5].Value = strDis.Replace("-", "+");
-                            for (index = e.RowIndex + 1; index <= e.RowIndex + -int.Parse(StrUtils.getNumber(strDis).ToString()) - 1; index++)
+                            expandedMarker = dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString();
+                            dgvNews.Rows[e.RowIndex].Cells[5].Value = expandedMarker.Replace("-", "+");
+                            for (index = e.RowIndex + 1; index <= e.RowIndex + -int.Parse(StrUtils.getNumber(expandedMarker).ToString()) - 1; index++)
                             {
                                 if (dgvNews.Rows[index].Cells[6].Value.ToString().Equals(dgvNews.Rows[e.RowIndex].Cells[6].Value.ToString()))
                                 {
@@ -435,14 +435,14 @@ namespace NortaZa
                     if (title.Equals(li.SubItems[0].Text))
                     {
                         this.Cursor = Cursors.Hand;
-                        int i1 = 0;
-                        i1 = lvNews.FocusedItem.Index;
-                        if (i1 >= 0)
+                        int selIndex = 0;
+                        selIndex = lvNews.FocusedItem.Index;
+                        if (selIndex >= 0)
                         {
                             // The list shows one page of listViewCount items, so the absolute index
                             // is pageIndex*listViewCount plus the item position: with pageIndex 2,
                             // listViewCount 10 and item 3, this reads aryWebPage[23].
-                            wpPage = (WebPage)aryWebPage[pageIndex * listViewCount + i1];
+                            wpPage = (WebPage)aryWebPage[pageIndex * listViewCount + selIndex];
                             Process.Start("iexplore.exe", wpPage.href);
                         }
                     }
@@ -477,11 +477,11 @@ namespace NortaZa
                     if (title.Equals(li.SubItems[0].Text))
                     {
                         this.Cursor = Cursors.Hand;
-                        int i2 = 0;
-                        i2 = lvRadio.FocusedItem.Index;
-                        if (i2 >= 0)
+                        int selIndex = 0;
+                        selIndex = lvRadio.FocusedItem.Index;
+                        if (selIndex >= 0)
                         {
-                            wpPage = (WebPage)aryWebPage[pageIndex * listViewCount + i2];
+                            wpPage = (WebPage)aryWebPage[pageIndex * listViewCount + selIndex];
                             Process.Start("iexplore.exe", wpPage.href);
                         }
                     }
