@@ -26,28 +26,28 @@ namespace NortaZa
                     }
                     this.AcceptButton = btnSub;  //按enter键来搜索 
                     break;
-                case 1:
+                case (int)enumSearchTabpage.news:
                     txtNetAllKeys.Focus();
                     this.AcceptButton = btNetSearch;
                     lvNews.Visible = true;
                     lvRadio.Visible = false;
                     lvFilm.Visible = false;
                     break;
-                case 2:
+                case (int)enumSearchTabpage.blog:
                     txtBlogKeyWord.Focus();
                     this.AcceptButton = btBlogSub;
                     lvNews.Visible = true;
                     lvRadio.Visible = false;
                     lvFilm.Visible = false;
                     break;
-                case 3:
+                case (int)enumSearchTabpage.bbs:
                     txtBbsKeyWord.Focus();
                     this.AcceptButton = btBbsSub;
                     lvNews.Visible = true;
                     lvRadio.Visible = false;
                     lvFilm.Visible = false;
                     break;
-                case 4:
+                case (int)enumSearchTabpage.radio:
                     System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                     txtRadioKeyWord.Focus();
                     this.AcceptButton = btRadioSub;
@@ -64,7 +64,7 @@ namespace NortaZa
                     txtTvKeyWord.Focus();
                     this.AcceptButton = btTvSub;
                     break;
-                case 7:
+                case (int)enumSearchTabpage.weibo:
                     lvNews.Visible = false;
                     lvRadio.Visible = false;
                     lvFilm.Visible = false; 
@@ -620,7 +620,7 @@ namespace NortaZa
             {
                 case 0: //报纸
                     
-                case 1://网站
+                case (int)enumSearchTabpage.news://网站
                     if (isNext == true)
                     {
                         pageIndex = pageIndex + 1;
@@ -655,9 +655,9 @@ namespace NortaZa
                         }
                     }
                     break;
-                case 2://博客
+                case (int)enumSearchTabpage.blog://博客
                     
-                case 3://论坛
+                case (int)enumSearchTabpage.bbs://论坛
                     if (isNext == true)
                     {
 
@@ -691,7 +691,7 @@ namespace NortaZa
                         }
                     }
                     break;
-                case 4://广播
+                case (int)enumSearchTabpage.radio://广播
                     if (isNext == true)
                     {
                         pageIndex = pageIndex + 1;
@@ -754,7 +754,7 @@ namespace NortaZa
                         }
                     }
                     break;
-                case 7:
+                case (int)enumSearchTabpage.weibo:
                     if (isNext == true)
                     {
                         pageIndex = pageIndex + 1;
@@ -837,21 +837,21 @@ namespace NortaZa
                 {
                     case 0: //报纸
                        
-                    case 1://新闻
+                    case (int)enumSearchTabpage.news://新闻
                         if (dgvNews.RowCount > 0)
                         {
                             selIndex = int.Parse(dgvNews.CurrentRow.Tag.ToString());
                         }
                         break;
-                    case 2://博客
+                    case (int)enumSearchTabpage.blog://博客
                         
-                    case 3://论坛
+                    case (int)enumSearchTabpage.bbs://论坛
                         if (lvNews.Items.Count > 0)
                         {
                             selIndex = lvNews.FocusedItem.Index;
                         }
                         break;
-                    case 4://广播
+                    case (int)enumSearchTabpage.radio://广播
                         if (lvRadio.Items.Count > 0)
                         {
                             selIndex = lvRadio.FocusedItem.Index;
@@ -865,7 +865,7 @@ namespace NortaZa
                             selIndex = lvFilm.FocusedItem.Index;
                         }
                         break;
-                    case 7://微博
+                    case (int)enumSearchTabpage.weibo://微博
                         if (lvWeibo.Items.Count > 0)
                         {
                             selIndex = lvWeibo.FocusedItem.Index;
@@ -878,7 +878,7 @@ namespace NortaZa
                     return;
                 }
                 wp = null;
-                if (tbcSearch.SelectedIndex == 0 || tbcSearch.SelectedIndex == 1)
+                if (tbcSearch.SelectedIndex == 0 || tbcSearch.SelectedIndex == (int)enumSearchTabpage.news)
                 {
                     wp = (WebPage)aryWebPage[selIndex];
                 }
@@ -905,21 +905,21 @@ namespace NortaZa
                 {
                     case 0: //报纸
                         
-                    case 1://新闻
+                    case (int)enumSearchTabpage.news://新闻
                         if (dgvNews.RowCount > 0)
                         {
                             selIndex = int.Parse(dgvNews.CurrentRow.Tag.ToString());
                         }
                         break;
-                    case 2://博客
+                    case (int)enumSearchTabpage.blog://博客
                         
-                    case 3://论坛
+                    case (int)enumSearchTabpage.bbs://论坛
                         if (lvNews.Items.Count > 0)
                         {
                             selIndex = lvNews.FocusedItem.Index;
                         }
                         break;
-                    case 4://广播
+                    case (int)enumSearchTabpage.radio://广播
                         if (lvRadio.Items.Count > 0)
                         {
                             selIndex = lvRadio.FocusedItem.Index;
@@ -933,7 +933,7 @@ namespace NortaZa
                             selIndex = lvFilm.FocusedItem.Index;
                         }
                         break;
-                    case 7://微博
+                    case (int)enumSearchTabpage.weibo://微博
                         if (lvWeibo.Items.Count > 0)
                         {
                             selIndex = lvWeibo.FocusedItem.Index;
@@ -946,7 +946,7 @@ namespace NortaZa
                     return;
                 }
                 wp = null;
-                if (tbcSearch.SelectedIndex == 0 || tbcSearch.SelectedIndex == 1)
+                if (tbcSearch.SelectedIndex == 0 || tbcSearch.SelectedIndex == (int)enumSearchTabpage.news)
                 {
                     wp = (WebPage)aryWebPage[selIndex];
                 }

@@ -140,7 +140,7 @@ namespace NortaZa
                         }
                         break;
                     }
-                case 1: //导航
+                case (int)enumSearchTabpage.news: //导航
                     {
                         for (int i = 0; i < dgvNews.RowCount; i++)
                         {
@@ -152,7 +152,7 @@ namespace NortaZa
                         }
                         break;
                     }
-                case 2: //博客
+                case (int)enumSearchTabpage.blog: //博客
                     {
                         for (int i = 0; i < lvNews.Items.Count; i++)
                         {
@@ -164,7 +164,7 @@ namespace NortaZa
                         }
                         break;
                     }
-                case 3: //论坛
+                case (int)enumSearchTabpage.bbs: //论坛
                     {
                         for (int i = 0; i < lvNews.Items.Count; i++)
                         {
@@ -176,7 +176,7 @@ namespace NortaZa
                         }
                         break;
                     }
-                case 4: //电台
+                case (int)enumSearchTabpage.radio: //电台
                     {
                         for (int i = 0; i < lvRadio.Items.Count; i++)
                         {
@@ -212,7 +212,7 @@ namespace NortaZa
                         }
                         break;
                     }
-                case 7: //微博
+                case (int)enumSearchTabpage.weibo: //微博
                     {
                         for (int i = 0; i < lvWeibo.Items.Count; i++)
                         {
