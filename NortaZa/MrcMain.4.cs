@@ -1107,9 +1107,9 @@ namespace NortaZa
         private void pWord_Click(object sender, System.EventArgs e)
         {
             string tempPath;
-            ExportOption exportFrom;
+            ExportOption exportForm;
             tempPath = null;
-            exportFrom = null;
+            exportForm = null;
 
             wordOrExcel = true;
             if (userID > 0)
@@ -1131,12 +1131,12 @@ namespace NortaZa
                 }
                 else
                 {
-                    exportFrom = new ExportOption();
+                    exportForm = new ExportOption();
 
-                    exportFrom.ShowDialog();
-                    if (!exportFrom.isCancel)
+                    exportForm.ShowDialog();
+                    if (!exportForm.isCancel)
                     {
-                        intExport = exportFrom.intCheckOption;
+                        intExport = exportForm.intCheckOption;
 
                     }
                     else
