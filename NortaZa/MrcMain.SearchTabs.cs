@@ -26,28 +26,28 @@ namespace NortaZa
                     }
                     this.AcceptButton = btnSub;  //按enter键来搜索 
                     break;
-                case 1:
+                case (int)enumSearchTabpage.news:
                     txtNetAllKeys.Focus();
                     this.AcceptButton = btNetSearch;
                     lvNews.Visible = true;
                     lvRadio.Visible = false;
                     lvFilm.Visible = false;
                     break;
-                case 2:
+                case (int)enumSearchTabpage.blog:
                     txtBlogKeyWord.Focus();
                     this.AcceptButton = btBlogSub;
                     lvNews.Visible = true;
                     lvRadio.Visible = false;
                     lvFilm.Visible = false;
                     break;
-                case 3:
+                case (int)enumSearchTabpage.bbs:
                     txtBbsKeyWord.Focus();
                     this.AcceptButton = btBbsSub;
                     lvNews.Visible = true;
                     lvRadio.Visible = false;
                     lvFilm.Visible = false;
                     break;
-                case 4:
+                case (int)enumSearchTabpage.radio:
                     System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                     txtRadioKeyWord.Focus();
                     this.AcceptButton = btRadioSub;
@@ -64,7 +64,7 @@ namespace NortaZa
                     txtTvKeyWord.Focus();
                     this.AcceptButton = btTvSub;
                     break;
-                case 7:
+                case (int)enumSearchTabpage.weibo:
                     lvNews.Visible = false;
                     lvRadio.Visible = false;
                     lvFilm.Visible = false; 
@@ -531,7 +531,6 @@ namespace NortaZa
             int selIndex; //选择的行索引
             WebPage wp = null; 
             string sHtml = null;
-            Exception eError = null;
             try
             {
                 wp = new WebPage();
@@ -545,15 +544,14 @@ namespace NortaZa
                     sHtml = wp.GetHtmlContent();
                     this.wbDis.DocumentText = "<div style=\"width:500px;margin-left:20%;overflow:hidden;line-height:24px;color:#656565;font-size:12px;text-indent: 24px;\">" + sHtml + "</div>";
                 }
-                if (radNetContents.Checked || tbcSearch.SelectedIndex!=1)
+                if (radNetContents.Checked || tbcSearch.SelectedIndex!=(int)enumSearchTabpage.news)
                 {
                    tbcDis.SelectedIndex = 2;	
                 }
             }
             catch (Exception ex)
             {
-                eError = ex;
-                EMail.SendEMail(keyWord, eError.Message + eError.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
         }
 
@@ -588,7 +586,6 @@ namespace NortaZa
        
         private void lvRadio_SelectedIndexChanged(object sender, System.EventArgs e)
         { 
-            Exception eError = null;
             try
             {
                 if (isDisRadio == false)
@@ -600,8 +597,7 @@ namespace NortaZa
             }
             catch (Exception ex)
             {
-                eError = ex;
-                EMail.SendEMail(keyWord, eError.Message + eError.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
         }
 
@@ -624,7 +620,7 @@ namespace NortaZa
             {
                 case 0: //报纸
                     
-                case 1://网站
+                case (int)enumSearchTabpage.news://网站
                     if (isNext == true)
                     {
                         pageIndex = pageIndex + 1;
@@ -659,9 +655,9 @@ namespace NortaZa
                         }
                     }
                     break;
-                case 2://博客
+                case (int)enumSearchTabpage.blog://博客
                     
-                case 3://论坛
+                case (int)enumSearchTabpage.bbs://论坛
                     if (isNext == true)
                     {
 
@@ -695,7 +691,7 @@ namespace NortaZa
                         }
                     }
                     break;
-                case 4://广播
+                case (int)enumSearchTabpage.radio://广播
                     if (isNext == true)
                     {
                         pageIndex = pageIndex + 1;
@@ -758,7 +754,7 @@ namespace NortaZa
                         }
                     }
                     break;
-                case 7:
+                case (int)enumSearchTabpage.weibo:
                     if (isNext == true)
                     {
                         pageIndex = pageIndex + 1;
@@ -834,7 +830,6 @@ namespace NortaZa
         {
             int selIndex;//选择的行索引
             WebPage wp = null;
-            Exception ex = null;
             try
             {
                 selIndex = -1;
@@ -842,21 +837,21 @@ namespace NortaZa
                 {
                     case 0: //报纸
                        
-                    case 1://新闻
+                    case (int)enumSearchTabpage.news://新闻
                         if (dgvNews.RowCount > 0)
                         {
                             selIndex = int.Parse(dgvNews.CurrentRow.Tag.ToString());
                         }
                         break;
-                    case 2://博客
+                    case (int)enumSearchTabpage.blog://博客
                         
-                    case 3://论坛
+                    case (int)enumSearchTabpage.bbs://论坛
                         if (lvNews.Items.Count > 0)
                         {
                             selIndex = lvNews.FocusedItem.Index;
                         }
                         break;
-                    case 4://广播
+                    case (int)enumSearchTabpage.radio://广播
                         if (lvRadio.Items.Count > 0)
                         {
                             selIndex = lvRadio.FocusedItem.Index;
@@ -870,7 +865,7 @@ namespace NortaZa
                             selIndex = lvFilm.FocusedItem.Index;
                         }
                         break;
-                    case 7://微博
+                    case (int)enumSearchTabpage.weibo://微博
                         if (lvWeibo.Items.Count > 0)
                         {
                             selIndex = lvWeibo.FocusedItem.Index;
@@ -883,7 +878,7 @@ namespace NortaZa
                     return;
                 }
                 wp = null;
-                if (tbcSearch.SelectedIndex == 0 || tbcSearch.SelectedIndex == 1)
+                if (tbcSearch.SelectedIndex == 0 || tbcSearch.SelectedIndex == (int)enumSearchTabpage.news)
                 {
                     wp = (WebPage)aryWebPage[selIndex];
                 }
@@ -893,9 +888,8 @@ namespace NortaZa
                 }
                 System.Diagnostics.Process.Start("iexplore.exe", wp.href);
             }
-            catch (Exception eError)
+            catch (Exception ex)
             {
-                ex = eError;
                 EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
         }
@@ -904,7 +898,6 @@ namespace NortaZa
         {
             int selIndex;//选择的行索引
             WebPage wp = null;
-            System.Exception ex = null;
             try
             {
                 selIndex = -1;
@@ -912,21 +905,21 @@ namespace NortaZa
                 {
                     case 0: //报纸
                         
-                    case 1://新闻
+                    case (int)enumSearchTabpage.news://新闻
                         if (dgvNews.RowCount > 0)
                         {
                             selIndex = int.Parse(dgvNews.CurrentRow.Tag.ToString());
                         }
                         break;
-                    case 2://博客
+                    case (int)enumSearchTabpage.blog://博客
                         
-                    case 3://论坛
+                    case (int)enumSearchTabpage.bbs://论坛
                         if (lvNews.Items.Count > 0)
                         {
                             selIndex = lvNews.FocusedItem.Index;
                         }
                         break;
-                    case 4://广播
+                    case (int)enumSearchTabpage.radio://广播
                         if (lvRadio.Items.Count > 0)
                         {
                             selIndex = lvRadio.FocusedItem.Index;
@@ -940,7 +933,7 @@ namespace NortaZa
                             selIndex = lvFilm.FocusedItem.Index;
                         }
                         break;
-                    case 7://微博
+                    case (int)enumSearchTabpage.weibo://微博
                         if (lvWeibo.Items.Count > 0)
                         {
                             selIndex = lvWeibo.FocusedItem.Index;
@@ -953,7 +946,7 @@ namespace NortaZa
                     return;
                 }
                 wp = null;
-                if (tbcSearch.SelectedIndex == 0 || tbcSearch.SelectedIndex == 1)
+                if (tbcSearch.SelectedIndex == 0 || tbcSearch.SelectedIndex == (int)enumSearchTabpage.news)
                 {
                     wp = (WebPage)aryWebPage[selIndex];
                 }
@@ -963,9 +956,8 @@ namespace NortaZa
                 }
                 System.Windows.Forms.Clipboard.SetDataObject(wp.href, true);
             }
-            catch (Exception eError)
+            catch (Exception ex)
             {
-                ex = eError;
                 EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
         }
@@ -1115,9 +1107,9 @@ namespace NortaZa
         private void pWord_Click(object sender, System.EventArgs e)
         {
             string tempPath;
-            ExportOption exportFrom;
+            ExportOption exportForm;
             tempPath = null;
-            exportFrom = null;
+            exportForm = null;
 
             wordOrExcel = true;
             if (userID > 0)
@@ -1139,12 +1131,12 @@ namespace NortaZa
                 }
                 else
                 {
-                    exportFrom = new ExportOption();
+                    exportForm = new ExportOption();
 
-                    exportFrom.ShowDialog();
-                    if (!exportFrom.isCancel)
+                    exportForm.ShowDialog();
+                    if (!exportForm.isCancel)
                     {
-                        intExport = exportFrom.intCheckOption;
+                        intExport = exportForm.intCheckOption;
 
                     }
                     else
@@ -1178,11 +1170,9 @@ namespace NortaZa
         private void ExportWord()
         {
             string tempPath;
-            Exception eError;
             SaveWordPoi sw;
             tempPath = null;
             sw = null;
-            eError = null;
             tempPath = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
             try
             {
@@ -1193,8 +1183,7 @@ namespace NortaZa
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message + ex.StackTrace);
-                eError = ex;
-                EMail.SendEMail(keyWord, eError.Message + eError.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
+                EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "errors@mail.example", "errors@mail.example", "errors@mail.example", "<smtp-password>");
             }
             progressBar1.Visible = false;
             pExcel.Enabled = true;
