@@ -115,9 +115,9 @@ public partial class BbsWebDownLoad
     //¹¤×÷
     public void DoWork()
     {
-        Thread downLoadThread;
-        ThreadStart dt = null;
-        downLoadThread = null;
+        Thread completeThread;
+        ThreadStart threadStart = null;
+        completeThread = null;
         // Each worker keeps the job it popped in its own local, so another worker's pop cannot
         // replace it before it is worked.
         Object objects = null;
@@ -177,9 +177,9 @@ public partial class BbsWebDownLoad
                 // count is tested and set in one step, so of workers arriving together only one starts it.
                 if (Interlocked.CompareExchange(ref count, 1, 0) == 0)
                 {
-                    dt = new ThreadStart(ThreadComplete);
-                    downLoadThread = CommonData.threadComplete = new Thread(dt);
-                    downLoadThread.Start();
+                    threadStart = new ThreadStart(ThreadComplete);
+                    completeThread = CommonData.threadComplete = new Thread(threadStart);
+                    completeThread.Start();
                 }
 
 
@@ -232,79 +232,79 @@ public partial class BbsWebDownLoad
         string href, title;
         WebPage webPage = null;
         string source;
-        int tmpIndex = 0;
-        IEnumerator ir = null;
-        string realContent = null;
+        int linkIndex = 0;
+        IEnumerator hrefEnumerator = null;
+        string pageSource = null;
 
-        IEnumerator irReal = null;
-        Match ma = null;
-        ArrayList aryReal = null;
+        IEnumerator blockEnumerator = null;
+        Match hrefMatch = null;
+        ArrayList blocks = null;
 
-        string tmpStr = null;
-        MatchCollection mca = null;
+        string block = null;
+        MatchCollection hrefMatches = null;
 
         HttpWeb httpWeb = null;
 
         httpWeb = new HttpWeb();
         webPage = null;
-        mca = null;
+        hrefMatches = null;
         href = "";
         title = "";
         source = "";
-        tmpStr = null;
-        aryReal = null;
-        realContent = null;
-        irReal = null;
-        ma = null;
-        ir = null;
+        block = null;
+        blocks = null;
+        pageSource = null;
+        blockEnumerator = null;
+        hrefMatch = null;
+        hrefEnumerator = null;
         string pubDate = "";
         // Matches a four- or two-digit year, a one- or two-digit month and day, a space, an hour
         // and two-digit minutes. Below, the match is removed from the source text and extracted
         // from the publish date.
-        string pat = @"(\d{4}|\d{2})-(\d{1}|\d{2})-(\d{1}|\d{2}) (\d{1}|\d{2}):(\d{2})";
-        tmpIndex = 0;
-        aryReal = new ArrayList();
+        string datePattern = @"(\d{4}|\d{2})-(\d{1}|\d{2})-(\d{1}|\d{2}) (\d{1}|\d{2}):(\d{2})";
+        linkIndex = 0;
+        blocks = new ArrayList();
         // A page already read in this search is not read again, so links and next pages that
         // lead back to it end there.
         if (aryReadHref.Contains(url)) return;
         aryReadHref.Add(url);
         // Each result block between the configured first and end markers is processed on its own.
         // Source and date are read once per block and shared by all links in that block.
-        realContent = httpWeb.GetGetSource(url, keyWords, null);
-        aryReal = (ArrayList)RegexPat.GetILSpecifyContent(realContent, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());
-        irReal = aryReal.GetEnumerator();
-        while (irReal.MoveNext())
+        pageSource = httpWeb.GetGetSource(url, keyWords, null);
+        blocks = (ArrayList)RegexPat.GetILSpecifyContent(pageSource, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());
+        blockEnumerator = blocks.GetEnumerator();
+        while (blockEnumerator.MoveNext())
         {
-            tmpStr = (string)irReal.Current;
-            tmpIndex = 0;
-            mca = RegexPat.GetHref(tmpStr);
+            block = (string)blockEnumerator.Current;
+            linkIndex = 0;
+            hrefMatches = RegexPat.GetHref(block);
             try
             {
-                source = RegexPat.GetSpecifyContent(tmpStr, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
-                source = RegexPat.ReplaceRegex(source, pat);
-                pubDate = RegexPat.GetSpecifyContent(tmpStr, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
+                source = RegexPat.GetSpecifyContent(block, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
+                source = RegexPat.ReplaceRegex(source, datePattern);
+                pubDate = RegexPat.GetSpecifyContent(block, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
                 pubDate = FormatPubDate(pubDate);
-                pubDate = RegexPat.GetRegexStr(pubDate, pat);
+                pubDate = RegexPat.GetRegexStr(pubDate, datePattern);
             }
             catch (Exception e)
             {
 
             }
             //Ñ­»·Ãø¾ÙÕûÀíÈ¡µÃµÄÊý¾Ý
-            ir = mca.GetEnumerator();
-            while (ir.MoveNext())
+            hrefEnumerator = hrefMatches.GetEnumerator();
+            while (hrefEnumerator.MoveNext())
             {
-                ma = (Match)ir.Current;
+                hrefMatch = (Match)hrefEnumerator.Current;
                 try
                 {
                     webPage = new WebPage();
 
-                    href = ma.Groups["href"].Value.Trim(); //µØÖ·
-                    title = ma.Groups["title"].Value.Trim(); //±êÌâ
-                    // tmpIndex numbers the links within a block. From the second link on, each one
+                    href = hrefMatch.Groups["href"].Value.Trim(); //µØÖ·
+                    title = hrefMatch.Groups["title"].Value.Trim(); //±êÌâ
+                    // linkIndex numbers the links within a block. From the second link on, each one
                     // is crawled recursively with the same config, and every link, the first
                     // included, is recorded only once.
-                    tmpIndex += 1;
+                    linkIndex += 1;
 
                     if (null != href && !href.Equals(""))
                     {
@@ -317,7 +317,7 @@ public partial class BbsWebDownLoad
                         MessageBox.Show(href);
                     }
                     //µÚÒ»²ã»ñÈ¡µÄ»»Ò³Ãæ¼ÌÐø¼ì
-                    if (tmpIndex > 1)
+                    if (linkIndex > 1)
                     {
                         SetMostHref(href, engineConfig, keyWords);
                     }
@@ -343,9 +343,9 @@ public partial class BbsWebDownLoad
             // After the blocks, the page's next-page link, if there is one, is followed
             // recursively, so paging goes on until a page has no 下一页 anchor, leads back to a page
             // already read or an exception is caught.
-            if (RegexPat.GetExitNextPage(realContent))
+            if (RegexPat.GetExitNextPage(pageSource))
             {
-                href = RegexPat.GetNextPageHref(realContent);
+                href = RegexPat.GetNextPageHref(pageSource);
 
                 if (null != href && !href.Equals(""))
                 {

@@ -255,8 +255,8 @@ public partial class BlogWebDownLoad
         WebPage webPage;
         httpWeb = new HttpWeb();
         webPage = null;
-        System.Text.RegularExpressions.MatchCollection matchs;
-        matchs = null;
+        System.Text.RegularExpressions.MatchCollection hrefMatches;
+        hrefMatches = null;
         strHref = "";
         strTitle = "";
         string strSource;
@@ -267,32 +267,32 @@ public partial class BlogWebDownLoad
         // hour, and two-digit minutes; it is stripped from the source text and kept from the date
         // text.
         string pattern = @"(\d{4}|\d{2})-(\d{1}|\d{2})-(\d{1}|\d{2}) (\d{1}|\d{2}):(\d{2})";
-        int z;
-        z = 0;
-        ArrayList aryPara;
-        aryPara = new ArrayList();
-        string str;
+        int linkIndex;
+        linkIndex = 0;
+        ArrayList blocks;
+        blocks = new ArrayList();
+        string pageSource;
         // The page is fetched with the keywords, and the source is then split into the blocks
         // between the engine's start and end markers.
         // A page already read in this search is not read again, so links and next pages that
         // lead back to it end there.
         if (aryReadHref.Contains(url)) return;
         aryReadHref.Add(url);
-        str = httpWeb.GetGetSource(url, keyWords, null);
+        pageSource = httpWeb.GetGetSource(url, keyWords, null);
 
         //取出符合区域内
-        aryPara = (ArrayList)RegexPat.GetILSpecifyContent(str, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());
-        foreach (string s in aryPara)
+        blocks = (ArrayList)RegexPat.GetILSpecifyContent(pageSource, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());
+        foreach (string block in blocks)
         {
-            z = 0;
-            matchs = RegexPat.GetHref(s);
+            linkIndex = 0;
+            hrefMatches = RegexPat.GetHref(block);
             try
             {
                 // If any extraction here throws, the error is ignored and strSource and strPubDate
                 // keep the previous block's values, or empty for the first block.
-                strSource = RegexPat.GetSpecifyContent(s, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
+                strSource = RegexPat.GetSpecifyContent(block, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
                 strSource = RegexPat.ReplaceRegex(strSource, pattern);
-                strPubDate = RegexPat.GetSpecifyContent(s, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
+                strPubDate = RegexPat.GetSpecifyContent(block, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
                 strPubDate = FormatPubDate(strPubDate);
                 strPubDate = RegexPat.GetRegexStr(strPubDate, pattern);
             }
@@ -300,14 +300,14 @@ public partial class BlogWebDownLoad
 
 
 
-            foreach (System.Text.RegularExpressions.Match matchItem in matchs)
+            foreach (System.Text.RegularExpressions.Match matchItem in hrefMatches)
             {
                 try
                 {
                     webPage = new WebPage();
                     strHref = matchItem.Groups["href"].Value.Trim();
                     strTitle = matchItem.Groups["title"].Value.Trim();
-                    ++z;
+                    ++linkIndex;
                     if (strHref != null && strHref != "" && !strHref.Equals(""))
                     {
                         // Relative links are resolved against the page just fetched, after
@@ -322,7 +322,7 @@ public partial class BlogWebDownLoad
                     // The first link in a block is only recorded, while every later link is also
                     // crawled recursively with the same settings; because the lists are shared,
                     // links found there join the same results.
-                    if (z > 1)
+                    if (linkIndex > 1)
                     {
                         SetMostHref(strHref, engineConfig, keyWords);
                     }
@@ -347,9 +347,9 @@ public partial class BlogWebDownLoad
         {
             // Paging works by recursion, so the crawl stops on a page with no next-page link, at a
             // page already read or when an error is swallowed.
-            if (RegexPat.GetExitNextPage(str))
+            if (RegexPat.GetExitNextPage(pageSource))
             {
-                strHref = RegexPat.GetNextPageHref(str);
+                strHref = RegexPat.GetNextPageHref(pageSource);
                 if (strHref != null && strHref != "" && !strHref.Equals(""))
                 {
                     strHref = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(strHref));
@@ -363,41 +363,41 @@ public partial class BlogWebDownLoad
 
     public string FormatPubDate(string str)
     {
-        string strPaDate = null;//返回结果变量
-        strPaDate = "";
+        string pubDate = null;//返回结果变量
+        pubDate = "";
 
         try
         {
             if (str != null && str.Length > 0)
             {
-                strPaDate = str.Trim();
+                pubDate = str.Trim();
             }
 
             // The yesterday marker is tested before the day marker because it contains that
             // character. Relative texts become DateTime.Now shifted by the number
             // StrUtils.getNumber extracts, written yyyy-MM-dd HH:mm:ss for the date pattern. Other
             // text comes back trimmed, and null gives an empty string.
-            if (strPaDate.IndexOf("昨天") >= 0)
+            if (pubDate.IndexOf("昨天") >= 0)
             {
-                strPaDate = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss");
+                pubDate = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss");
             }
-            else if (strPaDate.IndexOf("天") >= 0)
+            else if (pubDate.IndexOf("天") >= 0)
             {
-                strPaDate = DateTime.Now.AddDays(StrUtils.getNumber(strPaDate)).ToString("yyyy-MM-dd HH:mm:ss");
+                pubDate = DateTime.Now.AddDays(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
-            else if (strPaDate.IndexOf("小时") >= 0)
+            else if (pubDate.IndexOf("小时") >= 0)
             {
-                strPaDate = DateTime.Now.AddHours(StrUtils.getNumber(strPaDate)).ToString("yyyy-MM-dd HH:mm:ss");
+                pubDate = DateTime.Now.AddHours(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
-            else if (strPaDate.IndexOf("分钟") >= 0)
+            else if (pubDate.IndexOf("分钟") >= 0)
             {
-                strPaDate = DateTime.Now.AddMinutes(StrUtils.getNumber(strPaDate)).ToString("yyyy-MM-dd HH:mm:ss");
+                pubDate = DateTime.Now.AddMinutes(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
         }
         catch (Exception)
         { }
 
-        return strPaDate;
+        return pubDate;
     }
 
     public ArrayList GetHrefList()

@@ -84,25 +84,25 @@ public partial class WebDownLoad
     /// <returns></returns>
     public static string FormatPubDate(string str)
     {
-        string ohrefName = "";
+        string pubDate = "";
 
         try
         {
             if (str != null && str.Length > 0)
             {
-                ohrefName = str.Trim();
+                pubDate = str.Trim();
             }
-            if (ohrefName.IndexOf("天") >= 0)
+            if (pubDate.IndexOf("天") >= 0)
             {
-                ohrefName = DateTime.Now.AddDays(StrUtils.getNumber(ohrefName)).ToString("yyyy-MM-dd HH:mm:ss");
+                pubDate = DateTime.Now.AddDays(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
-            else if (ohrefName.IndexOf("小时") >= 0)
+            else if (pubDate.IndexOf("小时") >= 0)
             {
-                ohrefName = DateTime.Now.AddHours(StrUtils.getNumber(ohrefName)).ToString("yyyy-MM-dd HH:mm:ss");
+                pubDate = DateTime.Now.AddHours(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
-            else if (ohrefName.IndexOf("分钟") >= 0)
+            else if (pubDate.IndexOf("分钟") >= 0)
             {
-                ohrefName = DateTime.Now.AddMinutes(StrUtils.getNumber(ohrefName)).ToString("yyyy-MM-dd HH:mm:ss");
+                pubDate = DateTime.Now.AddMinutes(StrUtils.getNumber(pubDate)).ToString("yyyy-MM-dd HH:mm:ss");
             }
         }
         catch (Exception ex)
@@ -110,7 +110,7 @@ public partial class WebDownLoad
 
         }
 
-        return ohrefName; 
+        return pubDate; 
     }
     #endregion
 
@@ -208,15 +208,15 @@ public partial class WebDownLoad
         HttpWeb httpWeb = new HttpWeb();
         string keyWords = String.Join(" ", aryKeyWords);
         string url = GetSearchUrl(sSubThreadEc, keyWords);
-        string str = null;
+        string pageSource = null;
         WebPage webPage = null;
-        System.Text.RegularExpressions.Match ma = null;
+        System.Text.RegularExpressions.Match hrefMatch = null;
         try
         {
             while (url != "" && CommonData.isExit == false)
             {
-                str = httpWeb.GetGetSource(url, keyWords, null);
-                foreach (string s in RegexPat.GetILSpecifyContent(str, engineConfig.GetStrFirst(), engineConfig.GetStrEnd()))
+                pageSource = httpWeb.GetGetSource(url, keyWords, null);
+                foreach (string block in RegexPat.GetILSpecifyContent(pageSource, engineConfig.GetStrFirst(), engineConfig.GetStrEnd()))
                 {
                     if (CommonData.isStop == true)
                     {
@@ -225,13 +225,13 @@ public partial class WebDownLoad
                     }
                     try
                     {
-                        ma = RegexPat.GetHref(s)[0];
+                        hrefMatch = RegexPat.GetHref(block)[0];
                         webPage = new WebPage();
-                        webPage._href = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(ma.Groups["href"].Value.Trim()));
-                        webPage._name = RegexPat.ClearTag(ma.Groups["title"].Value);
-                        webPage._source = RegexPat.ClearTag(RegexPat.GetSpecifyContent(s, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd()));
-                        webPage._pubDate = FormatPubDate(RegexPat.GetSpecifyContent(s, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd()));
-                        if (!aryTmpHref.Contains(webPage._href) && AddWebPage(webPage, s, sSubThreadEc))
+                        webPage._href = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(hrefMatch.Groups["href"].Value.Trim()));
+                        webPage._name = RegexPat.ClearTag(hrefMatch.Groups["title"].Value);
+                        webPage._source = RegexPat.ClearTag(RegexPat.GetSpecifyContent(block, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd()));
+                        webPage._pubDate = FormatPubDate(RegexPat.GetSpecifyContent(block, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd()));
+                        if (!aryTmpHref.Contains(webPage._href) && AddWebPage(webPage, block, sSubThreadEc))
                         {
                             aryTmpHref.Add(webPage._href);
                             switch (GetWellOrBad(webPage))
@@ -245,7 +245,7 @@ public partial class WebDownLoad
                     {
                     }
                 }
-                url = RegexPat.GetExitNextPage(str) ? StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(RegexPat.GetNextPageHref(str))) : "";
+                url = RegexPat.GetExitNextPage(pageSource) ? StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(RegexPat.GetNextPageHref(pageSource))) : "";
             }
         }
         finally
