@@ -65,8 +65,8 @@ public class FilmTvWebDownLoad
     public void SetWebPageList(String url, EngineConfig engineConfig, String keyWords, int selectIndex) {
 
         String v_strHref = "",v_strTitle="",v_strSource="",v_strImg="",v_strPubDate = "",
-        v_strReplacPubDate ="";
-        int aint = 0;
+        v_strDatePattern ="";
+        int linkCount = 0;
         //定义HttpWeb的同时并实例化
         HttpWeb httpWeb = new HttpWeb();
         //定义ReadWriteTxt的同时并实例化
@@ -75,9 +75,8 @@ public class FilmTvWebDownLoad
         MatchCollection matchHref = null;
         //定义webPage，实例化
         WebPage webPage = null;
-        ArrayList arraySpecify = new ArrayList();
-        String v_strSpecifyC = null;
-        String aSpecifyC ="";
+        ArrayList blocks = new ArrayList();
+        String v_strRegion = null;
         //获取请求url中的源码值        
         string v_strGetSource = httpWeb.GetGetSource(url, keyWords, null);
        
@@ -90,35 +89,34 @@ public class FilmTvWebDownLoad
         v_strTitle = "";
         v_strSource = "";
         v_strImg = "";
-        v_strSpecifyC = "";
+        v_strRegion = "";
         v_strPubDate = "";
         // Accepts three shapes: yyyy-m-d h:mm (two-digit years allowed), yyyy年m月d日 and yyyy-mm-dd.
-        v_strReplacPubDate = "((\\d{4}|\\d{2})-(\\d{1}|\\d{2})-(\\d{1}|\\d{2}) (\\d{1}|\\d{2}):(\\d{2}))|(\\d{4}年(\\d{2}|\\d{1})月(\\d{2}|\\d{1})日)|((\\d{4})-(\\d{2})-((\\d{2})))";
-        aint = 0;
+        v_strDatePattern = "((\\d{4}|\\d{2})-(\\d{1}|\\d{2})-(\\d{1}|\\d{2}) (\\d{1}|\\d{2}):(\\d{2}))|(\\d{4}年(\\d{2}|\\d{1})月(\\d{2}|\\d{1})日)|((\\d{4})-(\\d{2})-((\\d{2})))";
+        linkCount = 0;
         matchHref = null;
         // The page is narrowed twice: first to the text between the first and end markers, then
         // into blocks between strFirst and strEnd, each handled below as one result.
-        v_strSpecifyC = RegexPat.GetSpecifyContent(v_strGetSource, engineConfig.GetFirst(), engineConfig.GetEnd());
-        arraySpecify = (ArrayList)RegexPat.GetILSpecifyContent(
-                v_strSpecifyC, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());                
+        v_strRegion = RegexPat.GetSpecifyContent(v_strGetSource, engineConfig.GetFirst(), engineConfig.GetEnd());
+        blocks = (ArrayList)RegexPat.GetILSpecifyContent(
+                v_strRegion, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());                
 
         webPage = new WebPage();
-        foreach (string aStr in arraySpecify) {
-            aint = 0;
-            aSpecifyC = aStr;
-            // aint counts the links taken from the current block and starts again at 0 for each
+        foreach (string block in blocks) {
+            linkCount = 0;
+            // linkCount counts the links taken from the current block and starts again at 0 for each
             // block.
-            matchHref = RegexPat.GetHref(aSpecifyC);
+            matchHref = RegexPat.GetHref(block);
             // Source and date are read once per block and shared by its links; a failure here is
             // swallowed and leaves the values from the previous block in place.
             try {
-                v_strSource = RegexPat.GetSpecifyContent(aStr, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
+                v_strSource = RegexPat.GetSpecifyContent(block, engineConfig.GetStrSourceFirst(), engineConfig.GetStrSourceEnd());
                 v_strSource = RegexPat.ClearTag(v_strSource);
-                v_strPubDate = RegexPat.GetSpecifyContent(aStr, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
+                v_strPubDate = RegexPat.GetSpecifyContent(block, engineConfig.GetStrPubDateFirst(), engineConfig.GetStrPubDateEnd());
                 // Relative times are resolved first, then the text goes through
                 // RegexPat.GetRegexStr with the date pattern.
                 v_strPubDate = FormatPubDate(v_strPubDate);
-                v_strPubDate = RegexPat.GetRegexStr(v_strPubDate, v_strReplacPubDate);
+                v_strPubDate = RegexPat.GetRegexStr(v_strPubDate, v_strDatePattern);
             } catch (Exception) { }
             foreach (Match hrefMatch in matchHref) {
                 //无提示错误                
@@ -131,7 +129,7 @@ public class FilmTvWebDownLoad
                     // When the anchor gives no title, the text between the strTitle markers in the
                     // whole block is used instead.
                     if (v_strTitle == "" || v_strTitle.Equals("")) {
-                        v_strTitle = RegexPat.GetSpecifyContent(aStr,
+                        v_strTitle = RegexPat.GetSpecifyContent(block,
                             engineConfig.GetStrTitleFirst(), engineConfig.GetStrTitleEnd());
                     }
                     //获取链接中的img
@@ -139,10 +137,10 @@ public class FilmTvWebDownLoad
                     // The anchor's title group is kept as the content snippet; if it is empty, the
                     // text between the strImg markers is used.
                     if (v_strImg == "" || v_strImg.Equals("")) {
-                        v_strImg = RegexPat.GetSpecifyContent(aStr,
+                        v_strImg = RegexPat.GetSpecifyContent(block,
                             engineConfig.GetStrImgFirst(), engineConfig.GetStrImgEnd());
                     }
-                    aint = aint + 1;
+                    linkCount = linkCount + 1;
                     //转换最新的href
                     if (v_strHref != null && v_strHref != "" && !v_strHref.Equals("")) {
                         // Links are made absolute against url, which may already be replaced by
@@ -152,7 +150,7 @@ public class FilmTvWebDownLoad
                         MessageBox.Show(v_strHref);
                     }                    
                     //深入一级，再获取新一页面的href连接真正实现mostdepth                    
-                    if (aint > 1) {
+                    if (linkCount > 1) {
                         SetMostHref(v_strHref, engineConfig, keyWords);
                     } else {
                         // A link is recorded only if it has not been seen before and does not
@@ -176,7 +174,7 @@ public class FilmTvWebDownLoad
                 // one record, even when that link was a duplicate or failed.
                 break;
             }//end foreach
-        }//end foreach sysarray            
+        }//end foreach blocks            
         // Failures are swallowed here too, and nextUrl then keeps the value from the previous
         // call.
         try {
@@ -217,7 +215,7 @@ public class FilmTvWebDownLoad
         String v_strHref = "", v_strTitle = "", v_strImg = "", v_strSource = "", v_strPubDate = "";
         // Only the yyyy-m-d h:mm shape is matched on this path, and Chinese date characters are
         // not replaced before storing.
-        String v_strReplacePubDate="";
+        String v_strDatePattern="";
         v_strHref = "";
         v_strTitle = "";
         v_strImg = "";
@@ -230,29 +228,29 @@ public class FilmTvWebDownLoad
         //获取请求url中的源码值
         string v_strGetSource = httpWeb.GetGetSource(url, keyWords, null);
         //日期复制文本
-        v_strReplacePubDate = "(\\d{4}|\\d{2})-(\\d{1}|\\d{2})-(\\d{1}|\\d{2})" +
+        v_strDatePattern = "(\\d{4}|\\d{2})-(\\d{1}|\\d{2})-(\\d{1}|\\d{2})" +
             " (\\d{1}|\\d{2}):(\\d{2})";
-        int aint = 0;        
-        ArrayList sysarray = new ArrayList();
+        int linkCount = 0;        
+        ArrayList blocks = new ArrayList();
         // Unlike SetWebPageList, blocks are cut from the whole page without first narrowing to the
         // first/end region.
-        sysarray = (ArrayList)RegexPat.GetILSpecifyContent(
+        blocks = (ArrayList)RegexPat.GetILSpecifyContent(
                 v_strGetSource, engineConfig.GetStrFirst(), engineConfig.GetStrEnd());
-        foreach (String aStr in sysarray) {
-            aint = 0;
-            matchHref = RegexPat.GetHref(aStr);
+        foreach (String block in blocks) {
+            linkCount = 0;
+            matchHref = RegexPat.GetHref(block);
             try {
                 //过滤出所有的网站来源
-                v_strSource = RegexPat.GetSpecifyContent(aStr, engineConfig.GetStrSourceFirst(),
+                v_strSource = RegexPat.GetSpecifyContent(block, engineConfig.GetStrSourceFirst(),
                         engineConfig.GetStrSourceEnd());
                 // The source goes through RegexPat.ReplaceRegex with the date pattern instead of
                 // having its tags cleared.
-                v_strSource = RegexPat.ReplaceRegex(v_strSource, v_strReplacePubDate);
+                v_strSource = RegexPat.ReplaceRegex(v_strSource, v_strDatePattern);
                 //过滤所有的发布时间
-                v_strPubDate = RegexPat.GetSpecifyContent(aStr, engineConfig.GetStrPubDateFirst(),
+                v_strPubDate = RegexPat.GetSpecifyContent(block, engineConfig.GetStrPubDateFirst(),
                         engineConfig.GetStrPubDateEnd());
                 v_strPubDate = FormatPubDate(v_strPubDate);
-                v_strPubDate = RegexPat.GetRegexStr(v_strPubDate, v_strReplacePubDate);
+                v_strPubDate = RegexPat.GetRegexStr(v_strPubDate, v_strDatePattern);
             } catch (Exception) { }
             // Every link of every block is processed here, not only the first.
             foreach (Match hrefMatch in matchHref) {
@@ -262,7 +260,7 @@ public class FilmTvWebDownLoad
                     v_strHref = hrefMatch.Groups["href"].Value.Trim();
                     //标题含关键词
                     v_strTitle = hrefMatch.Groups["title"].Value.Trim();                    
-                    aint = aint + 1;
+                    linkCount = linkCount + 1;
                     //转换最新的href
                     if (v_strHref != null && v_strHref != "" && !v_strHref.Equals("")) {
                         v_strHref = StrUtils.ConvertToAbsoluteUrl(url, StrUtils.FormatUrl(v_strHref));
@@ -270,7 +268,7 @@ public class FilmTvWebDownLoad
                         MessageBox.Show(v_strHref);
                     }
                     //深入一级，再获取新一页面的href连接真正实现mostdepth                    
-                    if (aint > 1) {
+                    if (linkCount > 1) {
                         SetMostHref(v_strHref, engineConfig, keyWords);
                     }
                     // Only the shared seen list decides recording, so a link reached again through
@@ -285,7 +283,7 @@ public class FilmTvWebDownLoad
                     }
                 } catch (Exception) { }
             }                        
-        }//end foreach sysarray
+        }//end foreach blocks
         try {
             //检查nexturl
             if (RegexPat.GetExitNextPage(v_strGetSource)) {
