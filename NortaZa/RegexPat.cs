@@ -110,17 +110,13 @@ public class RegexPat
     {
         string pattern = null;
         Regex re = null;
-        MatchCollection mc = null;
-        string strTmp = null;
 
         // The href group takes a double-quoted, single-quoted or unquoted value; an unquoted value
         // stops at whitespace or '>'. The title group is the raw inner HTML up to the first </a>
         // or <a/>, so it may still contain tags.
         pattern = @"<a[\s\S]*?href=(""(?<href>[^""]*)""|'(?<href>[^']*)'|(?<href>[^>\s]*))[^>]*?>(?<title>[\s\S]*?)((</a>)|(<a/>))";
-        strTmp = "";
         re = new Regex(pattern, RegexOptions.IgnoreCase);
-        mc = re.Matches(str);
-        return mc;
+        return re.Matches(str);
 
     }
 
@@ -308,11 +304,9 @@ public class RegexPat
     /// <returns></returns>
     public static MatchCollection GetRegexMatches(string str, string pat)
     {
-        string retStr = null;
         Regex r = null;
         MatchCollection mc = null;
 
-        retStr = "";
         try
         {
             r = new Regex(pat);
