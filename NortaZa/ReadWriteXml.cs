@@ -17,35 +17,33 @@ public class ReadWriteXml
     public string ReadXml(string args, string element)
     {
         XmlDocument document;
-        string str2;
-        string FullPath = null;
-        str2 = null;
+        string value;
+        string enginePath = null;
+        value = null;
         document = null;
         XmlNode firstChild = null;
-        FullPath = CommonData.sEngineHttp + "fenreza/engine";
-        str2 = "";
-        string xml;
+        enginePath = CommonData.sEngineHttp + "fenreza/engine";
+        value = "";
         try
         {
             // Example: args x reads fenreza/engine\engine\x.xml under the sEngineHttp prefix; a
             // missing file returns an empty string without loading.
-            if (File.Exists(FullPath + @"\engine\" + args + ".xml"))
+            if (File.Exists(enginePath + @"\engine\" + args + ".xml"))
             {
                 document = new XmlDocument();
                 document.XmlResolver = null;
-                document.Load(FullPath + @"\engine\" + args + ".xml");
+                document.Load(enginePath + @"\engine\" + args + ".xml");
                 // FirstChild is the first node in the file, so the root element must come first;
                 // after an XML declaration the lookup finds nothing, the access throws and the
                 // result stays empty.
                 firstChild = document.FirstChild;
-                str2 = firstChild[element].InnerText;
+                value = firstChild[element].InnerText;
             }
         }
         catch (Exception)
         {
         }
-        xml = str2;
-        return xml;
+        return value;
     }
     /// <summary>
     /// 读取XML某些相同节点形成的列表
@@ -63,7 +61,6 @@ public class ReadWriteXml
         pNodeLst = null;
         lst = new System.Collections.ArrayList();
         int pNodeCount = 0;
-        IList ILst;
         try
         {
             pXmlDoc = new XmlDocument();
@@ -81,8 +78,7 @@ public class ReadWriteXml
         catch (System.Exception)
         {
         }
-        ILst = lst;
-        return ILst;
+        return lst;
     }
     /// <summary>
     /// 读取XML根节点下的子节点形成的列表
@@ -94,68 +90,64 @@ public class ReadWriteXml
     public IList ReadXmlLst(string engineName, string args, string element)
     {
         int i;
-        XmlNode pNodeLst;
+        XmlNode root;
         XmlDocument pXmlDoc;
         IList lst;
         int pNodeCount;
-        string FullPath = null;
+        string enginePath = null;
         lst = null;
         pXmlDoc = null;
-        pNodeLst = null;
-        FullPath = CommonData.sEngineHttp + "fenreza/engine";
+        root = null;
+        enginePath = CommonData.sEngineHttp + "fenreza/engine";
         lst = new System.Collections.ArrayList();
         pNodeCount = 0;
-        IList ILst;
         try
         {
             pXmlDoc = new XmlDocument();
             pXmlDoc.XmlResolver = null;
-            pXmlDoc.Load(FullPath + @"/engine" + engineName + @"/" + args + ".xml");
-            pNodeLst = pXmlDoc.FirstChild;
-            pNodeCount = pNodeLst.ChildNodes.Count;
+            pXmlDoc.Load(enginePath + @"/engine" + engineName + @"/" + args + ".xml");
+            root = pXmlDoc.FirstChild;
+            pNodeCount = root.ChildNodes.Count;
             for (i = 0; i < pNodeCount; i++)
             {
-                lst.Add(pNodeLst.ChildNodes[i].InnerText);
+                lst.Add(root.ChildNodes[i].InnerText);
             }
         }
         catch (System.Exception)
         {
         }
-        ILst = lst;
-        return ILst;
+        return lst;
     }
     public bool WriteUpdateXml(string args, string element, string value)
     {
         XmlTextWriter writer;
-        string FullPath = null;
+        string path = null;
         XmlDocument doc = null;
-        bool flag;
         XmlNode node = null;
         writer = null;
-        FullPath = CommonData.sEngineHttp + "fenreza/engine";
+        path = CommonData.sEngineHttp + "fenreza/engine";
         // Settings live in the config folder: args m gives fenreza/engine\config\m.xml under the
         // prefix.
-        FullPath = FullPath + @"\config\" + args + ".xml";
-        bool flagTrue;
+        path = path + @"\config\" + args + ".xml";
         try
         {
-            if (File.Exists(FullPath))
+            if (File.Exists(path))
             {
                 doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load(FullPath);
+                doc.Load(path);
                 // Takes the first element with that name at any depth; if there is none, setting
                 // its text throws and the method returns false without saving.
                 node = doc.SelectSingleNode("//" + element);
                 node.InnerText = value;
-                doc.Save(FullPath);
+                doc.Save(path);
             }
             else
             {
                 // A missing file is created as a rootMail element holding one element with the
                 // value, each on its own line and with no XML declaration; a missing config folder
                 // makes this throw and return false.
-                writer = new XmlTextWriter(FullPath, null);
+                writer = new XmlTextWriter(path, null);
                 writer.WriteStartElement("rootMail");
                 writer.WriteWhitespace("\r\n");
                 writer.WriteElementString(element, value);
@@ -165,15 +157,12 @@ public class ReadWriteXml
             }
             // Reached after either branch, so true means the value was saved or the new file was
             // written.
-            flag = true;
-            return flag;
+            return true;
         }
         catch (Exception)
         {
-            flagTrue = false;
         }
-        flag = flagTrue;
-        return flag;
+        return false;
     }
     /// <summary>
     /// 读取XML根节点下的子节点，以节点名为键
@@ -183,33 +172,31 @@ public class ReadWriteXml
     public Hashtable ReadXmlTable(string path)
     {
         int i;
-        XmlNode pNodeLst;
+        XmlNode root;
         XmlDocument pXmlDoc;
         Hashtable lst = null;
         pXmlDoc = null;
-        pNodeLst = null;
+        root = null;
         lst = new Hashtable();
         int pNodeCount = 0;
-        Hashtable ILst;
         try
         {
             pXmlDoc = new XmlDocument();
             pXmlDoc.XmlResolver = null;
             pXmlDoc.Load(path);
-            pNodeLst = pXmlDoc.FirstChild;
-            pNodeCount = pNodeLst.ChildNodes.Count;
+            root = pXmlDoc.FirstChild;
+            pNodeCount = root.ChildNodes.Count;
             for (i = 0; i < pNodeCount; i++)
             {
                 // Hashtable.Add throws on a repeated element name, so a file with two children of
                 // the same name yields only the entries read before the second one.
-                lst.Add(pNodeLst.ChildNodes[i].Name, pNodeLst.ChildNodes[i].InnerText);
+                lst.Add(root.ChildNodes[i].Name, root.ChildNodes[i].InnerText);
             }
         }
         catch (System.Exception)
         {
         }
-        ILst = lst;
-        return ILst;
+        return lst;
     }
     /// <summary>
     /// 获取当前引擎版本
@@ -217,26 +204,24 @@ public class ReadWriteXml
     /// <returns></returns>
     public string GetVersion(string str)
     {
-        string sEng;
+        string version;
         XmlDocument doc = null;
-        sEng = null;
+        version = null;
         doc = new XmlDocument();
         doc.XmlResolver = null;
-        sEng = "";
-        string strTrue;
+        version = "";
         try
         {
             // 将字符串加载到XML文档中
             doc.LoadXml(str.Trim());
             // Takes the first version element at any depth and trims it; null input or a missing
             // version element ends in the catch and returns an empty string.
-            sEng = doc.GetElementsByTagName("version")[0].InnerText.Trim();
+            version = doc.GetElementsByTagName("version")[0].InnerText.Trim();
         }
         catch (Exception)
         {
         }
-        strTrue = sEng;
-        return strTrue;
+        return version;
     }
     /// <summary>
     /// 由站点XML生成树：每个元素为一个节点，name 属性为节点文字，domain 属性(站点域名)放在 Tag 中，
