@@ -28,13 +28,13 @@ public class ReadWriteTxt
     /// <returns></returns>
     public string ReadTxtKey(string fileName, string key)
     {
-        string content = null;
+        string line = null;
         StreamReader sr = null;
         string value = null;
         sr = null;
         Stream st = null;
 
-        content = "";
+        line = "";
         value = "";
         //读取txt文本，并解析txt中的内容
         try
@@ -44,11 +44,11 @@ public class ReadWriteTxt
             // " a=b" for key host. A line starting with '=' never matches, because IndexOf must be
             // above 0.
             sr = new StreamReader(fileName, System.Text.Encoding.GetEncoding("GBK"));
-            while ((content = sr.ReadLine()) != null)
+            while ((line = sr.ReadLine()) != null)
             {
-                if (content.IndexOf('=') > 0 && content.Substring(0, content.IndexOf('=')).Trim().Equals(key))
+                if (line.IndexOf('=') > 0 && line.Substring(0, line.IndexOf('=')).Trim().Equals(key))
                 {
-                    value = content.Substring(content.IndexOf('=') + 1);
+                    value = line.Substring(line.IndexOf('=') + 1);
                     break;
                 }
             }
@@ -128,8 +128,6 @@ public class ReadWriteTxt
 
         StreamWriter sw = null;
 
-        DateTime Now = System.DateTime.Now;
-
         sw = null;
         try
         {
@@ -158,9 +156,9 @@ public class ReadWriteTxt
     {
 
         StreamReader sr = null;
-        ArrayList ary = null;
+        ArrayList lines = null;
         string strLine = null;
-        ary = new ArrayList();
+        lines = new ArrayList();
         sr = null;
         strLine = "";
 
@@ -176,7 +174,7 @@ public class ReadWriteTxt
                 strLine = strLine.Trim();
                 if (strLine != null && !strLine.Equals(""))
                 {
-                    ary.Add(strLine);
+                    lines.Add(strLine);
                 }
             }
         }
@@ -190,7 +188,7 @@ public class ReadWriteTxt
                 sr.Close();
             }
         }
-        return ary;
+        return lines;
     }
 
     /// <summary>
@@ -231,13 +229,8 @@ public class ReadWriteTxt
     /// <returns></returns>
     public Stream GetFileStream(string content)
     {
-        MemoryStream memoryStream = null;
-        byte[] m_byte = null;
-        memoryStream = null;
         // The text becomes UTF-8 bytes in a new stream positioned at 0. The caller owns the
         // stream, and SendMail passes it straight to an attachment.
-        m_byte = System.Text.Encoding.GetEncoding("UTF-8").GetBytes(content);
-        memoryStream = new MemoryStream(m_byte);
-        return memoryStream;
+        return new MemoryStream(System.Text.Encoding.GetEncoding("UTF-8").GetBytes(content));
     }
 }
