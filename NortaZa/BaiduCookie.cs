@@ -58,9 +58,9 @@ public class BaiduCookie
     public System.Net.CookieCollection GetCookies()
     {
         System.Net.CookieCollection cookies = null;
-        string[] str = null;
+        string[] pairs = null;
 
-        System.Net.Cookie ck = null;
+        System.Net.Cookie cookie = null;
         string name = null;
         string value = null;        
         int index = 0;
@@ -71,27 +71,26 @@ public class BaiduCookie
         HttpWeb httpWeb = new HttpWeb();
         try
         {
-            string txt = httpWeb.GetPostStr(CommonData.sHttp + "app/data/getCookie.jsp", "");
-            if (!string.IsNullOrEmpty(txt))
+            string reply = httpWeb.GetPostStr(CommonData.sHttp + "app/data/getCookie.jsp", "");
+            if (!string.IsNullOrEmpty(reply))
             {
-                char[] c = { '&' };
-                str = txt.Split(c);
+                pairs = reply.Split('&');
 
-                for (int i = 0; i < str.Length; i++)
+                for (int i = 0; i < pairs.Length; i++)
                 {
                     // Splits at the first '=', so a pair like c=x=y gives name c and value x=y. A
                     // pair without '=' makes Substring throw; the catch below then ends parsing,
                     // and the cookies already added are kept.
-                    index = str[i].IndexOf("=");
-                    ck = new Cookie();
-                    name = str[i].Substring(0, index);
-                    value = str[i].Substring(index + 1, str[i].Length - index - 1);
+                    index = pairs[i].IndexOf("=");
+                    cookie = new Cookie();
+                    name = pairs[i].Substring(0, index);
+                    value = pairs[i].Substring(index + 1, pairs[i].Length - index - 1);
 
-                    ck.Name = name.Trim();
-                    ck.Value = value.Trim();
-                    ck.Domain = "news.baidu.com";
+                    cookie.Name = name.Trim();
+                    cookie.Value = value.Trim();
+                    cookie.Domain = "news.baidu.com";
 
-                    cookies.Add(ck);
+                    cookies.Add(cookie);
                 }
             }
 
@@ -111,29 +110,29 @@ public class BaiduCookie
     /// <returns></returns>
     public CookieContainer GetCookieContainer(string url, string postStr, string domain)
     {
-        CookieContainer cokContainer = null;
+        CookieContainer container = null;
         IEnumerator ir = null;
-        Cookie ck = null;
-        CookieCollection cols = null;
-        HttpWeb webFox = null;
+        Cookie cookie = null;
+        CookieCollection cookies = null;
+        HttpWeb httpWeb = null;
 
-        webFox = new HttpWeb();
-        cokContainer = new CookieContainer();
-        cols = webFox.GetPostCookie(url, postStr, cokContainer);
+        httpWeb = new HttpWeb();
+        container = new CookieContainer();
+        cookies = httpWeb.GetPostCookie(url, postStr, container);
         // The container passed to GetPostCookie is replaced by a fresh one. Only the returned
         // cookies end up in the result, each with Domain overwritten by the domain argument, and a
         // null collection yields an empty container.
-        cokContainer = new CookieContainer();
-        if (cols != null)
+        container = new CookieContainer();
+        if (cookies != null)
         {
-            ir = cols.GetEnumerator();
+            ir = cookies.GetEnumerator();
             while (ir.MoveNext())
             {
-                ck = (Cookie)ir.Current;
-                ck.Domain = domain;
-                cokContainer.Add(ck);
+                cookie = (Cookie)ir.Current;
+                cookie.Domain = domain;
+                container.Add(cookie);
             }
         }
-        return cokContainer;
+        return container;
     }
 }
