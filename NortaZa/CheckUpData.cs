@@ -19,23 +19,23 @@ public class CheckUpData
         int intResult;
         string strUpdateVersion, strLocalVersion;
         int intIsUpdate;
-        string strRegVersion;
+        string regKey;
         HttpWebData httpWebData = null;
 
         httpWebData = null;
-        strRegVersion = null;
+        regKey = null;
         strLocalVersion = null;
         strUpdateVersion = null;
         intResult = -1;
         intIsUpdate = -1;
         httpWebData = new HttpWebData();
-        strRegVersion = "software\\fenreza\\Nrc\\";
+        regKey = "software\\fenreza\\Nrc\\";
         strLocalVersion = "";
         strUpdateVersion = "1.0.000";
         try
         {
             strUpdateVersion = httpWebData.GetVersion();
-            strLocalVersion = StrUtils.getPropertiesReg(strRegVersion, "Version");
+            strLocalVersion = StrUtils.getPropertiesReg(regKey, "Version");
             // Returns 1 only when a local version exists and the server string sorts after it
             // under string.Compare, for example server 1.0.012 against local 1.0.009. An empty
             // local value, an equal or older server version, or any exception leaves -1.
@@ -66,13 +66,10 @@ public class CheckUpData
     /// </summary>
     public string GetVer()
     {
-        string strRegVersion;
-        string str;
-        strRegVersion = null;
-        str = null;
-        strRegVersion = "software\\fenreza\\Nrc\\";
+        string regKey;
+        regKey = null;
+        regKey = "software\\fenreza\\Nrc\\";
         // Returns whatever StrUtils.getPropertiesReg yields for Version under this key.
-        str = StrUtils.getPropertiesReg(strRegVersion, "Version");
-        return str;
+        return StrUtils.getPropertiesReg(regKey, "Version");
     }
 }

@@ -17,41 +17,35 @@ public class Registrys
 
     public ServerConn getSaveServer(string strReg)
     {
-        ServerConn result;
         Option option = null;
         try
         {
             server = new ServerConn();
             option = new Option();
             server = option.getServerSave();
-            result = server;
-            return result;
+            return server;
         }
         catch (Exception)
         {
             // Callers must handle a null result when reading fails.
-            result = null;
         }
-        return result;
+        return null;
     }
 
     public ServerConn getSourceServer(string strReg)
     {
-        ServerConn result;
         Option option = null;
         try
         {
             server = new ServerConn();
             option = new Option();
             server = option.getServerSource();
-            result = server;
-            return result;
+            return server;
         }
         catch (Exception)
         {
-            result = null;
         }
-        return result;
+        return null;
     }
 
     public void setParameter(string strReg, ServerConn server)
