@@ -8,64 +8,63 @@ public class RadioDisplay
 {
 	public void DisHeadRadio(WebBrowser wb)
 	{
-		string str = null;
+		string html = null;
 		HttpWeb httpWeb = null;
-		str = "";
+		html = "";
 		httpWeb = new HttpWeb();
-		str = httpWeb.GetGetSource("http://v.sogou.com", "", null);
-		str = RegexPat.GetSpecifyContent(str, "<ul class=\"hot_news fl w_h1\">", "</ul>");
-		wb.Document.GetElementById("head").InnerHtml = str;
+		html = httpWeb.GetGetSource("http://v.sogou.com", "", null);
+		html = RegexPat.GetSpecifyContent(html, "<ul class=\"hot_news fl w_h1\">", "</ul>");
+		wb.Document.GetElementById("head").InnerHtml = html;
 	}
 
 	public void ScrollHeadRadio(WebBrowser wb, ArrayList ary, string fileName)
 	{
 		StringBuilder stringBuilder = null;
-		string empty = null;
+		string title = null;
 		WebPage current;
 		IEnumerator enumerator;
 		ReadWriteTxt readWriteTxt;
-		string str;
-		string str1;
-		string str2;
-		string str3;
-		string str5;
-		string str6 = null;
-		str5 = null;
-		str3 = null;
-		str2 = null;
-		str1 = null;
-		str = null;
+		string scrollScript;
+		string picFoot;
+		string picHead;
+		string item;
+		string imgSrc;
+		string href = null;
+		imgSrc = null;
+		item = null;
+		picHead = null;
+		picFoot = null;
+		scrollScript = null;
 		readWriteTxt = null;
 		enumerator = null;
 		current = null;
 		stringBuilder = new StringBuilder();
-		empty = "";
-		str6 = "";
-		str5 = "";
-		str3 = "";
-		str2 = "";
-		str1 = "";
-		str = "";
+		title = "";
+		href = "";
+		imgSrc = "";
+		item = "";
+		picHead = "";
+		picFoot = "";
+		scrollScript = "";
 		readWriteTxt = new ReadWriteTxt();
-		str = readWriteTxt.ReadTxt(string.Concat(fileName, "\\pic\\scroll.js"));
-		str2 = readWriteTxt.ReadTxt(string.Concat(fileName, "\\pic\\pic1.html"));
-		str1 = readWriteTxt.ReadTxt(string.Concat(fileName, "\\pic\\pic2.html"));
+		scrollScript = readWriteTxt.ReadTxt(fileName + "\\pic\\scroll.js");
+		picHead = readWriteTxt.ReadTxt(fileName + "\\pic\\pic1.html");
+		picFoot = readWriteTxt.ReadTxt(fileName + "\\pic\\pic2.html");
 		stringBuilder.Append("<script>");
-		stringBuilder.Append(str);
+		stringBuilder.Append(scrollScript);
 		stringBuilder.Append("</script>");
-		stringBuilder.Append(str2);
+		stringBuilder.Append(picHead);
 		enumerator = ary.GetEnumerator();
 		try
 		{
 			while (enumerator.MoveNext())
 			{
 				current = (WebPage)enumerator.Current;
-				empty = current.GetHtmlContent();
-				str5 = RegexPat.GetRegexStr(empty, "(?<=[^.]src\\s*=\\s*['\"\"]?)(?<url>(http://)?[^'\"\"\\s]+)");
-				str6 = current.href;
-				empty = current.name;
-				str3 = string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat("<li><a href=\"", WebUtility.HtmlEncode(str6)), "\" target=\"blank\"><img src=\""), WebUtility.HtmlEncode(str5)), "\" width=\"135\" height=\"75\" alt=\""), WebUtility.HtmlEncode(empty)), "\" border=\"0\"/></a></li>\n");
-				stringBuilder.Append(str3);
+				imgSrc = RegexPat.GetRegexStr(current.GetHtmlContent(), "(?<=[^.]src\\s*=\\s*['\"\"]?)(?<url>(http://)?[^'\"\"\\s]+)");
+				href = current.href;
+				title = current.name;
+				item = "<li><a href=\"" + WebUtility.HtmlEncode(href) + "\" target=\"blank\"><img src=\"" + WebUtility.HtmlEncode(imgSrc) + "\" width=\"135\" height=\"75\" alt=\"" + WebUtility.HtmlEncode(title) + "\" border=\"0\"/></a></li>\n";
+				stringBuilder.Append(item);
 			}
 		}
 		finally
@@ -76,10 +75,9 @@ public class RadioDisplay
 				disposable.Dispose();
 			}
 		}
-		stringBuilder.Append(str1);
+		stringBuilder.Append(picFoot);
 		stringBuilder.Append("<br>");
-		stringBuilder.Append(string.Concat(string.Concat("<center>总共搜索到", ary.Count), "条数据</center>"));
-		int count = ary.Count;
-		wb.DocumentText = stringBuilder.ToString().Replace("$count", count.ToString());
+		stringBuilder.Append("<center>总共搜索到" + ary.Count + "条数据</center>");
+		wb.DocumentText = stringBuilder.ToString().Replace("$count", ary.Count.ToString());
 	}
 }
