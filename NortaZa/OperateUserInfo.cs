@@ -87,8 +87,8 @@ public class OperateUserInfo
     public Hashtable getUserInfo(string filePath)
     {
         Hashtable ht = null;
-        string neirong;
-        neirong = null;
+        string content;
+        content = null;
         StreamReader sr;
         FileInfo fi;
         string[] aryFiles = null;
@@ -96,7 +96,7 @@ public class OperateUserInfo
         sr = null;
 
         ht = new Hashtable();
-        neirong = "";
+        content = "";
 
         if (Directory.Exists(filePath))
         {
@@ -108,12 +108,12 @@ public class OperateUserInfo
 
                 sr = new StreamReader(fileName, Encoding.Default);
 
-                neirong = sr.ReadToEnd();
+                content = sr.ReadToEnd();
                 sr.Close();
-                if (neirong != null)
+                if (content != null)
                 {
 
-                    ht.Add(fi.Name, neirong);
+                    ht.Add(fi.Name, content);
 
                 }
             }
