@@ -26,7 +26,7 @@ public class EMail
     /// <param name="sendContent"></param>
     /// <param name="attachmentStr"></param>
     /// <returns></returns>
-    public bool SendMail(string keyWord, string time1, string time2, string sendEmail, string sendContent, string attachmentStr)
+    public bool SendMail(string keyWord, string beginDate, string endDate, string sendEmail, string sendContent, string attachmentStr)
     {
         MailMessage msg = null;
 
@@ -47,18 +47,18 @@ public class EMail
             sc.DeliveryMethod = SmtpDeliveryMethod.Network; // 指定发送方式  
 
             msg = new MailMessage();//实例化一个邮件
-            // The attachment text is turned into a UTF-8 stream and named keyword--time1至time2.xls
+            // The attachment text is turned into a UTF-8 stream and named keyword--beginDate至endDate.xls
             // with the Excel MIME type, the same keyword and time range the subject uses.
             rw = new ReadWriteTxt();
 
             //以文本流的形式生成附件
-            attach = new Attachment(rw.GetFileStream(attachmentStr), keyWord + "--" + time1 + "至" + time2 + ".xls", "application/vnd.ms-excel");
+            attach = new Attachment(rw.GetFileStream(attachmentStr), keyWord + "--" + beginDate + "至" + endDate + ".xls", "application/vnd.ms-excel");
 
             msg.From = new MailAddress("sender@mailer.example"); //邮件发送者
 
             // The sendEmail address goes only into CC, so the To list stays empty.
             msg.CC.Add(sendEmail);
-            msg.Subject = keyWord + "--" + time1 + "至" + time2 + "(来源：示例一键通)";//设定邮件标题 
+            msg.Subject = keyWord + "--" + beginDate + "至" + endDate + "(来源：示例一键通)";//设定邮件标题 
             msg.BodyEncoding = System.Text.Encoding.GetEncoding("GBK"); //邮件内容编码方式  
             msg.Body = sendContent;//邮件内容
 

@@ -8,7 +8,7 @@ public class Messages
 
 
     #region GetEamilMessage 获得Email信息
-    public string  GetEamilMessage(ArrayList ary, string keyWords, string time1, string time2)
+    public string  GetEamilMessage(ArrayList webPages, string keyWords, string beginDate, string endDate)
     {
         StringBuilder html = null ;
         string filePath = null;
@@ -38,15 +38,15 @@ public class Messages
         wp = new WebPage();
 
         html.Append("<table style=\"font-weight:bold;font-size:14px;width:640px;line-height:24px;\"><tr >" +
-            "<td colspan=4 align=center>" + keyWords  + "  " +time1 +"至"+ time2 +"</td></tr>");
+            "<td colspan=4 align=center>" + keyWords  + "  " +beginDate +"至"+ endDate +"</td></tr>");
         html.Append("<tr style=\"font-weight:bold;font-size:12px;width:640px;line-height:24px;text-align:center\" >" +
             "<td colspan=4 align=center>"+"来源:汇智一键通"+"</td></tr>");
         html.Append("</table>");
 
         html.Append(listBody);
-        for (i = 0; i < ary.Count; i++)
+        for (i = 0; i < webPages.Count; i++)
         {
-            wp =(WebPage) ary[i];
+            wp =(WebPage) webPages[i];
 
 
             html.Append("<table style=\"width:640px;height:24px;line-height:24px;font-weight:bold;font-size:14px;\">\r\n" +
@@ -69,7 +69,7 @@ public class Messages
     #endregion
 
     #region GetEamilExcelMessage 获得文本转Excel的信息
-    public string GetEamilExcelMessage(ArrayList ary, string keyWords, string time1, string time2)
+    public string GetEamilExcelMessage(ArrayList webPages, string keyWords, string beginDate, string endDate)
     {
         StringBuilder html = null;
         string filePath  = null;
@@ -96,15 +96,15 @@ public class Messages
         wp = new WebPage();
 
         html.Append("<table style=\"font-weight:bold;font-size:14px;width:640px;line-height:24px;\"><tr >" +
-            "<td colspan=4 align=center>" + keyWords + "  " + time1 + "至" + time2 + "</td></tr>");
+            "<td colspan=4 align=center>" + keyWords + "  " + beginDate + "至" + endDate + "</td></tr>");
         html.Append("<tr style=\"font-weight:bold;font-size:12px;width:640px;line-height:24px;text-align:center\" >" +
             "<td colspan=4 align=center>" + "来源:汇智一键通" + "</td></tr>");
         html.Append("</table>");
 
         html.Append(listBody);
-        for (i = 0; i < ary.Count; i++)
+        for (i = 0; i < webPages.Count; i++)
         {
-            wp = (WebPage)ary[i];
+            wp = (WebPage)webPages[i];
 
             html.Append("<tr>");
             html.Append("\t   <td style=\"width:50px;text-align:center;\">" + (i + 1) + "</td>");
