@@ -16,9 +16,6 @@ public class OperateUserInfo
     public void saveUserInfo(bool isChangePwd, string filePath, string file, string pwd)
     {
         StreamWriter sw = null;
-        Exception eException = null;
-        Exception e = null;
-        eException = null;
         sw = null;
         try
         {
@@ -37,8 +34,7 @@ public class OperateUserInfo
                     }
                     catch (Exception ex)
                     {
-                        eException = ex;
-                        throw eException;
+                        throw ex;
                     }
                     finally
                     {
@@ -59,8 +55,7 @@ public class OperateUserInfo
                 }
                 catch (Exception ex1)
                 {
-                    e = ex1;
-                    throw e;
+                    throw ex1;
                 }
                 finally
                 {
