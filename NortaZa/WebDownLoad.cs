@@ -354,8 +354,7 @@ public partial class WebDownLoad
                 // count is tested and set in one step, so of workers arriving together only one starts it.
                 if (Interlocked.CompareExchange(ref count, 1, 0) == 0)
                 {
-                    ThreadStart tst = new System.Threading.ThreadStart(ThreadComplete);
-                    thrd = CommonData.threadComplete = new System.Threading.Thread(tst);
+                    thrd = CommonData.threadComplete = new System.Threading.Thread(new System.Threading.ThreadStart(ThreadComplete));
                     thrd.Start();
                 }
                 break;
