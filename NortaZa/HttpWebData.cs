@@ -126,22 +126,21 @@ public class HttpWebData
     /// <param name="user"></param>
     public int UpdateData(ValueType user)
     {
-        System.Net.HttpWebRequest webre;
-        string str;
+        System.Net.HttpWebRequest request;
+        string reply;
         int intResult;
         StreamReader sr;
         HttpWebResponse response;
 
         string strUrl = null;
-        str = null;
+        reply = null;
 
-        int rebefore;
         // The user's aid and loginidstring are placed in the query string as their text.
         strUrl = CommonData.sHttp + "/data/updateData.jsp?userID=" + ((sUser)user).aid + "&sessionid=" + ((sUser)user).loginidstring;
-        str = "";
+        reply = "";
         intResult = -1;
 
-        webre = null;
+        request = null;
         response = null;
         sr = null;
 
@@ -150,21 +149,20 @@ public class HttpWebData
             if (!StrUtils.InternetGetConnectedState(0, 0))
             {
                 intResult = -2;
-                rebefore = intResult;
-                return rebefore;
+                return intResult;
             }
             Uri uri = new Uri(strUrl);
-            webre = (HttpWebRequest)WebRequest.Create(strUrl);
-            webre.Timeout = 2000;
-            webre.Method = "GET";
-            response = (HttpWebResponse)webre.GetResponse();
+            request = (HttpWebRequest)WebRequest.Create(strUrl);
+            request.Timeout = 2000;
+            request.Method = "GET";
+            response = (HttpWebResponse)request.GetResponse();
             sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("GBK"));
-            str = sr.ReadToEnd().Trim();
+            reply = sr.ReadToEnd().Trim();
 
             // An empty reply leaves -1.
-            if (str != null && str != "" && str != string.Empty)
+            if (reply != null && reply != "" && reply != string.Empty)
             {
-                intResult = int.Parse(str);
+                intResult = int.Parse(reply);
             }
         }
         catch (Exception)
@@ -175,8 +173,8 @@ public class HttpWebData
         {
             if (sr != null)
                 sr.Close();
-            if (webre != null)
-                webre.Abort();
+            if (request != null)
+                request.Abort();
             if (response != null)
                 response.Close();
         }
@@ -362,10 +360,8 @@ public class HttpWebData
         try
         {
             // The update manifest is fetched with an empty POST body and passed to
-            // ReadWriteXml.GetVersion, with url reused to hold the reply; any failure returns an
-            // empty string.
-            url = httpWeb.GetPostStr(url, pStr);
-            strResult = readWriteXml.GetVersion(url);
+            // ReadWriteXml.GetVersion; any failure returns an empty string.
+            strResult = readWriteXml.GetVersion(httpWeb.GetPostStr(url, pStr));
         }
         catch (Exception)
         {
