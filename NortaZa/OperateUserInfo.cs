@@ -16,9 +16,6 @@ public class OperateUserInfo
     public void saveUserInfo(bool isChangePwd, string filePath, string file, string pwd)
     {
         StreamWriter sw = null;
-        Exception eException = null;
-        Exception e = null;
-        eException = null;
         sw = null;
         try
         {
@@ -37,8 +34,7 @@ public class OperateUserInfo
                     }
                     catch (Exception ex)
                     {
-                        eException = ex;
-                        throw eException;
+                        throw ex;
                     }
                     finally
                     {
@@ -59,8 +55,7 @@ public class OperateUserInfo
                 }
                 catch (Exception ex1)
                 {
-                    e = ex1;
-                    throw e;
+                    throw ex1;
                 }
                 finally
                 {
@@ -87,8 +82,8 @@ public class OperateUserInfo
     public Hashtable getUserInfo(string filePath)
     {
         Hashtable ht = null;
-        string neirong;
-        neirong = null;
+        string content;
+        content = null;
         StreamReader sr;
         FileInfo fi;
         string[] aryFiles = null;
@@ -96,7 +91,7 @@ public class OperateUserInfo
         sr = null;
 
         ht = new Hashtable();
-        neirong = "";
+        content = "";
 
         if (Directory.Exists(filePath))
         {
@@ -108,12 +103,12 @@ public class OperateUserInfo
 
                 sr = new StreamReader(fileName, Encoding.Default);
 
-                neirong = sr.ReadToEnd();
+                content = sr.ReadToEnd();
                 sr.Close();
-                if (neirong != null)
+                if (content != null)
                 {
 
-                    ht.Add(fi.Name, neirong);
+                    ht.Add(fi.Name, content);
 
                 }
             }
