@@ -77,9 +77,7 @@ namespace NortaZa
 
             doubleOut = 20.0;
 
-            DateTime dateTimeOutTemp = DateTime.Now;
-
-            dateTimeOut = dateTimeOutTemp;
+            dateTimeOut = DateTime.Now;
 
             // These lists start empty rather than null, so the Count checks in the export and view
             // handlers work before any search has run.
@@ -93,9 +91,7 @@ namespace NortaZa
 
             arySelect = new ArrayList();
 
-            sObj clickItem = new sObj();
-
-            sObjClickItem = clickItem; //点击链接结构体值初值化
+            sObjClickItem = new sObj(); //点击链接结构体值初值化
 
 
 
@@ -202,25 +198,23 @@ namespace NortaZa
 
             //搜索页面进入时的初试时间。当前时间减去一个月,从零时开始
 
-            DateTime dt1 = DateTime.Now;
+            DateTime now = DateTime.Now;
 
             // Default start date is today's midnight, back one calendar month, plus one day. On 15
             // March this gives 16 February 00:00. On 31 March, AddMonths(-1) clamps to the last
             // day of February, and the extra day gives 1 March.
-            DateTime dt2 = DateTime.Parse(dt1.ToShortDateString());
+            DateTime today = DateTime.Parse(now.ToShortDateString());
 
-            DateTime dt3 = dt2.AddMonths(-1);
+            DateTime monthAgo = today.AddMonths(-1);
 
-            DateTime dt4 = dt3.AddDays(1);
+            DateTime defaultBegin = monthAgo.AddDays(1);
 
             // Stored as a string in the current culture's format and parsed back with
             // DateTime.Parse in RunThread and lab_Click, so both sides rely on the same culture.
-            this.begin_date = dt4.ToString();
-
-            DateTime dt5 = DateTime.Now;
+            this.begin_date = defaultBegin.ToString();
 
             // The end date covers the whole current day, up to 23:59:59.
-            this.end_date = dt5.ToShortDateString() + " 23:59:59";
+            this.end_date = DateTime.Now.ToShortDateString() + " 23:59:59";
 
             #endregion
 
@@ -259,26 +253,26 @@ namespace NortaZa
             // properties from it. An empty limit becomes 1 and an empty sleep becomes 100. Any
             // other value must be a valid integer, or int.Parse throws, and nothing here catches
             // it. timeout is kept as the raw string.
-            string strTemp = null;
+            string propertyValue = null;
 
-            string str = null;
+            string configText = null;
 
             HttpWeb httpWeb = null;
 
             httpWeb = new HttpWeb();
 
-            strTemp = "";
+            propertyValue = "";
 
-            str = httpWeb.GetPostStr(
+            configText = httpWeb.GetPostStr(
 
                 CommonData.sHttp + "fenreza//config//config.txt", "");
 
-            strTemp = new ReadWriteTxt().GetPropertiesText(str, "limit");
-            timeOut = new ReadWriteTxt().GetPropertiesText(str, "timeout");
+            propertyValue = new ReadWriteTxt().GetPropertiesText(configText, "limit");
+            timeOut = new ReadWriteTxt().GetPropertiesText(configText, "timeout");
 
             string strUserLimit;
 
-            if (strTemp == "")
+            if (propertyValue == "")
 
             {
 
@@ -290,17 +284,17 @@ namespace NortaZa
 
             {
 
-                strUserLimit = strTemp;
+                strUserLimit = propertyValue;
 
             }
 
             intLimit =int.Parse(strUserLimit);
 
-            strTemp = new ReadWriteTxt().GetPropertiesText(str, "sleep");
+            propertyValue = new ReadWriteTxt().GetPropertiesText(configText, "sleep");
 
             string strSleep;
 
-            if (strTemp == "")
+            if (propertyValue == "")
 
             {
 
@@ -312,7 +306,7 @@ namespace NortaZa
 
             {
 
-                strSleep = strTemp;
+                strSleep = propertyValue;
 
             }
 
@@ -408,9 +402,9 @@ namespace NortaZa
 
             // Both strings are parsed with the current culture. The result is end minus start, so
             // it is negative when asEndDate is the earlier one.
-            DateTime myDate1 = DateTime.Parse(asStartDate);
+            DateTime startDate = DateTime.Parse(asStartDate);
 
-            DateTime myDate2 = DateTime.Parse(asEndDate);
+            DateTime endDate = DateTime.Parse(asEndDate);
 
 
 
@@ -418,13 +412,11 @@ namespace NortaZa
 
             // to get the difference between the two dates in seconds.
 
-            TimeSpan TimeDiff = myDate2 - myDate1;
+            TimeSpan timeDiff = endDate - startDate;
 
             // Whole seconds, truncated toward zero: 1500 ms gives 1 and -1500 ms gives -1. An
             // Int32 holds only about 68 years of seconds.
-            Int32 sDiff = (Int32)(TimeDiff.TotalMilliseconds / 1000);
-
-            return sDiff;
+            return (Int32)(timeDiff.TotalMilliseconds / 1000);
 
         }
 
@@ -587,23 +579,15 @@ namespace NortaZa
 
                     //比较开始日期与结束日期
 
-                    DateTime beginTemp = DateTime.Parse(this.begin_date);
+                    this.beginDt = DateTime.Parse(this.begin_date);
 
-                    this.beginDt = beginTemp;
-
-                    DateTime endTemp = DateTime.Parse(this.end_date);
-
-                    this.endDt = endTemp;
+                    this.endDt = DateTime.Parse(this.end_date);
 
 
 
-                    System.TimeSpan t1 = new TimeSpan(this.beginDt.Ticks);
+                    System.TimeSpan beginSpan = new TimeSpan(this.beginDt.Ticks);
 
-                    System.TimeSpan beginTemp2 = t1;
-
-                    System.TimeSpan t2 = new TimeSpan(this.endDt.Ticks);
-
-                    System.TimeSpan endTemp2 = t2;
+                    System.TimeSpan endSpan = new TimeSpan(this.endDt.Ticks);
 
 
 
@@ -634,12 +618,12 @@ namespace NortaZa
 
                     {
 
-                        System.TimeSpan TimeDiff = endTemp2.Subtract(beginTemp2);
+                        System.TimeSpan span = endSpan.Subtract(beginSpan);
 
                         // The span comes from exact tick counts. With the default times, 1 Jan
                         // 00:00 to 31 Jan 23:59:59 is 30 days 23:59:59, so Days is 30 and passes;
                         // 1 Jan to 1 Feb 23:59:59 gives 31 and is rejected.
-                        if (TimeDiff.Days > this.dateCount)
+                        if (span.Days > this.dateCount)
 
                         {
 
@@ -927,7 +911,7 @@ namespace NortaZa
 
         {
 
-            Int32 SWP_DRAWFRAME = 0;
+            Int32 style = 0;
 
             FormC.Form1 form = new FormC.Form1();
 
@@ -937,18 +921,18 @@ namespace NortaZa
 
             #region 显示系统菜单和最小化按钮，隐藏最大化按钮
 
-            SWP_DRAWFRAME = 0;
+            style = 0;
 
             // Reads the window style (GWL_STYLE, index -16), adds the system-menu and minimize-box
             // bits, clears the maximize-box bit, then writes the style back.
-            SWP_DRAWFRAME = GetWindowLong(this.Handle, (-16));
+            style = GetWindowLong(this.Handle, GWL_STYLE);
 
-            SWP_DRAWFRAME = SWP_DRAWFRAME | (0x00080000 | 0x00020000);
+            style = style | (WS_SYSMENU | WS_MINIMIZEBOX);
 
-            SWP_DRAWFRAME = SWP_DRAWFRAME & (~(0x00010000));
+            style = style & (~(0x00010000));
 
             if (Environment.OSVersion.Platform == PlatformID.Win32NT) //Mono 的 user32 没有 SetWindowLong
-            SetWindowLong(this.Handle, (-16), SWP_DRAWFRAME);
+            SetWindowLong(this.Handle, GWL_STYLE, style);
 
             #endregion
 
@@ -1072,31 +1056,31 @@ namespace NortaZa
             // Label. A control of another type throws InvalidCastException, which the empty catch
             // swallows; the rest of the try block is skipped, but the visibility steps after the
             // catch still run.
-            Label lab = (Label)sender;
+            Label clicked = (Label)sender;
 
-            System.Windows.Forms.Control.ControlCollection menuN = this.panelOption.Controls;
+            System.Windows.Forms.Control.ControlCollection optionControls = this.panelOption.Controls;
 
-            Label lb = null;
+            Label label = null;
 
             try
 
             {
 
-                foreach (Control cl1 in menuN)
+                foreach (Control control in optionControls)
 
                 {
 
-                    lb = (Label)cl1;
+                    label = (Label)control;
 
-                    if (lb.Name.Equals(lab.Name))
+                    if (label.Name.Equals(clicked.Name))
 
                     {
 
-                        lb.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\tabback.gif");
+                        label.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\tabback.gif");
 
-                        lb.ForeColor = System.Drawing.Color.FromArgb(0, 16, 169);
+                        label.ForeColor = System.Drawing.Color.FromArgb(0, 16, 169);
 
-                        tabSelectIndex = int.Parse(lb.Tag.ToString());
+                        tabSelectIndex = int.Parse(label.Tag.ToString());
 
 
 
@@ -1106,9 +1090,9 @@ namespace NortaZa
 
                     {
 
-                        lb.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\tabback1.gif");
+                        label.Image = MrcMain.LoadImage(CommonData.filePathName + "\\images\\tabback1.gif");
 
-                        lb.ForeColor = System.Drawing.Color.White;
+                        label.ForeColor = System.Drawing.Color.White;
 
                     }
 
@@ -1146,9 +1130,7 @@ namespace NortaZa
 
                     // beginDt is refreshed from the stored begin_date before UpdateDatas redraws
                     // the data.
-                    DateTime beginTem = DateTime.Parse(this.begin_date);
-
-                    beginDt = beginTem;
+                    beginDt = DateTime.Parse(this.begin_date);
 
                     UpdateDatas();
 
@@ -1383,7 +1365,7 @@ namespace NortaZa
             if (Environment.OSVersion.Platform == PlatformID.Win32NT) //Mono 的 user32 没有 ReleaseCapture
             ReleaseCapture();
 
-            SendMessage(this.Handle, 0x0112, 0xF012, 0);
+            SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
 
         }
 
@@ -1398,11 +1380,11 @@ namespace NortaZa
             // Rejects the placeholder text (and clears it), an empty keyword, and one longer than
             // 30 as counted by StrUtils.GetStringLength. Only a keyword that passes all three
             // reaches RunThread, which then checks the dates.
-            string strCheck = null;
+            string keyword = null;
 
-            strCheck = this.txtKeyWord.Text.Trim();
+            keyword = this.txtKeyWord.Text.Trim();
 
-            if (strCheck.Equals("请输入关键词/股票代码/股票简称"))
+            if (keyword.Equals("请输入关键词/股票代码/股票简称"))
 
             {
 
@@ -1416,7 +1398,7 @@ namespace NortaZa
 
             }
 
-            else if (strCheck == "")
+            else if (keyword == "")
 
             {
 
@@ -1436,7 +1418,7 @@ namespace NortaZa
 
             }
 
-            else if (StrUtils.GetStringLength(strCheck) > 30)
+            else if (StrUtils.GetStringLength(keyword) > 30)
 
             {
 
@@ -1792,11 +1774,11 @@ namespace NortaZa
             // intExport; the charts are then saved as JPEG images and the user picks the target
             // file. intExport and filePath are fields, set before ExportWord starts, so that the
             // export thread can read them.
-            String sExport;
+            String tempDir;
 
-            ExportOption frmExportOptionO;
+            ExportOption exportOption;
 
-            Thread ExportTH;
+            Thread exportThread;
 
 
             if (aryWebPage == null || aryWebPage.Count == 0)
@@ -1813,15 +1795,15 @@ namespace NortaZa
 
             this.wordOrExcel = true;
 
-            frmExportOptionO = new ExportOption();
+            exportOption = new ExportOption();
 
-            frmExportOptionO.ShowDialog();
+            exportOption.ShowDialog();
 
 
 
-            if (frmExportOptionO.isCancel == false)
+            if (exportOption.isCancel == false)
 
-                intExport = frmExportOptionO.intCheckOption;
+                intExport = exportOption.intCheckOption;
 
             else
 
@@ -1830,7 +1812,7 @@ namespace NortaZa
 
 
 
-            sExport = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
+            tempDir = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
 
 
 
@@ -1841,15 +1823,15 @@ namespace NortaZa
 
 
 
-                chart1.SaveImage(sExport + "chart1.jpg",
+                chart1.SaveImage(tempDir + "chart1.jpg",
 
                     System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Jpeg);
 
-                chart2.SaveImage(sExport + "chart2.jpg",
+                chart2.SaveImage(tempDir + "chart2.jpg",
 
                     System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Jpeg);
 
-                chart3.SaveImage(sExport + "chart3.jpg",
+                chart3.SaveImage(tempDir + "chart3.jpg",
 
                     System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Jpeg);
 
@@ -1889,9 +1871,9 @@ namespace NortaZa
 
                 //启动线程导出文件
 
-                ExportTH = new System.Threading.Thread(new ThreadStart(ExportWord));
+                exportThread = new System.Threading.Thread(new ThreadStart(ExportWord));
 
-                ExportTH.Start();
+                exportThread.Start();
 
             }
 
@@ -1931,11 +1913,11 @@ namespace NortaZa
 
         {
 
-            String sExportw;
+            String tempDir;
 
 
 
-            sExportw = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
+            tempDir = System.IO.Path.GetTempPath(); // 本机临时目录，图表图片放在这里
 
             this.btnExportCanel.Enabled = true;
 
@@ -1963,7 +1945,7 @@ namespace NortaZa
 
                 //word
 
-                SW.CreateWord(sExportw, filePath, "", "", "", aryWebPage, intExport);
+                SW.CreateWord(tempDir, filePath, "", "", "", aryWebPage, intExport);
 
             }
 
@@ -1998,9 +1980,9 @@ namespace NortaZa
 
             #region//定义变量
 
-            ExportOption frmExportOption = null;
+            ExportOption exportOption = null;
 
-            Thread ExportTH = null;
+            Thread exportThread = null;
 
             #endregion
 
@@ -2022,13 +2004,13 @@ namespace NortaZa
 
             #endregion
 
-            frmExportOption = new ExportOption();
+            exportOption = new ExportOption();
 
-            frmExportOption.ShowDialog();
+            exportOption.ShowDialog();
 
-            if (frmExportOption.isCancel == false)
+            if (exportOption.isCancel == false)
 
-                intExport = frmExportOption.intCheckOption;
+                intExport = exportOption.intCheckOption;
 
             else
 
@@ -2052,9 +2034,9 @@ namespace NortaZa
 
             {
 
-                ExportTH = new Thread(new ThreadStart(ExportExcel));
+                exportThread = new Thread(new ThreadStart(ExportExcel));
 
-                ExportTH.Start();
+                exportThread.Start();
 
 
 
@@ -2133,13 +2115,9 @@ namespace NortaZa
 
         {
 
-            Point p2 = this.pbEmail.Location;
+            int right = this.pbEmail.Location.X + this.pbEmail.Width;
 
-            int width = p2.X + this.pbEmail.Width;
-
-            Point p3 = new Point(width, 0);
-
-            this.panelMail.Location = p3;
+            this.panelMail.Location = new Point(right, 0);
 
             this.panelMail.Visible = true;
 
@@ -2196,9 +2174,7 @@ namespace NortaZa
 
                 {
 
-                    MethodInvoker dele = new MethodInvoker(this.UpdateData);
-
-                    this.BeginInvoke(dele);
+                    this.BeginInvoke(new MethodInvoker(this.UpdateData));
 
                 }
 
