@@ -436,12 +436,12 @@ namespace NortaZa
             String createDate = "";
             // updateChart builds one zero entry per day in sl, counts the dated items that fall in
             // the range, then draws those counts on chart1 and titles all three charts.
-            String strM = "";
-            String strD = "";
-            String strKey = "";
+            String month = "";
+            String day = "";
+            String dayKey = "";
             DateTime dt = new DateTime();
             int i;
-            WebPage wb = null;
+            WebPage page = null;
             // For forums the range is taken from the first item that has a pubDate. After the sort
             // that is the first dated item: endDt becomes its date, and beginDt goes back one
             // month and forward one day, so an endDt on the 20th gives a beginDt on the 21st of
@@ -450,8 +450,8 @@ namespace NortaZa
             {
                 for (i = 0; i < aryWebPage.Count; i++)
                 {
-                    wb = (WebPage)aryWebPage[i];
-                    createDate = wb.pubDate;
+                    page = (WebPage)aryWebPage[i];
+                    createDate = page.pubDate;
                     if (createDate != "" && !createDate.Equals(""))
                     {
                         try
@@ -485,24 +485,24 @@ namespace NortaZa
                 // after it. This matches the keys built for the items below.
                 if (beginDt.Month < 10)
                 {
-                    strM = "0" + beginDt.Month;
+                    month = "0" + beginDt.Month;
                 }
                 else
                 {
-                    strM = "" + beginDt.Month;
+                    month = "" + beginDt.Month;
                 }
                 if (beginDt.Day < 10)
                 {
-                    strD = "0" + beginDt.Day;
+                    day = "0" + beginDt.Day;
                 }
                 else
                 {
-                    strD = "" + beginDt.Day;
+                    day = "" + beginDt.Day;
                 }
                 // The ContainsKey check keeps a duplicate key from throwing.
-                if (!sl.ContainsKey(beginDt.Year + "-" + strM + "-" + strD))
+                if (!sl.ContainsKey(beginDt.Year + "-" + month + "-" + day))
                 {
-                    sl.Add(beginDt.Year + "-" + strM + "-" + strD, 0);
+                    sl.Add(beginDt.Year + "-" + month + "-" + day, 0);
                 }
                 beginDt = beginDt.AddDays(1);
             }
@@ -512,8 +512,8 @@ namespace NortaZa
             {
                 try
                 {
-                    wb = (WebPage)aryWebPage[i];
-                    createDate = wb.pubDate;
+                    page = (WebPage)aryWebPage[i];
+                    createDate = page.pubDate;
 
                     if (createDate != "" && !createDate.Equals(""))
                     {
@@ -524,33 +524,33 @@ namespace NortaZa
                         {
                             if (dt.Month < 10)
                             {
-                                strM = "0" + dt.Month;
+                                month = "0" + dt.Month;
                             }
                             else
                             {
-                                strM = "" + dt.Month;
+                                month = "" + dt.Month;
                             }
                             if (dt.Day < 10)
                             {
-                                strD = "0" + dt.Day;
+                                day = "0" + dt.Day;
                             }
                             else
                             {
-                                strD = "" + dt.Day;
+                                day = "" + dt.Day;
                             }
-                            strKey = dt.Year + "-" + strM + "-" + strD;
-                            if (sl.ContainsKey(strKey))
+                            dayKey = dt.Year + "-" + month + "-" + day;
+                            if (sl.ContainsKey(dayKey))
                             {
 
                                 // Each matching item adds one to its day's count. The stored value
                                 // is turned to text and parsed back to an integer before the
                                 // addition.
-                                sl[strKey] = Int32.Parse(sl[strKey].ToString()) + 1;
+                                sl[dayKey] = Int32.Parse(sl[dayKey].ToString()) + 1;
                             }
                             else
                             {
 
-                                sl[strKey] = 0;
+                                sl[dayKey] = 0;
                             }
                             // intCount is never reset here, so it adds on top of whatever value it
                             // held when updateChart was called.
@@ -595,7 +595,7 @@ namespace NortaZa
                 this.chart1.ChartAreas["ChartArea1"].AxisX.MajorGrid.Enabled = false;
                 this.chart1.ChartAreas["ChartArea1"].AxisY.MajorGrid.Enabled = false;
                 this.chart1.Titles.Clear();
-                this.chart1.Font = new Font("Microsoft Sans Serif", Convert.ToSingle(8), FontStyle.Bold);
+                this.chart1.Font = new Font("Microsoft Sans Serif", 8F, FontStyle.Bold);
                 // The same title goes on all three charts; updateChartPie and UpdateChartColumn
                 // later clear their own charts' titles and set them again.
                 this.chart1.Titles.Add(tempKeyWord + " " + tempBeginDt.ToString() + " 至 " + endDt.ToString() + " 总计: " + intCount.ToString());
@@ -647,9 +647,9 @@ namespace NortaZa
         /// </summary>
         private void UpdateChartColumn()
         {
-            // Draws the positive, negative and neutral counts as columns on chart3. This local sl
-            // hides the class field of the same name, so the daily counts are not touched.
-            SortedList sl = null;
+            // Draws the positive, negative and neutral counts as columns on chart3. This local list
+            // is separate from the class field sl, so the daily counts are not touched.
+            SortedList counts = null;
             int i;
             try
             {
@@ -657,22 +657,22 @@ namespace NortaZa
                 // size, undated items included.
                 if (tabSelectIndex == 3)//广播
                     intCount = aryWebPage.Count;
-                sl = new SortedList();
+                counts = new SortedList();
                 this.chart3.Titles.Clear();
-                if (sl != null)
+                if (counts != null)
                 {
-                    sl.Clear();
+                    counts.Clear();
                 }
-                sl.Add("正面", intWell);
-                sl.Add("负面", intBad);
+                counts.Add("正面", intWell);
+                counts.Add("负面", intBad);
                 // Neutral is whatever is neither positive nor negative. With 20 items, 6 positive
                 // and 4 negative, the columns read 6, 4 and 10.
-                sl.Add("中性", aryWebPage.Count - intWell - intBad);
+                counts.Add("中性", aryWebPage.Count - intWell - intBad);
                 this.chart3.Series["Series1"].Points.Clear();
-                for (i = 0; i < sl.Count; i++)
+                for (i = 0; i < counts.Count; i++)
                 {
-                    Object[] content = new Object[] { sl.GetByIndex(i) };
-                    this.chart3.Series["Series1"].Points.AddXY(sl.GetKey(i), content);
+                    Object[] content = new Object[] { counts.GetByIndex(i) };
+                    this.chart3.Series["Series1"].Points.AddXY(counts.GetKey(i), content);
                 }
                 this.chart3.Series["Series1"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Column;
                 this.chart3.Series["Series1"]["PointWidth"] = "0.5";
@@ -870,10 +870,9 @@ namespace NortaZa
             DateTime dtNow = DateTime.Now;
             // Parsing the short date string drops the time of day, so begin_date starts at
             // midnight.
-            DateTime dt = DateTime.Parse(dtNow.ToShortDateString());
-            DateTime preMonth = dt.AddMonths(-1);
-            DateTime tempPreMonth = preMonth.AddDays(1);
-            begin_date = tempPreMonth.ToString();
+            DateTime today = DateTime.Parse(dtNow.ToShortDateString());
+            DateTime monthAgo = today.AddMonths(-1);
+            begin_date = monthAgo.AddDays(1).ToString();
             end_date = dtNow.Year + "-" + dtNow.Month + "-" + dtNow.Day +
                 " " + "23:59:59";
         }
@@ -893,13 +892,11 @@ namespace NortaZa
         /// </summary>
         private void OneWeek()
         {
-            // The three values are the same moment, so begin_date is the date seven days ago at
-            // 00:00:00, with year, month and day all taken from that one date.
+            // begin_date is the date seven days ago at 00:00:00, with year, month and day all
+            // taken from that one date.
             DateTime dtNow = DateTime.Now;
-            DateTime dtSevenDayAgo = dtNow.AddDays(-7);
-            DateTime dtSevenDayAgo1 = dtNow.AddDays(-7);
-            DateTime dtSevenDayAgo2 = dtNow.AddDays(-7);
-            begin_date = dtSevenDayAgo2.Year + "-" + dtSevenDayAgo1.Month + "-" + dtSevenDayAgo.Day
+            DateTime sevenDaysAgo = dtNow.AddDays(-7);
+            begin_date = sevenDaysAgo.Year + "-" + sevenDaysAgo.Month + "-" + sevenDaysAgo.Day
                 + " " + "00:00:00";
             end_date = dtNow.Year + "-" + dtNow.Month + "-" + dtNow.Day +
                 " " + "23:59:59";
@@ -911,15 +908,10 @@ namespace NortaZa
         private void OneMonth()
         {
             // As in AllDay, the start is one month back plus one day, here written with an
-            // explicit 00:00:00. All three month values are equal, so they form a single date.
+            // explicit 00:00:00.
             DateTime dtNow = DateTime.Now;
-            DateTime preMonth = dtNow.AddMonths(-1);
-            DateTime tempPreMonth = preMonth.AddDays(1);
-            DateTime preMonth1 = dtNow.AddMonths(-1);
-            DateTime tempPreMonth1 = preMonth1.AddDays(1);
-            DateTime preMonth2 = dtNow.AddMonths(-1);
-            DateTime tempPreMonth2 = preMonth2.AddDays(1);
-            begin_date = tempPreMonth2.Year + "-" + tempPreMonth1.Month + "-" + tempPreMonth.Day +
+            DateTime rangeStart = dtNow.AddMonths(-1).AddDays(1);
+            begin_date = rangeStart.Year + "-" + rangeStart.Month + "-" + rangeStart.Day +
                 " " + "00:00:00";
             end_date = dtNow.Year + "-" + dtNow.Month + "-" + dtNow.Day +
              " " + "23:59:59";
@@ -991,64 +983,64 @@ namespace NortaZa
         /// </summary>
         private void dgvNews_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            WebPage wp = null;
-            bool bCheck;
-            WebPage href = null;
+            WebPage page = null;
+            bool isChecked;
+            WebPage clickedPage = null;
             int index;
             // RowIndex is -1 on the header row, so the check skips header clicks.
             if (e.ColumnIndex == 0 && dgvNews.RowCount > 0 && e.RowIndex >= 0)
             {
-                wp = new WebPage();
+                page = new WebPage();
                 int webIndex = 0;
-                bCheck = false;
+                isChecked = false;
                 webIndex = Int32.Parse(dgvNews.Rows[e.RowIndex].Tag.ToString());
                 // EditedFormattedValue is what the checkbox currently shows, including an edit not
                 // yet committed, and the new value is its opposite.
                 if ((bool)dgvNews.Rows[e.RowIndex].Cells[0].EditedFormattedValue)
                 {
                     dgvNews.Rows[e.RowIndex].Cells[0].Value = false;
-                    bCheck = false;
+                    isChecked = false;
                 }
                 else
                 {
                     dgvNews.Rows[e.RowIndex].Cells[0].Value = true;
-                    bCheck = true;
+                    isChecked = true;
                 }
-                wp = (WebPage)aryWebPage[webIndex];
-                if (bCheck == true)
+                page = (WebPage)aryWebPage[webIndex];
+                if (isChecked == true)
                 {
                     // A checked item adds its id to aryCheckIndex and the item itself to
                     // arySelect. The toggle always alternates, so the same row is not added twice
                     // in a row.
-                    aryCheckIndex.Add(wp.GetId());
-                    arySelect.Add(wp);
+                    aryCheckIndex.Add(page.GetId());
+                    arySelect.Add(page);
                 }
                 else
                 {
                     // The Contains checks mean unchecking an item that is not in either list does
                     // nothing.
-                    if (aryCheckIndex.Contains(wp.GetId()))
+                    if (aryCheckIndex.Contains(page.GetId()))
                     {
-                        aryCheckIndex.Remove(wp.GetId());
+                        aryCheckIndex.Remove(page.GetId());
                     }
-                    if (arySelect.Contains(wp))
+                    if (arySelect.Contains(page))
                     {
-                        arySelect.Remove(wp);
+                        arySelect.Remove(page);
                     }
 
                 }
                 // The state is also kept on the item itself, so it stays with the item when the
                 // grid shows another page.
-                wp.SetIsChecked(bCheck);
+                page.SetIsChecked(isChecked);
             }
             if (e.ColumnIndex == 1 && dgvNews.RowCount > 0 && e.RowIndex >= 0)
             {
-                href = new WebPage();
+                clickedPage = new WebPage();
                 index = 0;
                 index = Int32.Parse(dgvNews.Rows[e.RowIndex].Tag.ToString());
-                href = (WebPage)aryWebPage[index];
+                clickedPage = (WebPage)aryWebPage[index];
                 // The page opens in iexplore.exe with the item's href as the argument.
-                Process.Start("iexplore.exe", href.href);
+                Process.Start("iexplore.exe", clickedPage.href);
             }
         }
 
@@ -1065,20 +1057,20 @@ namespace NortaZa
             cmsCollect.Close(); // with its open sub-menus, whatever the answer
             try
             {
-                DialogResult d = CYMessageBox.Show("是否删除?", "删除", CYMessageBox.CYButtons.YesNo, CYMessageBox.CYIcon.Question);
-                if (d == DialogResult.Yes)
+                DialogResult answer = CYMessageBox.Show("是否删除?", "删除", CYMessageBox.CYButtons.YesNo, CYMessageBox.CYIcon.Question);
+                if (answer == DialogResult.Yes)
                 {
-                    Favorite fvt = new Favorite();
+                    Favorite favorite = new Favorite();
                     //删除文件或夹
                     if (!Boolean.Parse(((sObj)sObjClickItem).value))
                     {
                         // A value of false deletes a folder by its name; true, in the branch
                         // below, deletes a saved page whose file name is the name plus ".url".
-                        fvt.ManageCollect(((sObj)sObjClickItem).name, Boolean.Parse(((sObj)sObjClickItem).value));
+                        favorite.ManageCollect(((sObj)sObjClickItem).name, Boolean.Parse(((sObj)sObjClickItem).value));
                     }
                     else //删除网页
                     {
-                        fvt.ManageCollect(((sObj)sObjClickItem).name + ".url", Boolean.Parse(((sObj)sObjClickItem).value));
+                        favorite.ManageCollect(((sObj)sObjClickItem).name + ".url", Boolean.Parse(((sObj)sObjClickItem).value));
                     }
                     // tsmi is the menu entry that was clicked. A top-level entry is removed from
                     // cmsCollect itself, a nested one from its parent's drop-down.
@@ -1170,14 +1162,14 @@ namespace NortaZa
         /// </summary>
         private void UpdateOtherNewsView(int intPage)
         {
-            WebPage wp = null;
-            int intRow;
+            WebPage page = null;
+            int rowIndex;
             dgvOther.Rows.Clear();
             for (int i = intPage * listViewCount; i < aryWebPage.Count && i < (intPage + 1) * listViewCount; i++)
             {
-                wp = (WebPage)aryWebPage[i];
-                intRow = dgvOther.Rows.Add(wp.GetIsChecked(), wp.name, wp.source, wp.pubDate, GetWellOrBad(wp.GetWellOrBad()), i);
-                dgvOther.Rows[intRow].Tag = i;
+                page = (WebPage)aryWebPage[i];
+                rowIndex = dgvOther.Rows.Add(page.GetIsChecked(), page.name, page.source, page.pubDate, GetWellOrBad(page.GetWellOrBad()), i);
+                dgvOther.Rows[rowIndex].Tag = i;
             }
         }
 
