@@ -60,10 +60,9 @@ namespace NortaZa
             {
                 this.cbUnAll.Checked = false;
                 this.cbClear.Checked = false;
-                int i = this.tabSelectIndex;
                 // Tab 0 uses the news grid, tabs 1 to 3 share dgvOther, and tab 4 has no grid to
                 // select in.
-                switch (i)
+                switch (this.tabSelectIndex)
                 {
                     case 0:
                         optionSelect(this.dgvNews, 1);
@@ -81,22 +80,22 @@ namespace NortaZa
             }
         }
         /// <summary>
-        /// intFlag chooses the action for every row of dgv: 0 unticks all, 1 ticks all and 2
+        /// mode chooses the action for every row of dgv: 0 unticks all, 1 ticks all and 2
         /// inverts each row. Each row's Tag is an index into aryWebPage, so rows and pages must
         /// stay aligned.
         /// </summary>
-        private void optionSelect(DataGridView dgv, int intFlag)
+        private void optionSelect(DataGridView dgv, int mode)
         {
             WebPage webPage = null;
             int i;
-            int j = 0;
+            int pageIndex = 0;
             for (i = 0; i < dgv.RowCount; i++)
             {
-                // j is the row's position in aryWebPage, read back from the Tag string set when
-                // the row was filled; a missing Tag throws here.
-                j = int.Parse(dgv.Rows[i].Tag.ToString());
-                webPage = ((WebPage)(this.aryWebPage[j]));
-                switch (intFlag)
+                // pageIndex is the row's position in aryWebPage, read back from the Tag string set
+                // when the row was filled; a missing Tag throws here.
+                pageIndex = int.Parse(dgv.Rows[i].Tag.ToString());
+                webPage = ((WebPage)(this.aryWebPage[pageIndex]));
+                switch (mode)
                 {
                     case 0:
                         dgv.Rows[i].Cells[0].Value = false;
@@ -110,9 +109,9 @@ namespace NortaZa
                                 aryCheckIndex.Remove(webPage.GetId());
                             }
                         }
-                        else if (aryCheckIndex.Contains(j))
+                        else if (aryCheckIndex.Contains(pageIndex))
                         {
-                            aryCheckIndex.Remove(j);
+                            aryCheckIndex.Remove(pageIndex);
                         }
                         if (arySelect.Contains(webPage))
                         {
@@ -131,9 +130,9 @@ namespace NortaZa
                                 aryCheckIndex.Add(webPage.GetId());
                             }
                         }
-                        else if (!aryCheckIndex.Contains(j))
+                        else if (!aryCheckIndex.Contains(pageIndex))
                         {
-                            aryCheckIndex.Add(j);
+                            aryCheckIndex.Add(pageIndex);
                         }
                         if (!arySelect.Contains(webPage))
                         {
@@ -161,11 +160,11 @@ namespace NortaZa
                         {
                             if (webPage.GetIsChecked())
                             {
-                                aryCheckIndex.Add(j);
+                                aryCheckIndex.Add(pageIndex);
                             }
-                            else if (aryCheckIndex.Contains(j))
+                            else if (aryCheckIndex.Contains(pageIndex))
                             {
-                                aryCheckIndex.Remove(j);
+                                aryCheckIndex.Remove(pageIndex);
                             }
                         }
                         // arySelect follows the page's new flag: it is added when now checked and
@@ -192,8 +191,7 @@ namespace NortaZa
             {
                 this.cbAll.Checked = false;
                 this.cbClear.Checked = false;
-                int i = this.tabSelectIndex;
-                switch (i)
+                switch (this.tabSelectIndex)
                 {
                     case 0:
                         optionSelect(this.dgvNews, 2);
@@ -217,8 +215,7 @@ namespace NortaZa
             {
                 this.cbAll.Checked = false;
                 this.cbUnAll.Checked = false;
-                int i = this.tabSelectIndex;
-                switch (i)
+                switch (this.tabSelectIndex)
                 {
                     case 0:
                         optionSelect(this.dgvNews, 0);
@@ -237,10 +234,10 @@ namespace NortaZa
         }
         private void btnSendMail_Click(object sender, System.EventArgs e)
         {
-            ParameterizedThreadStart thread = null;
+            ParameterizedThreadStart threadStart = null;
             Thread threadSendMail = null;
             Exception ex = null;
-            bool bAll = false;
+            bool sendAll = false;
 
             // Checks run in order: the address must be non-empty, then pass StrUtils.IsEmail, and
             // only then is anything sent.
@@ -267,18 +264,18 @@ namespace NortaZa
                         DialogResult dr = CYMessageBox.Show("点击【是】发送所有文件；点击【否】发送所选文件。", "发送邮件", CYMessageBox.CYButtons.YesNoCancel, CYMessageBox.CYIcon.Info);
                         if (dr == System.Windows.Forms.DialogResult.Yes)
                         {
-                            bAll = true;
+                            sendAll = true;
                         }
                         if (dr == System.Windows.Forms.DialogResult.Cancel)
                         {
                             return;
                         }
 
-                        thread = new System.Threading.ParameterizedThreadStart(this.SendMail);
-                        threadSendMail = new System.Threading.Thread(thread);
+                        threadStart = new System.Threading.ParameterizedThreadStart(this.SendMail);
+                        threadSendMail = new System.Threading.Thread(threadStart);
                         // The choice is passed as a boxed bool to SendMail on a new thread, so the
                         // window stays responsive while the mail is built and sent.
-                        threadSendMail.Start(bAll);
+                        threadSendMail.Start(sendAll);
                     }
                     else
                     {
@@ -296,34 +293,34 @@ namespace NortaZa
             }
         }
         /// <summary>
-        /// Runs on the worker thread started by btnSendMail_Click. bAll arrives as a boxed bool
+        /// Runs on the worker thread started by btnSendMail_Click. sendAll arrives as a boxed bool
         /// whose ToString gives "True" or "False", which bool.Parse reads back.
         /// </summary>
-        private void SendMail(object bAll)
+        private void SendMail(object sendAll)
         {
-            ArrayList aryMsg = null;
+            ArrayList pages = null;
             Exception ex = null;
             Messages msg = new Messages();
             EMail email = new EMail();
             try
             {
-                if (bool.Parse(bAll.ToString()))
+                if (bool.Parse(sendAll.ToString()))
                 {
                     // Sending all copies the shared aryWebPage list on the UI thread, as does
                     // sending the selection with arySelect, so rows ticked meanwhile change no list
                     // this thread reads.
-                    aryMsg = (ArrayList)this.Invoke(new Func<ArrayList>(() => new ArrayList(this.aryWebPage)));
+                    pages = (ArrayList)this.Invoke(new Func<ArrayList>(() => new ArrayList(this.aryWebPage)));
                 }
                 else
                 {
-                    aryMsg = (ArrayList)this.Invoke(new Func<ArrayList>(() => new ArrayList(this.arySelect)));
+                    pages = (ArrayList)this.Invoke(new Func<ArrayList>(() => new ArrayList(this.arySelect)));
                 }
                 // The address box is read on the UI thread too.
                 string address = (string)this.Invoke(new Func<string>(() => this.txtEmail.Text.Trim()));
                 // Both Messages builders receive the same list, keyword and date range, and their
                 // results are passed with the address to email.SendMail, whose bool result decides
                 // which box is shown.
-                if (email.SendMail(tempKeyWord, this.begin_date, this.end_date, address, msg.GetEamilMessage(aryMsg, tempKeyWord, begin_date, end_date), msg.GetEamilExcelMessage(aryMsg, tempKeyWord, begin_date, end_date)))
+                if (email.SendMail(tempKeyWord, this.begin_date, this.end_date, address, msg.GetEamilMessage(pages, tempKeyWord, begin_date, end_date), msg.GetEamilExcelMessage(pages, tempKeyWord, begin_date, end_date)))
                 {
                     CYMessageBox.Show("邮件已发送!", "提示", CYMessageBox.CYButtons.OK, CYMessageBox.CYIcon.Warning);
                 }
@@ -459,17 +456,17 @@ namespace NortaZa
                 // Only clicks on a real row in column 7 act; header clicks have RowIndex -1.
                 if (e.RowIndex >= 0 && e.RowIndex < this.dgvNews.Rows.Count && e.ColumnIndex == 7)
                 {
-                    string str = null;
-                    string str1 = null;
+                    string collapsedMarker = null;
+                    string expandedMarker = null;
                     // Column 5 holds a marker containing "+" or "-". Swapping it and showing or
                     // hiding the following rows that share the clicked row's column 6 value
                     // expands or collapses that group.
                     if (this.dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString().IndexOf("+") >= 0)
                     {
-                        str = this.dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString();
-                        this.dgvNews.Rows[e.RowIndex].Cells[5].Value = str.Replace("+", "-");
+                        collapsedMarker = this.dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString();
+                        this.dgvNews.Rows[e.RowIndex].Cells[5].Value = collapsedMarker.Replace("+", "-");
                         this.maxForm(true);
-                        double t = StrUtils.getNumber(str);
+                        double t = StrUtils.getNumber(collapsedMarker);
                         // The loop runs from the next row up to e.RowIndex - t - 1, using t read
                         // by StrUtils.getNumber. For example, with t = -3 on row 10 it visits rows
                         // 11 and 12.
@@ -483,10 +480,10 @@ namespace NortaZa
                     }
                     else if (this.dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString().IndexOf("-") >= 0)
                     {
-                        str1 = this.dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString();
-                        this.dgvNews.Rows[e.RowIndex].Cells[5].Value = str1.Replace("-", "+");
+                        expandedMarker = this.dgvNews.Rows[e.RowIndex].Cells[5].Value.ToString();
+                        this.dgvNews.Rows[e.RowIndex].Cells[5].Value = expandedMarker.Replace("-", "+");
                         this.maxForm(false);
-                        double t = StrUtils.getNumber(str1);
+                        double t = StrUtils.getNumber(expandedMarker);
                         for (int i = e.RowIndex + 1; i <= e.RowIndex + -int.Parse(t.ToString()) - 1; i++)
                         {
                             if (this.dgvNews.Rows[i].Cells[6].Value.ToString().Equals(this.dgvNews.Rows[e.RowIndex].Cells[6].Value.ToString()))
@@ -509,16 +506,16 @@ namespace NortaZa
         /// </summary>
         private void lklbPage_LinkClicked(object sender, System.EventArgs e)
         {
-            KryptonLinkLabel klblPage = (KryptonLinkLabel)sender;
+            KryptonLinkLabel pageLink = (KryptonLinkLabel)sender;
             switch (this.tabSelectIndex)
             {
                 case 0:
-                    this.UpdateNewsView(int.Parse(klblPage.Tag.ToString()));
+                    this.UpdateNewsView(int.Parse(pageLink.Tag.ToString()));
                     break;
                 case 1:
                 case 2:
                 case 3:
-                    this.UpdateOtherNewsView(int.Parse(klblPage.Tag.ToString()));
+                    this.UpdateOtherNewsView(int.Parse(pageLink.Tag.ToString()));
                     break;
                 case 4:
                     break;
@@ -539,8 +536,7 @@ namespace NortaZa
             {
                 x = this.panelPage.HorizontalScroll.Minimum;
             }
-            Point point = new Point(x, 0);
-            this.panelPage.AutoScrollPosition = point;
+            this.panelPage.AutoScrollPosition = new Point(x, 0);
         }
         private void pbNext_Click(object sender, System.EventArgs e)
         {
@@ -557,8 +553,7 @@ namespace NortaZa
             // current scroll. For example, a scroll of 120 reads as -120, and the new position is
             // 200.
             Point oldPoint = this.panelPage.AutoScrollPosition;
-            Point point = new Point(x - oldPoint.X, 0);
-            this.panelPage.AutoScrollPosition = point;
+            this.panelPage.AutoScrollPosition = new Point(x - oldPoint.X, 0);
         }
         /// <summary>
         /// Jumps to the first page, whose index is 0.
@@ -675,11 +670,11 @@ namespace NortaZa
         }
         private void pbGo_Click(object sender, System.EventArgs e)
         {
-            string strNumPage = null;
-            strNumPage = this.txtNumPage.Text.Trim();
+            string pageText = null;
+            pageText = this.txtNumPage.Text.Trim();
             // The user types a one-based page number. It must be numeric, no more than pageCount
             // and at least 1, and is then passed on as page - 1.
-            if (!StrUtils.IsNumeric(strNumPage))
+            if (!StrUtils.IsNumeric(pageText))
             {
                 CYMessageBox.Show("请输入数字!", "提示", CYMessageBox.CYButtons.OK, CYMessageBox.CYIcon.Warning);
                 this.txtNumPage.Focus();
@@ -690,7 +685,7 @@ namespace NortaZa
                 // int, the catch shows the same too-many-pages message.
                 try
                 {
-                    if (int.Parse(strNumPage) > this.pageCount)
+                    if (int.Parse(pageText) > this.pageCount)
                     {
                         CYMessageBox.Show("所输入页数已超过了" + this.pageCount + "页!", "提示", CYMessageBox.CYButtons.OK, CYMessageBox.CYIcon.Warning);
                         this.txtNumPage.Focus();
@@ -705,7 +700,7 @@ namespace NortaZa
                 }
                 try
                 {
-                    if (int.Parse(strNumPage) <= 0)
+                    if (int.Parse(pageText) <= 0)
                     {
                         CYMessageBox.Show("所输入页数必须大于等于1!", "提示", CYMessageBox.CYButtons.OK, CYMessageBox.CYIcon.Warning);
                         this.txtNumPage.Focus();
@@ -722,12 +717,12 @@ namespace NortaZa
                 {
                     case 0:
                         // For example, entering 3 shows page index 2.
-                        this.UpdateNewsView(int.Parse(strNumPage) - 1);
+                        this.UpdateNewsView(int.Parse(pageText) - 1);
                         break;
                     case 1:
                     case 2:
                     case 3:
-                        this.UpdateOtherNewsView(int.Parse(strNumPage) - 1);
+                        this.UpdateOtherNewsView(int.Parse(pageText) - 1);
                         break;
                     default:
                         break;
@@ -737,8 +732,8 @@ namespace NortaZa
         private void dgvOther_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             WebPage webPage = null;
-            int j = 0;
-            bool bCheck = false;
+            int pageIndex = 0;
+            bool isChecked = false;
             try
             {
                 // Column 0 is the check box and column 1 opens the page. Both read the row's Tag
@@ -746,51 +741,51 @@ namespace NortaZa
                 if (e.ColumnIndex == 0 && this.dgvOther.RowCount > 0 && e.RowIndex >= 0)
                 {
                     webPage = new WebPage();
-                    j = 0;
-                    bCheck = false;
-                    j = int.Parse(this.dgvOther.Rows[e.RowIndex].Tag.ToString());
+                    pageIndex = 0;
+                    isChecked = false;
+                    pageIndex = int.Parse(this.dgvOther.Rows[e.RowIndex].Tag.ToString());
                     // The displayed value, including any uncommitted edit, decides the new state,
                     // so a click always flips what the user sees.
                     if ((bool)(this.dgvOther.Rows[e.RowIndex].Cells[0].EditedFormattedValue))
                     {
                         this.dgvOther.Rows[e.RowIndex].Cells[0].Value = false;
-                        bCheck = false;
+                        isChecked = false;
                     }
                     else
                     {
                         this.dgvOther.Rows[e.RowIndex].Cells[0].Value = true;
-                        bCheck = true;
+                        isChecked = true;
                     }
-                    webPage = ((WebPage)(this.aryWebPage[j]));
-                    if (bCheck)
+                    webPage = ((WebPage)(this.aryWebPage[pageIndex]));
+                    if (isChecked)
                     {
                         // On these tabs aryCheckIndex holds aryWebPage indices, matching what
                         // optionSelect stores when tabSelectIndex is not 0.
-                        aryCheckIndex.Add(j);
+                        aryCheckIndex.Add(pageIndex);
                         this.arySelect.Add(webPage);
                     }
                     else
                     {
-                        if (aryCheckIndex.Contains(j))
+                        if (aryCheckIndex.Contains(pageIndex))
                         {
-                            aryCheckIndex.Remove(j);
+                            aryCheckIndex.Remove(pageIndex);
                         }
                         if (this.arySelect.Contains(webPage))
                         {
                             this.arySelect.Remove(webPage);
                         }
                     }
-                    webPage.SetIsChecked(bCheck);
+                    webPage.SetIsChecked(isChecked);
                 }
                 if (e.ColumnIndex == 1 && this.dgvOther.RowCount > 0 && e.RowIndex >= 0)
                 {
-                    WebPage webPageBrowser = new WebPage();
-                    int iIndex = 0;
-                    iIndex = int.Parse(this.dgvOther.Rows[e.RowIndex].Tag.ToString());
-                    webPageBrowser = ((WebPage)(this.aryWebPage[iIndex]));
+                    WebPage clickedPage = new WebPage();
+                    int index = 0;
+                    index = int.Parse(this.dgvOther.Rows[e.RowIndex].Tag.ToString());
+                    clickedPage = ((WebPage)(this.aryWebPage[index]));
                     // The page's href goes through the same http/https check as the context menu
                     // before the browser starts.
-                    OpenInBrowser(webPageBrowser.href);
+                    OpenInBrowser(clickedPage.href);
                 }
             }
             catch (Exception ex)
@@ -875,9 +870,7 @@ namespace NortaZa
         {
             // The cast assumes this handler is wired to a menu item; the item is kept in tsmi for
             // later menu actions.
-            ToolStripMenuItem tsmiCollect = null;
-            tsmiCollect = (ToolStripMenuItem)sender;
-            tsmi = tsmiCollect;
+            tsmi = (ToolStripMenuItem)sender;
             // The item's Name holds its link and its Tag the sObj that the open and delete items use.
             sClickItem = tsmi.Name;
             sObjClickItem = (ValueType)tsmi.Tag;
@@ -899,9 +892,9 @@ namespace NortaZa
         /// </summary>
         private void 整理收藏夹ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AddFolder af = new AddFolder();
-            af.ShowInTaskbar = false;
-            af.ShowDialog();
+            AddFolder addFolder = new AddFolder();
+            addFolder.ShowInTaskbar = false;
+            addFolder.ShowDialog();
         }
         private void cmsCollect_Click(object sender, EventArgs e)
         {
@@ -932,8 +925,7 @@ namespace NortaZa
         /// </summary>
         private void startTime()
         {
-            string dt = dtpNetStartTime.Value.ToString();
-            DateTime dtStart = DateTime.Parse(dt);
+            DateTime dtStart = DateTime.Parse(dtpNetStartTime.Value.ToString());
             this.begin_date = dtStart.Year + "-" + dtStart.Month + "-" + dtStart.Day + " 00:00:00";
             rbNetDay.Checked = false;
             rbNetWeek.Checked = false;
@@ -941,8 +933,7 @@ namespace NortaZa
         }
         private void endTime()
         {
-            string dt = dtpNetEndTime.Value.ToString();
-            DateTime dtEnd = DateTime.Parse(dt);
+            DateTime dtEnd = DateTime.Parse(dtpNetEndTime.Value.ToString());
             // The end date takes 23:59:59 so the whole final day falls inside the range.
             this.end_date = dtEnd.Year + "-" + dtEnd.Month + "-" + dtEnd.Day + " 23:59:59";
             rbNetDay.Checked = false;
@@ -984,24 +975,23 @@ namespace NortaZa
             // Keeps toolStripMenuItem3's drop-down open while cmsOperate is shown at the cursor
             // position.
             this.toolStripMenuItem3.DropDown.AutoClose = false;
-            Point ptCursor = Cursor.Position;
-            cmsOperate.Show(ptCursor);
+            cmsOperate.Show(Cursor.Position);
         }
 
         private void cmsCollect_MouseLeave(object sender, EventArgs e)
         {
-            bool bSelect = false;
+            bool anySelected = false;
             foreach (ToolStripItem item in cmsCollect.Items)
             {
                 if (item.Selected)
                 {
-                    bSelect = true;
+                    anySelected = true;
                     break;
                 }
             }
             // cmsCollect closes only when the pointer has left without an item selected and
             // cmsOperate is not shown, so moving into the operations menu keeps it open.
-            if (!bSelect && !cmsOperate.Visible)
+            if (!anySelected && !cmsOperate.Visible)
             {
                 cmsCollect.Close();
             }
@@ -1025,30 +1015,30 @@ namespace NortaZa
 
         /// <summary>
         /// Clips sender to a rounded octagon: eight points are set in from each corner by Width /
-        /// p_1 and Height / p_1, then joined by a closed curve with tension p_2. For example, a 100
-        /// by 40 control with p_1 = 4 is set in 25 and 10 pixels. Integer division means p_1 = 0
-        /// throws.
+        /// insetDivisor and Height / insetDivisor, then joined by a closed curve with the given
+        /// tension. For example, a 100 by 40 control with insetDivisor = 4 is set in 25 and 10
+        /// pixels. Integer division means insetDivisor = 0 throws.
         /// </summary>
-        private void Type(Control sender, int p_1, double p_2)
+        private void ClipToOctagon(Control sender, int insetDivisor, double tension)
         {
-            Point[] Pts = null;
-            System.Drawing.Drawing2D.GraphicsPath graph = null;
-            Pts = null;
-            graph = new System.Drawing.Drawing2D.GraphicsPath();
-            Pts = new Point[8];
+            Point[] points = null;
+            System.Drawing.Drawing2D.GraphicsPath path = null;
+            points = null;
+            path = new System.Drawing.Drawing2D.GraphicsPath();
+            points = new Point[8];
 
-            Pts[0] = new Point(0, sender.Height / p_1);
-            Pts[1] = new Point(sender.Width / p_1, 0);
-            Pts[2] = new Point(sender.Width - sender.Width / p_1, 0);
-            Pts[3] = new Point(sender.Width, sender.Height / p_1);
-            Pts[4] = new Point(sender.Width, sender.Height - sender.Height / p_1);
-            Pts[5] = new Point(sender.Width - sender.Width / p_1, sender.Height);
-            Pts[6] = new Point(sender.Width / p_1, sender.Height);
-            Pts[7] = new Point(0, sender.Height - sender.Height / p_1);
+            points[0] = new Point(0, sender.Height / insetDivisor);
+            points[1] = new Point(sender.Width / insetDivisor, 0);
+            points[2] = new Point(sender.Width - sender.Width / insetDivisor, 0);
+            points[3] = new Point(sender.Width, sender.Height / insetDivisor);
+            points[4] = new Point(sender.Width, sender.Height - sender.Height / insetDivisor);
+            points[5] = new Point(sender.Width - sender.Width / insetDivisor, sender.Height);
+            points[6] = new Point(sender.Width / insetDivisor, sender.Height);
+            points[7] = new Point(0, sender.Height - sender.Height / insetDivisor);
 
-            graph.AddClosedCurve(Pts, (float)p_2);
+            path.AddClosedCurve(points, (float)tension);
             // Setting Region limits both drawing and mouse hits to the curved shape.
-            sender.Region = new Region(graph);
+            sender.Region = new Region(path);
         }
 
         private void timerOut_Tick(object sender, EventArgs e)
@@ -1091,8 +1081,7 @@ namespace NortaZa
         /// </summary>
         private void startTimeBbs()
         {
-            string dt = dtpBBSorBLOGfirstTime.Value.ToString();
-            DateTime dtStart = DateTime.Parse(dt);
+            DateTime dtStart = DateTime.Parse(dtpBBSorBLOGfirstTime.Value.ToString());
             this.begin_date = dtStart.Year + "-" + dtStart.Month + "-" + dtStart.Day + " 00:00:00";
             rbBBSday.Checked = false;
             rbBBSweek.Checked = false;
@@ -1104,8 +1093,7 @@ namespace NortaZa
         /// </summary>
         private void endTimeBbs()
         {
-            string dt = dtpBBSorBLOGendTime.Value.ToString();
-            DateTime dtEnd = DateTime.Parse(dt);
+            DateTime dtEnd = DateTime.Parse(dtpBBSorBLOGendTime.Value.ToString());
             this.end_date = dtEnd.Year + "-" + dtEnd.Month + "-" + dtEnd.Day + " 23:59:59";
             rbBBSday.Checked = false;
             rbBBSweek.Checked = false;
