@@ -105,7 +105,7 @@ namespace NortaZa
                     else
                     {
                         //子节点
-                        Boolean isChecked = false;
+                        Boolean allSiblingsChecked = false;
                         // The parent is ticked only if every sibling is ticked. For example, with
                         // siblings ticked, ticked and unticked, the loop stops at the third and
                         // the parent becomes unticked.
@@ -113,15 +113,15 @@ namespace NortaZa
                         {
                             if (tn.Checked)
                             {
-                                isChecked = true;
+                                allSiblingsChecked = true;
                             }
                             else
                             {
-                                isChecked = false;
+                                allSiblingsChecked = false;
                                 break;
                             }
                         }
-                        e.Node.Parent.Checked = isChecked;
+                        e.Node.Parent.Checked = allSiblingsChecked;
                     }
                 }
             }
