@@ -597,11 +597,9 @@ namespace NortaZa
         private void OneWeek()
         {
             DateTime d = System.DateTime.Now;
-            // d1, d2 and d3 are all seven days back, so the start is midnight seven days ago.
-            DateTime d3 = d.AddDays(-7);
-            DateTime d2 = d.AddDays(-7);
-            DateTime d1 = d.AddDays(-7);
-            begin_date = d1.Year + "-" + d2.Month + "-" + d3.Day + " 00:00:00";
+            // The start is midnight seven days ago.
+            DateTime sevenDaysAgo = d.AddDays(-7);
+            begin_date = sevenDaysAgo.Year + "-" + sevenDaysAgo.Month + "-" + sevenDaysAgo.Day + " 00:00:00";
             end_date = d.Year + "-" + d.Month + "-" + d.Day + " 23:59:59";
         }
 
@@ -611,15 +609,10 @@ namespace NortaZa
         private void OneMonth()
         {
             DateTime d = System.DateTime.Now;
-            // d2, d4 and d6 are all one month back plus one day. For example, on the 15th the
-            // range starts on the 16th of the previous month.
-            DateTime d1 = d.AddMonths(-1);
-            DateTime d2 = d1.AddDays(1);
-            DateTime d3 = d.AddMonths(-1);
-            DateTime d4 = d3.AddDays(1);
-            DateTime d5 = d.AddMonths(-1);
-            DateTime d6 = d5.AddDays(1);
-            begin_date = d6.Year + "-" + d4.Month + "-" + d2.Day + " 00:00:00";
+            // The start is one month back plus one day. For example, on the 15th the range
+            // starts on the 16th of the previous month.
+            DateTime rangeStart = d.AddMonths(-1).AddDays(1);
+            begin_date = rangeStart.Year + "-" + rangeStart.Month + "-" + rangeStart.Day + " 00:00:00";
             end_date = d.Year + "-" + d.Month + "-" + d.Day + " 23:59:59";
         }
 
