@@ -119,7 +119,7 @@ namespace NortaZa
         /// <summary>
         /// 更新博客、论坛列表
         /// </summary>
-        private void UpdateListView2(int intPage)
+        private void UpdateLvNews(int intPage)
         {
             UpdateListView(lvNews, intPage);
         }

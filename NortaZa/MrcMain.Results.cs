@@ -126,7 +126,7 @@ namespace NortaZa
                          tbcDis.SelectedIndex=4;
 						break;
 					// Blog and forum differ from news only in skipping the duplicate-title pass
-					// and filling the list view through UpdateListView2 instead of the grid.
+					// and filling the list view through UpdateLvNews instead of the grid.
 					case 2: //博客               						
 						tbcDis.SelectedIndex=4;
                         aryWebPage = blogWebDownload.GetHrefList();//获取文章数组
@@ -171,7 +171,7 @@ namespace NortaZa
 						
                         try
                         {
-                            UpdateListView2(0); //更新内容页面 
+                            UpdateLvNews(0); //更新内容页面 
                         }
                         catch (Exception ex) {
                             EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "error.report@mail.example", "error.report@mail.example", "error.report@mail.example", "YOUR_SMTP_PASSWORD");
@@ -224,7 +224,7 @@ namespace NortaZa
 						
 						try
                         {
-                            UpdateListView2(0);//更新内容页面 
+                            UpdateLvNews(0);//更新内容页面 
                         }
                         catch (Exception ex) {
                             EMail.SendEMail(keyWord, ex.Message + ex.StackTrace, "smtp.126.com", "error.report@mail.example", "error.report@mail.example", "error.report@mail.example", "YOUR_SMTP_PASSWORD");

@@ -670,7 +670,7 @@ namespace NortaZa
                         else
                         {
                             //更新列表列表
-                            UpdateListView2(pageIndex);
+                            UpdateLvNews(pageIndex);
                         }
 
                     }
@@ -687,7 +687,7 @@ namespace NortaZa
                         else
                         {
                             //更新列表列表
-                            UpdateListView2(pageIndex);
+                            UpdateLvNews(pageIndex);
                         }
                     }
                     break;
