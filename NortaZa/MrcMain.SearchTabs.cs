@@ -457,9 +457,6 @@ namespace NortaZa
             HttpWebData httpCookie= null;
            
             isRun = false;
-            int iTime;
-            DateTime nowTime = System.DateTime.Now;
-            iTime = -1;
             if (userID > 0)
             {
                 httpCookie = new HttpWebData();

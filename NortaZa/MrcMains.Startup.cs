@@ -549,8 +549,6 @@ namespace NortaZa
 
             ThreadStart threadStart = null;
 
-            DateTime Today = DateTime.Now;
-
             if (userID > 0)
 
             {
