@@ -15,7 +15,7 @@ namespace NortaZa
         /// </summary>
         public void work()
         {
-            sSubThread job = new sSubThread();
+            sSubThread sSubThreadEc = new sSubThread();
             aryKeyWords = keyWord.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             ThreadWork();
             beginDt = DateTime.Parse(begin_date);
@@ -24,48 +24,48 @@ namespace NortaZa
             listViewIndex = -1;
             isDisRadio = false;
             //搜索引擎组 fenreza/engine/engine<选中页>
-            job.engineName = tbcSearch.SelectedIndex.ToString();
-            job.keyWords = keyWord;
-            job.beginDt = beginDt;
-            job.endDt = endDt;
-            job.iRadioLen = iRadioLen;
+            sSubThreadEc.engineName = tbcSearch.SelectedIndex.ToString();
+            sSubThreadEc.keyWords = keyWord;
+            sSubThreadEc.beginDt = beginDt;
+            sSubThreadEc.endDt = endDt;
+            sSubThreadEc.iRadioLen = iRadioLen;
             switch (tbcSearch.SelectedIndex)
             {
                 case 2://博客
-                    job.initThread = blogWebDownload.InitThread;
-                    job.startWork = blogWebDownload.StartWork;
+                    sSubThreadEc.initThread = blogWebDownload.InitThread;
+                    sSubThreadEc.startWork = blogWebDownload.StartWork;
                     break;
                 case 3://论坛
-                    job.initThread = bbsWebDownLoad.InitThread;
-                    job.startWork = bbsWebDownLoad.StartWork;
+                    sSubThreadEc.initThread = bbsWebDownLoad.InitThread;
+                    sSubThreadEc.startWork = bbsWebDownLoad.StartWork;
                     break;
                 case 4://广播
-                    job.initThread = radioWebDownLoad.InitThread;
-                    job.startWork = radioWebDownLoad.StartWork;
+                    sSubThreadEc.initThread = radioWebDownLoad.InitThread;
+                    sSubThreadEc.startWork = radioWebDownLoad.StartWork;
                     break;
                 case 5://影视
                 case 6:
-                    job.initThread = filmTvWebDownLoad.InitThread;
-                    job.startWork = filmTvWebDownLoad.StartWork;
+                    sSubThreadEc.initThread = filmTvWebDownLoad.InitThread;
+                    sSubThreadEc.startWork = filmTvWebDownLoad.StartWork;
                     break;
                 case 7://微博
-                    job.initThread = weiboWebDownLoad.InitThread;
-                    job.startWork = weiboWebDownLoad.StartWork;
+                    sSubThreadEc.initThread = weiboWebDownLoad.InitThread;
+                    sSubThreadEc.startWork = weiboWebDownLoad.StartWork;
                     break;
                 default://新闻
-                    job.initThread = webDownload.InitThread;
-                    job.startWork = webDownload.StartWork;
+                    sSubThreadEc.initThread = webDownload.InitThread;
+                    sSubThreadEc.startWork = webDownload.StartWork;
                     break;
             }
-            ThreadSubs(job);
+            ThreadSubs(sSubThreadEc);
         }
 
         /// <summary>
         /// 下载线程
         /// </summary>
-        private void DownloadThread(object job)
+        private void DownloadThread(object sSubThreadEc)
         {
-            OperateEngine.DownLoad((ValueType)job);
+            OperateEngine.DownLoad((ValueType)sSubThreadEc);
         }
 
         /// <summary>

@@ -695,7 +695,7 @@ namespace NortaZa
         /* <summary>
          * 功能 ： 小型分线程执行
          * </summary> */
-        private void ThreadSubs(ValueType job)
+        private void ThreadSubs(ValueType sSubThreadEc)
         {
             //分线程执行下载任务
             ParameterizedThreadStart threadStart = null;
@@ -703,7 +703,7 @@ namespace NortaZa
             threadExecute = new Thread(threadStart);
             // The new thread receives the value as DownloadThread's argument. threadExecute always
             // points at the most recently started thread.
-            threadExecute.Start(job);
+            threadExecute.Start(sSubThreadEc);
         }
             
 
