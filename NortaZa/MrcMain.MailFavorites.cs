@@ -983,19 +983,19 @@ namespace NortaZa
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            string keyword = null;
+            string typedKeyWord = null;
 
             splitContainer6.Visible = true;
 
-            keyword = txtKeyWord.Text.Trim();
+            typedKeyWord = txtKeyWord.Text.Trim();
 
-            if (keyword == "")
+            if (typedKeyWord == "")
             {
                 MessageBox.Show("关键词不能为空!");
                 txtKeyWord.Focus();
                 return;
             }
-            else if (StrUtils.GetStringLength(keyword) > 30)
+            else if (StrUtils.GetStringLength(typedKeyWord) > 30)
             {
                 MessageBox.Show("关键词长度不能超过30个字!");
                 txtKeyWord.Focus();

@@ -88,13 +88,13 @@ namespace NortaZa
         {
             WebPage webPage = null;
             int i;
-            int pageIndex = 0;
+            int webIndex = 0;
             for (i = 0; i < dgv.RowCount; i++)
             {
-                // pageIndex is the row's position in aryWebPage, read back from the Tag string set
+                // webIndex is the row's position in aryWebPage, read back from the Tag string set
                 // when the row was filled; a missing Tag throws here.
-                pageIndex = int.Parse(dgv.Rows[i].Tag.ToString());
-                webPage = ((WebPage)(this.aryWebPage[pageIndex]));
+                webIndex = int.Parse(dgv.Rows[i].Tag.ToString());
+                webPage = ((WebPage)(this.aryWebPage[webIndex]));
                 switch (mode)
                 {
                     case 0:
@@ -109,9 +109,9 @@ namespace NortaZa
                                 aryCheckIndex.Remove(webPage.GetId());
                             }
                         }
-                        else if (aryCheckIndex.Contains(pageIndex))
+                        else if (aryCheckIndex.Contains(webIndex))
                         {
-                            aryCheckIndex.Remove(pageIndex);
+                            aryCheckIndex.Remove(webIndex);
                         }
                         if (arySelect.Contains(webPage))
                         {
@@ -130,9 +130,9 @@ namespace NortaZa
                                 aryCheckIndex.Add(webPage.GetId());
                             }
                         }
-                        else if (!aryCheckIndex.Contains(pageIndex))
+                        else if (!aryCheckIndex.Contains(webIndex))
                         {
-                            aryCheckIndex.Add(pageIndex);
+                            aryCheckIndex.Add(webIndex);
                         }
                         if (!arySelect.Contains(webPage))
                         {
@@ -160,11 +160,11 @@ namespace NortaZa
                         {
                             if (webPage.GetIsChecked())
                             {
-                                aryCheckIndex.Add(pageIndex);
+                                aryCheckIndex.Add(webIndex);
                             }
-                            else if (aryCheckIndex.Contains(pageIndex))
+                            else if (aryCheckIndex.Contains(webIndex))
                             {
-                                aryCheckIndex.Remove(pageIndex);
+                                aryCheckIndex.Remove(webIndex);
                             }
                         }
                         // arySelect follows the page's new flag: it is added when now checked and
@@ -732,7 +732,7 @@ namespace NortaZa
         private void dgvOther_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             WebPage webPage = null;
-            int pageIndex = 0;
+            int webIndex = 0;
             bool isChecked = false;
             try
             {
@@ -741,9 +741,9 @@ namespace NortaZa
                 if (e.ColumnIndex == 0 && this.dgvOther.RowCount > 0 && e.RowIndex >= 0)
                 {
                     webPage = new WebPage();
-                    pageIndex = 0;
+                    webIndex = 0;
                     isChecked = false;
-                    pageIndex = int.Parse(this.dgvOther.Rows[e.RowIndex].Tag.ToString());
+                    webIndex = int.Parse(this.dgvOther.Rows[e.RowIndex].Tag.ToString());
                     // The displayed value, including any uncommitted edit, decides the new state,
                     // so a click always flips what the user sees.
                     if ((bool)(this.dgvOther.Rows[e.RowIndex].Cells[0].EditedFormattedValue))
@@ -756,19 +756,19 @@ namespace NortaZa
                         this.dgvOther.Rows[e.RowIndex].Cells[0].Value = true;
                         isChecked = true;
                     }
-                    webPage = ((WebPage)(this.aryWebPage[pageIndex]));
+                    webPage = ((WebPage)(this.aryWebPage[webIndex]));
                     if (isChecked)
                     {
                         // On these tabs aryCheckIndex holds aryWebPage indices, matching what
                         // optionSelect stores when tabSelectIndex is not 0.
-                        aryCheckIndex.Add(pageIndex);
+                        aryCheckIndex.Add(webIndex);
                         this.arySelect.Add(webPage);
                     }
                     else
                     {
-                        if (aryCheckIndex.Contains(pageIndex))
+                        if (aryCheckIndex.Contains(webIndex))
                         {
-                            aryCheckIndex.Remove(pageIndex);
+                            aryCheckIndex.Remove(webIndex);
                         }
                         if (this.arySelect.Contains(webPage))
                         {

@@ -1378,11 +1378,11 @@ namespace NortaZa
             // Rejects the placeholder text (and clears it), an empty keyword, and one longer than
             // 30 as counted by StrUtils.GetStringLength. Only a keyword that passes all three
             // reaches RunThread, which then checks the dates.
-            string keyword = null;
+            string typedKeyWord = null;
 
-            keyword = this.txtKeyWord.Text.Trim();
+            typedKeyWord = this.txtKeyWord.Text.Trim();
 
-            if (keyword.Equals("请输入关键词/股票代码/股票简称"))
+            if (typedKeyWord.Equals("请输入关键词/股票代码/股票简称"))
 
             {
 
@@ -1396,7 +1396,7 @@ namespace NortaZa
 
             }
 
-            else if (keyword == "")
+            else if (typedKeyWord == "")
 
             {
 
@@ -1416,7 +1416,7 @@ namespace NortaZa
 
             }
 
-            else if (StrUtils.GetStringLength(keyword) > 30)
+            else if (StrUtils.GetStringLength(typedKeyWord) > 30)
 
             {
 
